@@ -1,0 +1,11 @@
+namespace CommonModel.Entities.Account
+{
+    /// <summary>
+    /// A language choice for a location.
+    /// </summary>
+    public class Language
+    {
+        public string Id { get; set; }
+        public string Title { get; set; }
+    }
+}

@@ -1,0 +1,216 @@
+using System;
+using Xamarin.Forms;
+using POSCrossApp.Interfaces;
+using POSCrossApp.Resources;
+using POSCrossApp.Utilities.Validators;
+using POSCrossApp.Enums;
+using CommonModel.Entities.Account;
+using POSCrossApp.Utilities.Commands;
+using CommonModel.Entities.Account.Enums;
+using POSCrossApp.Utilities;
+using POSCrossApp.Models;
+using POSCrossApp.ViewModels.Popups;
+using POSCrossApp.Models.RequestModels;
+
+namespace POSCrossApp.ViewModels
+{
+    public partial class BusinessSetupViewModel : CrudVMBase
+    {
+        #region Methods
+        /// <summary>
+        /// Async void handler bound to a command, so callers cannot await it. Any exception
+        /// escaping here would crash the app, which is why the whole body sits inside
+        /// try/catch/finally.
+        /// </summary>
+        public async void OnNextSaveCommandClickedAsync(object p)
+        {
+            // Re-entrancy guard. A second tap while a load is in flight is dropped rather than
+            // queued.
+            if (IsBusy)
+                return;
+
+            try
+            {
+                try
+                {
+                    // The result is discarded; this only throws when p is not convertible to an
+                    // int, so bad input skips straight to the catch without setting IsBusy or
+                    // calling the server.
+                    Convert.ToInt32(p);
+
+                    IsBusy = true;
+                    IsSpinner = true;
+                    IsAddEditLocationEnable = true;
+                    NextSaveText = "Save";
+                    // Clears the previous location before the request, so on failure or an error
+                    // response BusinessSetup.Location stays empty rather than holding stale data.
+                    BusinessSetup.Location = new POSCrossApp.Models.RealmModels.LocationSetup();
+
+                    var __tuple3 = await DependencyService.Get<IUserService>().GetBusinessConfig(BusinessSetup.Business.BusinessName, _cancellationTokenSource.Token);
+
+                    // An unauthorized response ends the flow here. The early return still runs the
+                    // finally, so busy flags are cleared, but the tab switch below does not
+                    // happen.
+                    if (__tuple3.Item2.ResponseCode == ResponseCode.UnAuthorized)
+                    {
+                        DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(true);
+                        return;
+                    }
+                    else if (__tuple3.Item2.ResponseCode == ResponseCode.Success)
+                    {
+                        // Builds a fresh form and copies each field from the server model. Every
+                        // nested config on the response must be non-null, or a
+                        // NullReferenceException lands in the catch with the form only partly
+                        // assigned.
+                        AddEditLocation = new LocationForm()
+                        {
+                            CashDrawerConfig = new CashDrawerConfig
+                            {
+                                OpenCashDrawerCashDrop = __tuple3.Item1.CashDrawerConfig.OpenCashDrawerCashDrop,
+                                OpenCashDrawerOnCashTransaction = __tuple3.Item1.CashDrawerConfig.OpenCashDrawerOnCashTransaction,
+                                OpenCashDrawerOnPayOut = __tuple3.Item1.CashDrawerConfig.OpenCashDrawerOnPayOut,
+                                UseCashDrawer = __tuple3.Item1.CashDrawerConfig.UseCashDrawer
+                            },
+                            CashDropConfig = new CashDropConfig
+                            {
+                                UseCashDropWarningLimit = __tuple3.Item1.CashDropConfig.UseCashDropWarningLimit,
+                                CashDropThreshhold = __tuple3.Item1.CashDropConfig.CashDropThreshhold,
+                                CashDropWarningLimit = __tuple3.Item1.CashDropConfig.CashDropWarningLimit,
+                                LockInvoiceCreationAt = __tuple3.Item1.CashDropConfig.LockInvoiceCreationAt,
+                                TodayCashDrawerMoney = __tuple3.Item1.CashDropConfig.TodayCashDrawerMoney
+                            },
+                            CashHandlingConfig = new CashHandlingConfig
+                            {
+                                AllowInvoiceDiscount = __tuple3.Item1.CashHandlingConfig.AllowInvoiceDiscount,
+                                AllowItemDiscount = __tuple3.Item1.CashHandlingConfig.AllowItemDiscount,
+                                CashVoidLimit = __tuple3.Item1.CashHandlingConfig.CashVoidLimit,
+                                MaxDiscountFlat = __tuple3.Item1.CashHandlingConfig.MaxDiscountFlat,
+                                MaxDiscountPer = __tuple3.Item1.CashHandlingConfig.MaxDiscountPer,
+                                MaxLineItemPrice = __tuple3.Item1.CashHandlingConfig.MaxLineItemPrice,
+                                OverrideItemDiscountIfInvoiceDiscount = __tuple3.Item1.CashHandlingConfig.OverrideItemDiscountIfInvoiceDiscount
+                            },
+                            PrintingConfig = new PrintingConfig
+                            {
+                                EnableCashDropPrinting = __tuple3.Item1.PrintingConfig.EnableCashDropPrinting,
+                                EnableElectricPaymentPrinting = __tuple3.Item1.PrintingConfig.EnableElectricPaymentPrinting,
+                                EnablePayOutPrinting = __tuple3.Item1.PrintingConfig.EnablePayOutPrinting,
+                                EnableRecieptPrinting = __tuple3.Item1.PrintingConfig.EnableRecieptPrinting,
+                                FooterText = __tuple3.Item1.PrintingConfig.FooterText,
+                                IsShowVoidItemsOnReciept = __tuple3.Item1.PrintingConfig.IsShowVoidItemsOnReciept
+                            },
+                            SecurityConfig = new SecurityConfig
+                            {
+                                EnableLogInByCard = __tuple3.Item1.SecurityConfig.EnableLogInByCard,
+                                EnableLogInByFingerPrint = __tuple3.Item1.SecurityConfig.EnableLogInByFingerPrint,
+                                EnableLogInByUsernamePassword = __tuple3.Item1.SecurityConfig.EnableLogInByUsernamePassword,
+                                ExpirePasswordsTime = __tuple3.Item1.SecurityConfig.ExpirePasswordsTime,
+                                IdleScreenLockTime = __tuple3.Item1.SecurityConfig.IdleScreenLockTime
+                            },
+                            TaxConfig = new TaxConfig
+                            {
+                                AllowTaxFreeWeek = __tuple3.Item1.TaxConfig.AllowTaxFreeWeek,
+                                Tax1 = __tuple3.Item1.TaxConfig.Tax1,
+                                Tax2 = __tuple3.Item1.TaxConfig.Tax2,
+                                Tax3 = __tuple3.Item1.TaxConfig.Tax3,
+                                TaxFreeWeekEndDate = __tuple3.Item1.TaxConfig.TaxFreeWeekEndDate,
+                                TaxFreeWeekStartDate = __tuple3.Item1.TaxConfig.TaxFreeWeekStartDate
+                            },
+                            TenderScreenConfig = new TenderScreenConfig
+                            {
+                                EnableCashPayment = __tuple3.Item1.TenderScreenConfig.EnableCashPayment,
+                                EnableCheckPayment = __tuple3.Item1.TenderScreenConfig.EnableCheckPayment,
+                                EnableCreditCardPayment = __tuple3.Item1.TenderScreenConfig.EnableCreditCardPayment,
+                                EnableDebitCartPayment = __tuple3.Item1.TenderScreenConfig.EnableDebitCartPayment,
+                                EnableGiftCardPayment = __tuple3.Item1.TenderScreenConfig.EnableGiftCardPayment,
+                                EnableManualCCPayment = __tuple3.Item1.TenderScreenConfig.EnableManualCCPayment,
+                                EnableOfgliceCCPayment = __tuple3.Item1.TenderScreenConfig.EnableOfgliceCCPayment
+                            },
+                            LocationNo = __tuple3.Item1.LocationNo,
+                            ManageInventory = __tuple3.Item1.ManageInventory,
+                            LocationId = __tuple3.Item1.LocationId
+                        };
+                        // Adds to the collection created by the new LocationForm. Each register
+                        // needs a non-null VTISetting and DefaultPrinter, or the copy throws
+                        // partway and leaves earlier registers added.
+                        __tuple3.Item1.Registers.ForEach(x => AddEditLocation.Registers.Add(new Register
+                        {
+                            VTISetting = new VTISetting { Id = x.VTISetting.Id, IpAddress = x.VTISetting.IpAddress, Port = x.VTISetting.Port },
+                            AddedBy = x.AddedBy,
+                            ApiKey = x.ApiKey,
+                            ApiSignature = x.ApiSignature,
+                            CashierMachine = x.CashierMachine,
+                            DefaultBarcode = x.DefaultBarcode,
+                            DefaultBiometric = x.DefaultBiometric,
+                            DefaultCreditCard = x.DefaultCreditCard,
+                            DefaultPrinter = new PrinterInfo
+                            {
+                                Id = x.DefaultPrinter.Id,
+                                IpAddress = x.DefaultPrinter.IpAddress,
+                                Port = x.DefaultPrinter.Port,
+                                PrinterName = x.DefaultPrinter.PrinterName,
+                                PrinterTypeKey = x.DefaultPrinter.PrinterTypeKey
+                            },
+                            InstallLocation = x.InstallLocation,
+                            IsCurrentRegister = x.IsCurrentRegister,
+                            RegisterName = x.RegisterName,
+                            UniqueIdentificationCode = x.UniqueIdentificationCode,
+                            UseCashDrawer = x.UseCashDrawer
+                        }));
+                        // A null Languages or Registers list on the response throws here and is
+                        // caught below.
+                        __tuple3.Item1.Languages.ForEach(x => AddEditLocation.Languages.Add(new Language
+                        {
+                            Id = x.Id,
+                            Title = x.Title
+                        }));
+                        // The form gets copies, while BusinessSetup.Location holds the server
+                        // object itself. Edits to the form therefore do not alter
+                        // BusinessSetup.Location.
+                        BusinessSetup.Location = __tuple3.Item1;
+                        // Seeds the tax entry from Tax1 only; Tax2 and Tax3 are not mirrored into
+                        // a validatable entry here.
+                        TaxEntry = new ValidatableObject<decimal>
+                        {
+                            Value = __tuple3.Item1.TaxConfig.Tax1,
+                        };
+
+                        // Validations are attached after TaxEntry is replaced, since a new
+                        // ValidatableObject starts with no rules.
+                        AddValidations(1);
+                    }
+                    else
+                        await DependencyService.Get<IErrorReportingService>().GetError(__tuple3.Item2);
+
+                    // Reached on success and on a reported error alike, so the tax tab opens even
+                    // when loading failed. It is not reached on unauthorized or on an exception.
+                    SelectedTab = 8;
+                    // The message key must match the subscriber's string exactly; a mismatch fails
+                    // silently.
+                    MessagingCenter.Send(this, "InvLazyView9");
+                }
+                catch (Exception ex)
+                {
+                    // Exceptions are only logged. The user gets no message, and the tab does not
+                    // change.
+                    ex.Log();
+                }
+            }
+            finally
+            {
+                // Always runs, including after the unauthorized return, so the view never stays
+                // locked busy.
+                IsBusy = false;
+                IsSpinner = false;
+
+                // Raised manually because these members may be assigned without raising change
+                // notification themselves. They are raised even when the values did not change.
+                OnPropertyChanged(nameof(SelectedTab));
+                OnPropertyChanged(nameof(BusinessSetup));
+                OnPropertyChanged(nameof(AddEditLocation));
+                OnPropertyChanged(nameof(IsAddEditLocationEnable));
+                OnPropertyChanged(nameof(NextSaveText));
+            }
+        }
+        #endregion
+    }
+}

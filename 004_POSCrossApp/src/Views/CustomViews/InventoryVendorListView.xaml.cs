@@ -1,0 +1,12 @@
+using Xamarin.Forms;
+
+namespace POSCrossApp.Views.CustomViews
+{
+	public partial class InventoryVendorListView : ContentView
+	{
+		public InventoryVendorListView()
+		{
+			InitializeComponent();
+		}
+	}
+}

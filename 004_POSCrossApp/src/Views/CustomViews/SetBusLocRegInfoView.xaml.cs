@@ -1,0 +1,22 @@
+using POSCrossApp.CustomControls;
+using POSCrossApp.Enums;
+using POSCrossApp.ViewModels;
+using Xamarin.CommunityToolkit.Effects;
+using Xamarin.CommunityToolkit.Extensions;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace POSCrossApp.Views.CustomViews
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class SetBusLocRegInfoView : ContentView
+	{
+		/// <summary>
+		/// Sets no BindingContext, so the caller or parent view must supply one.
+		/// </summary>
+		public SetBusLocRegInfoView()
+		{
+			InitializeComponent ();
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using POSCrossApp.Common;
+using Xamarin.CommunityToolkit.Behaviors;
+using Xamarin.CommunityToolkit.Effects;
+using POSCrossApp.Enums;
+
+namespace POSCrossApp.Views.CustomViews
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class SettTenderInfoView : ContentView
+    {
+        /// <summary>
+        /// No BindingContext is set here, so Register and the commands come from the parent.
+        /// </summary>
+        public SettTenderInfoView()
+        {
+            InitializeComponent();
+        }
+    }
+}

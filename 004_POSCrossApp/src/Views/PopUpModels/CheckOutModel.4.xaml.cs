@@ -1,0 +1,86 @@
+using POSCrossApp.Helpers;
+using POSCrossApp.ViewModels;
+using System;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace POSCrossApp.Views.PopUpModels
+{
+    public partial class CheckOutModel : ContentPage
+    {
+        #region Objects / Variables
+
+        /// <summary>
+        /// Chooses which logging path the catch blocks take; only the plain log file is written
+        /// while this is false.
+        /// </summary>
+        private bool isLoaded;
+
+        #endregion
+
+        #region Constructor
+
+        public CheckOutModel()
+        {
+            try
+            {
+                InitializeComponent();
+
+                isLoaded = false;
+            }
+            catch (Exception ex)
+            {
+                if (!isLoaded)
+                {
+                    MethodHelper.AddExceptionToLogFile(ex.ToString());
+                }
+                else
+                {
+                    MethodHelper.AddExceptionReportToLogFile(ex.ToString());
+                    MethodHelper.AddExceptionToLogFile(ex.ToString());
+                }
+            }
+        }
+
+        #endregion
+
+        #region Method registration
+        /// <summary>
+        /// Change card cash method
+        /// </summary>
+        private void SwitchButton_Toggled(object sender, ToggledEventArgs e)
+        {
+            try
+            {
+                // BindingContext must be a TenderModel; with any other or no context the cast
+                // yields null, the assignment below throws, and the catch logs the exception so
+                // the toggle does nothing.
+                var values = BindingContext as POSCrossApp.ViewModels.TenderModel;
+
+                // The switch state is copied straight to IsVisible, so on shows the matching part
+                // of the tender and off hides it.
+                if(e.Value == true)
+                {
+                    values.IsVisible = true;
+                } else
+                {
+                    values.IsVisible = false;
+                }
+            }
+            catch (Exception ex)
+            {
+                if (!isLoaded)
+                {
+                    MethodHelper.AddExceptionToLogFile(ex.ToString());
+                }
+                else
+                {
+                    MethodHelper.AddExceptionReportToLogFile(ex.ToString());
+                    MethodHelper.AddExceptionToLogFile(ex.ToString());
+                }
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,90 @@
+using System;
+using POSCrossApp.Enums;
+using POSCrossApp.Services;
+using POSCrossApp.ViewModels;
+using Xamarin.CommunityToolkit.Helpers;
+using Xamarin.Forms;
+
+namespace POSCrossApp.Views.PopUpModels
+{
+	public partial class SelectCustomerModel : ContentPage
+	{
+		CustomerViewModel _viewModel;
+		
+		public SelectCustomerModel()
+		{
+			InitializeComponent();
+			// Bindings created in InitializeComponent resolve against this view model once it is
+			// assigned.
+			BindingContext = _viewModel = new CustomerViewModel();
+		}
+		
+		void InitializeComponent()
+		{
+			var closeButton = new Button
+			{
+				Text = "Close",
+				CommandParameter = CustomerPageActions.Close
+			};
+			closeButton.SetBinding(Button.CommandProperty, nameof(CustomerViewModel.ActionCommand));
+
+			var searchBar = new SearchBar
+			{
+				Placeholder = "Search",
+				SearchCommandParameter = CustomerPageActions.Search
+			};
+			searchBar.SetBinding(SearchBar.TextProperty, nameof(CustomerViewModel.SearchString));
+			searchBar.SetBinding(SearchBar.SearchCommandProperty, nameof(CustomerViewModel.ActionCommand));
+
+			var addButton = new Button
+			{
+				Text = "Add",
+				CommandParameter = CustomerPageActions.AddCustomer
+			};
+			addButton.SetBinding(Button.CommandProperty, nameof(CustomerViewModel.ActionCommand));
+
+			var searchByPicker = new Picker
+			{
+				Title = "Search by",
+				ItemsSource = Enum.GetValues(typeof(SearchCustomerType))
+			};
+			searchByPicker.SetBinding(Picker.SelectedItemProperty, nameof(CustomerViewModel.SelectedSearchBy));
+
+			CustomersList = new CollectionView
+			{
+				SelectionMode = SelectionMode.Single,
+				SelectionChangedCommandParameter = CustomerPageActions.SelectCustomer
+			};
+			CustomersList.SetBinding(SelectableItemsView.SelectionChangedCommandProperty, nameof(CustomerViewModel.ActionCommand));
+			CustomersList.SetBinding(ItemsView.ItemsSourceProperty, nameof(CustomerViewModel.Customers));
+
+			var loadingIndicator = new ActivityIndicator();
+			loadingIndicator.SetBinding(ActivityIndicator.IsRunningProperty, nameof(CustomerViewModel.IsLoading));
+			loadingIndicator.SetBinding(IsVisibleProperty, nameof(CustomerViewModel.IsLoading));
+
+			var spinnerIndicator = new ActivityIndicator();
+			spinnerIndicator.SetBinding(ActivityIndicator.IsRunningProperty, nameof(CustomerViewModel.IsSpinnerLoading));
+			spinnerIndicator.SetBinding(IsVisibleProperty, nameof(CustomerViewModel.IsSpinnerLoading));
+
+			var spinnerLayout = new Grid
+			{
+				Children = { spinnerIndicator }
+			};
+			spinnerLayout.SetBinding(IsVisibleProperty, nameof(CustomerViewModel.IsSpinner));
+
+			Content = new StackLayout
+			{
+				Children =
+				{
+					closeButton,
+					searchBar,
+					addButton,
+					searchByPicker,
+					loadingIndicator,
+					spinnerLayout,
+					CustomersList
+				}
+			};
+		}
+	}
+}

@@ -1,0 +1,48 @@
+using POSCrossApp.Interfaces;
+using POSCrossApp.ViewModels;
+using Xamarin.CommunityToolkit.Helpers;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using MessageBox = Forms9Patch.MessageBox;
+
+namespace POSCrossApp.Views.PopUps
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class EditAddCustomerPopUp : CustomControls.PopUpPage
+    {
+        #region DECLARE
+        CustomerViewModel _model;
+        #endregion
+        #region CONSTRUCTOR    
+        public EditAddCustomerPopUp()
+        {
+            InitializeComponent();
+            // Must follow InitializeComponent, which sets the BindingContext from XAML; a
+            // non-CustomerViewModel context makes the cast throw.
+            _model = (CustomerViewModel)BindingContext;
+            IsBackButtonPressed = true;
+
+            // Any CustomerViewModel sending this message closes this page.
+            MessagingCenter.Subscribe<CustomerViewModel>(this, "CloseAddEditCustomerPopUp", (message) =>
+            {
+                DependencyService.Get<IDialogService>().HidePopup(this);
+            });
+        }
+        #endregion
+
+        #region METHOD
+        public override void HidePopUp()
+        {
+            base.HidePopUp();
+        }
+        #endregion
+
+
+        private void PopUp_Close(object sender, System.EventArgs e)
+        {
+            // Only a manual close clears edit mode; the message-driven close leaves it set.
+            _model.IsCustomerEdit = false;
+            DependencyService.Get<IDialogService>().HidePopup(this);
+        }
+    }
+}
