@@ -13,6 +13,9 @@ namespace LoggerHelper
 		Log,
 		Transaction,
 		Warning,
-		Alert
+		Alert,
+		Debug,
+		Traffic,
+		USB
 	}
 }

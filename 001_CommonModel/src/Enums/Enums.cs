@@ -34,4 +34,9 @@ namespace CommonModel.Enums
         Connect_CBD,
         Connect_360
     }
+
+    public enum TenderType
+    {
+        Cash, CashReturn, CreditCard, CreditCardReturn, DebitCard, DebitCardReturn, Check, CheckReturn
+    }
 }
