@@ -1,6 +1,5 @@
 using System;
 using System.Net.Sockets;
-using Xamarin.Essentials;
 using Xamarin.Forms;
 
 public class ConnectVTI

@@ -7,7 +7,20 @@ namespace CommonModel.Enums
         FlatOnSpecificItem,
         PercentageOnSpecificItem,
         FlatOnWholeSale,
-        PercentageOnWholeSale
+        PercentageOnWholeSale,
+        // Other names the app uses for the same four kinds.
+        Dollar = FlatOnSpecificItem,
+        ItemFlat = FlatOnSpecificItem,
+        Percent = PercentageOnSpecificItem,
+        ItemPercent = PercentageOnSpecificItem,
+        OrderItemPrice = PercentageOnSpecificItem,
+        InvoiceDollar = FlatOnWholeSale,
+        WholeTransactionFlat = FlatOnWholeSale,
+        FixedAmount = FlatOnWholeSale,
+        InvoicePercent = PercentageOnWholeSale,
+        WholeTransactionPercent = PercentageOnWholeSale,
+        OrderItemSpecial = PercentageOnWholeSale,
+        Percentage = PercentageOnWholeSale
     }
     /// <summary>
     /// All sits at 0, so an unset TransactionType reads as All; adding members anywhere but the end
@@ -32,7 +45,8 @@ namespace CommonModel.Enums
     public enum AppType
     {
         Connect_CBD,
-        Connect_360
+        Connect_360,
+        Mobile
     }
 
     public enum TenderType

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.IO;
-using Xamarin.Essentials;
 using Xamarin.Forms;
 using System.ComponentModel.DataAnnotations;
 using System.Reflection;
@@ -219,6 +218,21 @@ namespace POSCrossApp.Extensions
                 value.GetType().GetField(value.ToString()),
                 typeof(DescriptionAttribute)) as DescriptionAttribute;
             return attribute != null ? attribute.Description : value.ToString();
+        }
+
+        /// <summary>
+        /// The Display name of the member, else its name.
+        /// </summary>
+        public static string GetEnumDisplayName(this Enum value)
+        {
+            var field = value.GetType().GetField(value.ToString());
+            var attribute = field?.GetCustomAttribute<DisplayAttribute>();
+            return attribute?.GetName() ?? value.ToString();
+        }
+
+        public static string GetLocalizeValue(this Enum value)
+        {
+            return value.ToString();
         }
     }
 

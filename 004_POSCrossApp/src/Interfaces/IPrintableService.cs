@@ -1,8 +1,4 @@
-using EMVPaymentProcessor.DeviceModel;
-using ESCPOS_NET;
-using ESCPOS_NET.Emitters;
 using CommonModel;
-using ImageFromXamarinUI;
 using POSCrossApp.Extensions;
 
 namespace POSCrossApp.Interfaces

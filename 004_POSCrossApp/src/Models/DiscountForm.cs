@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using CommonModel.Enums;
-using Forms9Patch;
 using POSCrossApp.Enums;
 using POSCrossApp.Interfaces;
 using POSCrossApp.Utilities.Validators;

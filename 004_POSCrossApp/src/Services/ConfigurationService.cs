@@ -12,8 +12,6 @@ using POSCrossApp.Models.RealmModels;
 using POSCrossApp.Models.RequestModels;
 using POSCrossApp.Models.ResponseModels;
 using POSCrossApp.Utilities;
-using Shiny.BluetoothLE;
-using Xamarin.Essentials;
 using Newtonsoft.Json;
 using System.Net;
 using System.Net.Http;
@@ -72,7 +70,7 @@ namespace POSCrossApp.Services
                 });
 
                 byte[] broadcastMessage = Encoding.UTF8.GetBytes("Who has " + deviceId);
-                udpClient.Send(broadcastMessage, broadcastMessage.Length, "255.255.255.255", port);
+                udpClient.Send(broadcastMessage, broadcastMessage.Length, System.Environment.GetEnvironmentVariable("POS_DISCOVERY_ADDRESS") ?? "255.255.255.255", port);
 
                 // This bounds the time spent waiting for the loop, which has no exit of its own.
                 // The method returns after 5000 ms even if nothing arrived, or sooner if the loop

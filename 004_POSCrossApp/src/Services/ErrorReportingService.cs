@@ -2,7 +2,6 @@ using POSCrossApp.Interfaces;
 using POSCrossApp.Models;
 using POSCrossApp.Models.ResponseModels;
 using POSCrossApp.Utilities;
-using Shiny;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -4,13 +4,8 @@ using Newtonsoft.Json;
 using POSCrossApp.Enums;
 using POSCrossApp.Helpers;
 using POSCrossApp.Interfaces;
-using POSCrossApp.Models.LanguageModel;
 using POSCrossApp.Models.RealmModels;
-using POSCrossApp.TableModels;
 using POSCrossApp.Utilities;
-using POSCrossApp.Utilities.EventArgModels;
-using POSCrossApp.Utilities.LogHelper;
-using POSCrossApp.Utilities.Payloads;
 
 namespace POSCrossApp.Services
 {

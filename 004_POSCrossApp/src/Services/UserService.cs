@@ -1,8 +1,6 @@
 using Xamarin.Forms;
 using System;
 using System.Collections.Generic;
-using System.Reactive;
-using System.Reactive.Linq;
 using System.Net.Http;
 using Newtonsoft.Json;
 using System.Text;
@@ -21,9 +19,8 @@ using System.Linq;
 using System.Net;
 using CommonModel.Entities.Account;
 using POSCrossApp.Models.RealmModels.Account.Permission;
-using CommonModel.Entities.Account.Permission;
 using Newtonsoft.Json.Linq;
-using CommonModel.Common;
+using Register = POSCrossApp.Models.RealmModels.Register;
 
 namespace POSCrossApp.Services
 {
@@ -37,7 +34,7 @@ namespace POSCrossApp.Services
     /// ResponseCode rather than on a null payload, because several failure paths and some success
     /// paths look alike in the payload.
     /// </summary>
-    public class UserService : ApiHelper, IUserService
+    public partial class UserService : ApiHelper, IUserService
     {
 
         /// <summary>
@@ -1239,9 +1236,7 @@ namespace POSCrossApp.Services
                 {
                     return new Tuple<bool, CustomResponse>(false, new CustomResponse() { ErrorCode = "PA0005", ResponseCode = ResponseCode.NoInternet, Message = message.Code });
                 }
-                // managerOverride.Business selects the token. A null managerOverride throws here,
-                // inside the try, and comes back as PA0006 before any request is sent.
-                AddToken(managerOverride.Business, true);
+                AddToken(GlobalVariables.Instance.BusinessName, true);
                 var httpResponse = await ApiClient.PostAsync(path, new StringContent(JsonConvert.SerializeObject(managerOverride), Encoding.UTF8, "application/json"), cancellationToken);
 
                 using (httpResponse)

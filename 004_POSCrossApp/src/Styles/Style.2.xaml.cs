@@ -8,11 +8,6 @@ namespace POSCrossApp.Styles
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Style : ResourceDictionary
     {
-        public Style()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// Builds the selectable tile. Its states switch by the names "Checked" and "Unchecked".
         /// </summary>

@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace POSCrossApp.Styles
 {
-    [XamlFilePath("Styles/Style.xaml")]
     public partial class Style : ResourceDictionary
     {
         public Style()

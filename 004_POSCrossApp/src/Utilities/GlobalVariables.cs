@@ -91,7 +91,7 @@ namespace POSCrossApp.Utilities
         {
             get
             {
-                return "https://api.example";
+                return System.Environment.GetEnvironmentVariable("POS_API_HOST") ?? "https://api.example";
             }
         }
 
@@ -115,7 +115,7 @@ namespace POSCrossApp.Utilities
         {
             get
             {
-                return "https://dashboard.example";
+                return System.Environment.GetEnvironmentVariable("POS_DASHBOARD_HOST") ?? "https://dashboard.example";
             }
         }
         /// <summary>

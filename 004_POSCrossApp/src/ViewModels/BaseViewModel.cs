@@ -1,4 +1,4 @@
-using POSCrossApp.Logger;
+using LoggerHelper;
 using POSCrossApp.Views.PopUps;
 using System;
 using System.ComponentModel;

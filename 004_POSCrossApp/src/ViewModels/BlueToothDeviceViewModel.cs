@@ -201,7 +201,7 @@ namespace POSCrossApp.ViewModels
         {
             // A saved Bluetooth default printer name overrides the argument. The first peripheral
             // with that Name wins, so the list must already hold scan results.
-            if ((GlobalVariables.Instance.Business.Register.DefaultPrinter.PrinterType == PrinterTypes.Bluetooth) && (!string.IsNullOrWhiteSpace(GlobalVariables.Instance.Business.Register.DefaultPrinter.PrinterName)))
+            if ((GlobalVariables.Instance.Business.Register.DefaultPrinter.PrinterType == Models.RealmModels.PrinterType.Bluetooth) && (!string.IsNullOrWhiteSpace(GlobalVariables.Instance.Business.Register.DefaultPrinter.PrinterName)))
             {
                 selectedPeripheral = Peripherals.Where(x => x.Name == GlobalVariables.Instance.Business.Register.DefaultPrinter.PrinterName).FirstOrDefault();
             }

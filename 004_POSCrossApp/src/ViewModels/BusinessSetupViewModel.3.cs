@@ -1,15 +1,11 @@
 using System;
 using Xamarin.Forms;
 using POSCrossApp.Interfaces;
-using POSCrossApp.Resources;
 using POSCrossApp.Utilities.Validators;
 using POSCrossApp.Enums;
 using CommonModel.Entities.Account;
-using POSCrossApp.Utilities.Commands;
-using CommonModel.Entities.Account.Enums;
 using POSCrossApp.Utilities;
 using POSCrossApp.Models;
-using POSCrossApp.ViewModels.Popups;
 using POSCrossApp.Models.RequestModels;
 
 namespace POSCrossApp.ViewModels

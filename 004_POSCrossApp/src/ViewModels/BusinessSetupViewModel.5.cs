@@ -1,11 +1,7 @@
 using CommonModel.Entities.Account;
-using POSCrossApp.DbContext;
 using POSCrossApp.Enums;
-using POSCrossApp.FFUIControls.BindingModels;
-using POSCrossApp.FFUIControls.Utilities;
 using POSCrossApp.Interfaces;
 using POSCrossApp.Models;
-using POSCrossApp.Models.ReportModels;
 using POSCrossApp.Models.RequestModels;
 using POSCrossApp.Models.ResponseModels;
 using POSCrossApp.Services;

@@ -5,19 +5,11 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using CommonModel.Entities.Account;
 using Xamarin.Forms;
-using Xamarin.CommunityToolkit.Extensions;
 using POSCrossApp.Models.RealmModels;
-using POSCrossApp.Helper;
-using static POSCrossApp.Constants.AppConstant;
-using POSCrossApp.Models.ViewModels.Account;
 using POSCrossApp.Extensions;
 using POSCrossApp.Services;
-using Xamarin.CommunityToolkit.UI.Views.Options;
 using POSCrossApp.Models.ResponseModels;
-using Xamarin.CommunityToolkit.ObjectModel;
-using POSCrossApp.Services.Implementation;
 using System.Runtime.CompilerServices;
-using POSCrossApp.Helper.Dto;
 
 namespace POSCrossApp.ViewModels
 {

@@ -7,18 +7,13 @@ using POSCrossApp.Helpers;
 using POSCrossApp.Interfaces;
 using POSCrossApp.Models;
 using POSCrossApp.Models.RealmModels;
-using POSCrossApp.Models.Requests;
 using POSCrossApp.Utilities;
 using POSCrossApp.Utilities.Validators;
 using POSCrossApp.Utilities.Validators.Rules;
 using Realms;
 using Xamarin.Forms;
 using POSCrossApp.Enums;
-using Service.Requests;
-using Plugin.Fingerprint;
 using EMVPaymentProcessor;
-using RealmService.Service.Realm;
-using POSCrossApp.Repositories;
 
 namespace POSCrossApp.ViewModels
 {

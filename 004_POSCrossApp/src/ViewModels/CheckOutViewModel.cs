@@ -1,5 +1,4 @@
 using CommonModel.Entities.SaleProcessing;
-using CommonModel.Entities.Settings;
 using CommonModel.Enums;
 using Newtonsoft.Json;
 using POSCrossApp.Enums;

@@ -6,7 +6,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Diagnostics;
 using POSCrossApp.Helpers;
-using Shiny;
+using POSCrossApp.Utilities;
 using System.Dynamic;
 using Realms;
 using POSCrossApp.Services;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Xamarin.Forms;
 using POSCrossApp.Enums;
+using CommonModel.Enums;
 using POSCrossApp.Models.RealmModels;
 
 namespace POSCrossApp.ViewModels

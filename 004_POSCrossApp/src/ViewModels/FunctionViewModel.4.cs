@@ -13,7 +13,6 @@ using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using POSCrossApp.Enums;
-using Shiny.BluetoothLE.Internals;
 using CommonModel.Entities.SaleProcessing;
 using POSCrossApp.Extensions;
 using System.Collections.Generic;
@@ -184,7 +183,7 @@ namespace POSCrossApp.ViewModels
 
             if (checkIsExist == null)
             {
-                _realmDb.RunTransaction(() =>
+                _realmDb.Write(() =>
                 {
                     // The second argument false makes Realm insert rather than upsert, which is
                     // why the existence check above decides between this branch and the
@@ -253,7 +252,7 @@ namespace POSCrossApp.ViewModels
             }
             else
             {
-                _realmDb.RunTransaction(() =>
+                _realmDb.Write(() =>
                 {
                     checkIsExist.ItemSKUId = item.ItemSKUId;
                     checkIsExist.AddedBy = item.AddedBy;
@@ -325,31 +324,12 @@ namespace POSCrossApp.ViewModels
 
             foreach (var i in functionButtons)
             {
-                _realmDb.RunTransaction(() =>
+                _realmDb.Write(() =>
                 {
                     i.Image = string.IsNullOrWhiteSpace(item.Image) ? "https://www.product-images.example/images/default_product.png" : item.Image;
                     i.PrimaryText = item.ItemName;
                 });
             }
-        }
-
-        /// <summary>
-        /// Swaps the Order of the two buttons inside one Realm transaction.
-        /// </summary>
-        public async Task SwitchFuncButton(FunctionBut draggedButton, FunctionBut targetButton)
-        {
-            await _realmDb.RunTransaction((realm, _) =>
-            {
-                // The swap goes through queryHelpers.ConvertTo because the two Order values are
-                // read and written as different numeric types; the target receives the dragged
-                // button's original Order, held in tmpOrder before it is overwritten.
-                var tmpOrder = queryHelpers.ConvertTo<long, int>(draggedButton.Order);
-                draggedButton.Order = queryHelpers.ConvertTo<int, long>(targetButton.Order);
-                // The cast to int assumes the dragged button's Order fits in an int; both writes
-                // happen inside one Realm transaction, so the two buttons change order together or
-                // not at all.
-                targetButton.Order = (int)tmpOrder;
-            });
         }
 
         /// <summary>
@@ -396,7 +376,7 @@ namespace POSCrossApp.ViewModels
 
                         if (notExistedProducts.Count() != 0)
                         {
-                            _realmDb.RunTransaction(() =>
+                            _realmDb.Write(() =>
                             {
                                 foreach (var item in notExistedProducts)
                                 {
@@ -468,7 +448,7 @@ namespace POSCrossApp.ViewModels
                         // This is evaluated after the inserts above, so it also covers products
                         // that were just added and updates them a second time from the same data.
                         var products = result.Item1.Where(x => _realmDb.All<Product>().Any(y => y.ItemSKUId == x.ItemSKUId));
-                        _realmDb.RunTransaction(() =>
+                        _realmDb.Write(() =>
                         {
                             foreach (var item in products)
                             {
@@ -564,7 +544,7 @@ namespace POSCrossApp.ViewModels
 
                             if(notExistedProducts.Count() != 0)
                             {
-                                _realmDb.RunTransaction(() =>
+                                _realmDb.Write(() =>
                                 {
                                     foreach (var item in notExistedProducts)
                                     {
@@ -633,7 +613,7 @@ namespace POSCrossApp.ViewModels
                             }
 
                             var products = result.Item1.Where(x => _realmDb.All<Product>().Any(y => y.ItemSKUId == x.ItemSKUId));
-                            _realmDb.RunTransaction(() =>
+                            _realmDb.Write(() =>
                             {
                                 foreach (var item in products)
                                 {
@@ -706,7 +686,7 @@ namespace POSCrossApp.ViewModels
                             {
                                 foreach (var i in productNotExisted)
                                 {
-                                    _realmDb.RunTransaction((realm, token) =>
+                                    _realmDb.Write(() =>
                                     {
                                         i.Image = string.IsNullOrWhiteSpace(item.Image) ? "https://www.product-images.example/images/default_product.png" : item.Image;
                                         i.PrimaryText = item.ItemName;
@@ -728,7 +708,7 @@ namespace POSCrossApp.ViewModels
                                     // as they stand when this callback runs.
                                     foreach (var i in tabVms.Where(x => x.Parameter == item.ItemSKUId))
                                     {
-                                        _realmDb.RunTransaction((realm, token) =>
+                                        _realmDb.Write(() =>
                                         {
                                             i.Image = string.IsNullOrWhiteSpace(item.Image) ? "https://www.product-images.example/images/default_product.png" : item.Image;
                                             i.PrimaryText = item.ItemName;
@@ -740,7 +720,7 @@ namespace POSCrossApp.ViewModels
                                     // through a live Realm query.
                                     foreach (var i in _realmDb.All<FunctionCategory>().ToList().SelectMany(x => x.Items.Where(x => x.Parameter == item.ItemSKUId)))
                                     {
-                                        _realmDb.RunTransaction((realm, token) =>
+                                        _realmDb.Write(() =>
                                         {
                                             i.Image = string.IsNullOrWhiteSpace(item.Image) ? "https://www.product-images.example/images/default_product.png" : item.Image;
                                             i.PrimaryText = item.ItemName;

@@ -11,12 +11,6 @@ using POSCrossApp.Models.RealmModels;
 using POSCrossApp.Models.RequestModels;
 using POSCrossApp.Services;
 using POSCrossApp.Utilities;
-using POSCrossApp.Validations;
-using POSCrossApp.ViewModels.Auth;
-using POSCrossApp.Views.Customers;
-using POSCrossApp.Views.Functions;
-using POSCrossApp.Views.Printers;
-using POSCrossApp.Views.Settings;
 using Realms;
 using Xamarin.Forms;
 

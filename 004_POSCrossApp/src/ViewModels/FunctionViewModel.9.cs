@@ -5,17 +5,9 @@ using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using CommonModel.Enums;
-using CommonModel.HeaderModels;
-using POSCrossApp.DataServices;
-using POSCrossApp.DataServices.RealmTransactionDs;
 using POSCrossApp.Enums;
-using POSCrossApp.InternalServices;
 using POSCrossApp.Models;
 using POSCrossApp.Models.RealmModels; 
-using POSCrossApp.Utilities.PermissionsSetting;
-using POSCrossApp.Utilities.Utilities;
-using POSCrossApp.View.AlertViews.CommonSelectionSet;
-using POSCrossApp.View.Settings.Departments;
 namespace POSCrossApp.ViewModels
 {
     public partial class FunctionViewModel : CrudVMBase

@@ -10,9 +10,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using System.Threading.Tasks;
 using POSCrossApp.Views;
-using POSCrossApp.Views.Popups;
-using CommonModel.Models;
 using Newtonsoft.Json;
+using Xamarin.CommunityToolkit.Helpers;
 
 namespace POSCrossApp.ViewModels
 {
@@ -444,48 +443,6 @@ namespace POSCrossApp.ViewModels
                 // IsBusy, even after an exception or the early failure above.
                 RaiseAllMembers();
                 LoadingSpinnerView.Close();
-                IsBusy = false;
-            }
-        }
-        //GetProductStocks
-        public async Task GetProductStocks(bool isError = true)
-        {
-            if (IsBusy)
-                return;
-            try
-            {
-                IsBusy = true;
-                // This count is not used by the loop.
-                var totalCategories = _realmDb.All<POSCrossApp.Models.RealmModels.FunctionCategory>().Count();
-                foreach (var product in _realmDb.All<POSCrossApp.Models.RealmModels.MenuProduct>().OrderBy(z => z.Order).ToList())
-                {
-                    // Loads every ProductStock row to memory for each product and takes the first
-                    // one matching the ProductId; products without a stock row are skipped.
-                    var firstOrDefault = _realmDb.All<POSCrossApp.Models.RealmModels.ProductStock>().ToList().FirstOrDefault(x => x.ProductId == product.ProductId);
-                    if (firstOrDefault != null)
-                    {
-                        // Only the first invoice line found for the product is used, not a sum of
-                        // all lines, and it is 0 when none exists. Each call subtracts it again,
-                        // so two runs lower stock twice. With stock 10 and a first line of
-                        // quantity 2, stock becomes 8 after the first run and 6 after the second.
-                        decimal saleQty = _realmDb.All<POSCrossApp.Models.RealmModels.InvoiceDetails>().ToList().FirstOrDefault(x => x.ProductId == product.ProductId) != null ? _realmDb.All<POSCrossApp.Models.RealmModels.InvoiceDetails>().ToList().FirstOrDefault(x => x.ProductId == product.ProductId).Quantity : 0;
-                        // Each product's stock change is committed in its own transaction, so a
-                        // failure midway leaves earlier products already reduced.
-                        using (var trans = _realmDb.BeginWrite())
-                        {
-                            firstOrDefault.StockOnHand = firstOrDefault.StockOnHand - saleQty;
-                            trans.Commit();
-                        }
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                Toast(ex.Message);
-            }
-            finally
-            {
-                RaiseAllMembers();
                 IsBusy = false;
             }
         }

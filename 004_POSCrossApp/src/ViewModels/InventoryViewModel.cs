@@ -5,7 +5,6 @@ using POSCrossApp.Views.PopUps;
 using System;
 using System.Collections.Generic;
 using System.Windows.Input;
-using Xamarin.Essentials;
 using Xamarin.Forms;
 
 namespace POSCrossApp.ViewModels

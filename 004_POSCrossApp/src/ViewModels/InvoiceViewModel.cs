@@ -1,14 +1,10 @@
 using CommonModel.Enums;
-using CommonModel.SignalRModels;
-using FFImageLoading.Forms;
-using Forms9Patch;
 using POSCrossApp.Enums;
 using POSCrossApp.Extensions;
 using POSCrossApp.Interfaces;
 using POSCrossApp.Models;
 using POSCrossApp.Models.ResponseModels;
 using POSCrossApp.Services;
-using POSCrossApp.Theme;
 using POSCrossApp.Utilities;
 using System;
 using System.Collections.Generic;
@@ -18,7 +14,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Forms;
-using Tabs = POSCrossApp.Models.Tabs;
 
 namespace POSCrossApp.ViewModels
 {

@@ -1,8 +1,6 @@
 using POSCrossApp.Enums;
 using POSCrossApp.Interfaces;
 using POSCrossApp.Models;
-using POSCrossApp.Models.APICustomModel;
-using POSCrossApp.Models.APIResponseModel;
 using POSCrossApp.Models.RealmModels;
 using POSCrossApp.Services;
 using POSCrossApp.Utilities;

@@ -1,11 +1,9 @@
 using POSCrossApp.CustomControls;
 using POSCrossApp.Enums;
-using POSCrossApp.ErrorReporting;
 using POSCrossApp.Extensions;
 using POSCrossApp.Interfaces;
 using POSCrossApp.Models.RealmModels;
 using POSCrossApp.Models;
-using POSCrossApp.Resources;
 using POSCrossApp.Services;
 using POSCrossApp.Utilities;
 using POSCrossApp.Views.PopUps;
@@ -16,7 +14,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.CommunityToolkit.Extensions;
-using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using POSCrossApp.Behaviors;
@@ -24,9 +21,6 @@ using POSCrossApp.Models.ResponseModels;
 using CommonModel.Enums;
 using CommonModel.Entities.SaleProcessing;
 using Newtonsoft.Json;
-using CommonModel.Entities.File_Load;
-using Plugin.Fingerprint.Abstractions;
-using Plugin.Fingerprint;
 
 namespace POSCrossApp.ViewModels
 {

@@ -1,9 +1,7 @@
-using POSCrossApp.Controls;
 using POSCrossApp.Utilities;
 using POSCrossApp.Enums;
 using System;
 using POSCrossApp.Models.RealmModels;
-using POSCrossApp.ViewModels.ShellViewModels;
 using POSCrossApp.Models.RequestModels;
 using POSCrossApp.Interfaces;
 using POSCrossApp.Utilities.Validators;
@@ -11,11 +9,9 @@ using POSCrossApp.Services;
 using Realms;
 using POSCrossApp.Models.ResponseModels;
 using POSCrossApp.Views;
-using POSCrossApp.Utilities.Validators.Attributes;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
-using ESCPOS_NET.Utilities;
 
 namespace POSCrossApp.ViewModels
 {

@@ -1,52 +1,32 @@
 using CommonModel;
 using CommonModel.Entities.Account;
-using ESCPOS_NET;
-using ESCPOS_NET.Emitters;
 using Newtonsoft.Json;
 using POSCrossApp.Enums;
-using POSCrossApp.Events;
 using POSCrossApp.Extensions;
 using POSCrossApp.Interfaces;
-using POSCrossApp.ListItems;
 using POSCrossApp.Models;
 using POSCrossApp.Models.RealmModels;
 using POSCrossApp.Models.ResponseModels;
 using POSCrossApp.Services;
 using POSCrossApp.Utilities;
-using POSCrossApp.Utilities.Network;
 using POSCrossApp.Utilities.Validators;
 using POSCrossApp.Views;
-using POSCrossApp.Views.Modals;
-using POSCrossApp.XamarinControls;
-using POSCrossApp.Models.RealmModels.EmvModels;
-using POSCrossApp.Utilities.SigmaDevice;
-using POSCrossApp.Utilities.SigmaSDKs.Lib;
-using POSCrossApp.Utilities.HeartlandDevice;
-using POSCrossApp.Utilities.ProcessPayment.Models;
-using POSCrossApp.Utilities.ProcessPayment;
-using Shiny;
-using Shiny.BluetoothLE;
 using Realms;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
-using POSCrossApp.Utilities.Logger;
-using POSCrossApp.Utilities.Logger.Model;
+using LoggerHelper;
 using DeviceInfo = Xamarin.Essentials.DeviceInfo;
 using Color = Xamarin.Forms.Color;
-using POSCrossApp.Views.Popups;
-using POSCrossApp.Models.ReportModels;
-using PopUpView = POSCrossApp.Views.Modals.PopUpView;
 using System.Data.SqlTypes;
 
 namespace POSCrossApp.ViewModels
 {
-    public class SettingViewModel : CrudVMBase
+    public partial class SettingViewModel : CrudVMBase
     {
         #region [Methods]
         public async void OnCommandMessage(SettingPageActions action)
@@ -398,9 +378,9 @@ namespace POSCrossApp.ViewModels
                     // entry. An empty successful response keeps the old texts but still saves the
                     // language and reloads the page.
                     if(res01 != null && res01.Item1.Count > 0) {
-                        // DeleteAll runs outside the Write block that follows, so the delete and
-                        // the insert are not in one transaction.
-                        _realmDb.DeleteAll<AppLangResource>();
+                        // The removal runs in its own Write, before the one that follows, so the
+                        // delete and the insert are not in one transaction.
+                        _realmDb.Write(() => _realmDb.RemoveAll<AppLangResource>());
 
                         // The second argument to Add is the Realm update flag, so entries with an
                         // existing primary key are overwritten instead of throwing.

@@ -1,6 +1,5 @@
 using CommonModel.Entities.Account;
-using CommonModel.Request.Account;
-using Logger;
+using LoggerHelper;
 using POSCrossApp.Enums;
 using POSCrossApp.Interfaces;
 using POSCrossApp.Services;
@@ -159,7 +158,7 @@ namespace POSCrossApp.ViewModels
                 {
                     // Exceptions, including a cancelled token, are only logged; the user sees no
                     // message, and IsBusy is cleared so the action can be tried again.
-                    Log.Instance.Error(ex);
+                    GlobalVariables.Instance.Logger.Log(ex, LogType.Error);
                 }
                 finally { IsSpinner = IsBusy = false; }
             }
@@ -306,7 +305,7 @@ namespace POSCrossApp.ViewModels
                 }
                 catch (Exception ex)
                 {
-                    Log.Instance.Error(ex);
+                    GlobalVariables.Instance.Logger.Log(ex, LogType.Error);
                 }
                 finally { IsSpinner = IsBusy = false; }
             }
@@ -384,7 +383,7 @@ namespace POSCrossApp.ViewModels
             }
             catch (Exception ex)
             {
-                Log.Instance.Error(ex);
+                GlobalVariables.Instance.Logger.Log(ex, LogType.Error);
             }
             finally { IsSpinner = false; }
         }

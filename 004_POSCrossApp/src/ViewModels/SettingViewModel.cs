@@ -6,16 +6,11 @@ using Realms;
 using CommonModel.Entities.Account;
 using POSCrossApp.Helpers;
 using POSCrossApp.Models;
-using POSCrossApp.Models.Services;
 using POSCrossApp.Models.RealmModels;
 using POSCrossApp.Enums;
 using POSCrossApp.Utilities;
-using POSCrossApp.Models.LoggedException;
 using System.ComponentModel.DataAnnotations;
 using POSCrossApp.Utilities.Validators;
-using POSCrossApp.Models.Common;
-using NetworkingHelpers;
-using POSCrossApp.Printing;
 
 namespace POSCrossApp.ViewModels
 {

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Threading.Tasks;
 
+using POSCrossApp.Enums;
 using POSCrossApp.Interfaces;
 using POSCrossApp.Utilities;
 

@@ -1,4 +1,3 @@
-using CommonModel.BusinessModels;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,10 +14,8 @@ using POSCrossApp.Services;
 using POSCrossApp.Utilities;
 using POSCrossApp.Views.PopUps;
 using Xamarin.Forms.Internals;
-using CommonModel.Entities.Account.RepoClassRequest;
 using POSCrossApp.Views;
 using POSCrossApp.Models;
-using Xamarin.Essentials;
 using Xamarin.Forms.Xaml;
 using POSCrossApp.Pages.HomePage;
 

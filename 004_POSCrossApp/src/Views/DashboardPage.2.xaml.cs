@@ -1,54 +1,27 @@
-using EmvPaymentProcessor.Enumes;
-using EmvPaymentProcessor.Structs;
-using FFImageLoading;
 using Newtonsoft.Json;
-using POSCrossApp.AlertControl;
 using POSCrossApp.Behaviors;
 using POSCrossApp.CustomControls;
 using POSCrossApp.Enums;
 using POSCrossApp.Helpers;
-using POSCrossApp.HTLogServices;
-using POSCrossApp.Devices.Core;
 using POSCrossApp.Models;
 using POSCrossApp.Services;
 using POSCrossApp.ViewModels;
 using POSCrossApp.Views.CustomViews;
 using POSCrossApp.Views.PopUps;
-using POSCrossApp.Views.VerifyEvoPaySDK;
 using Realms;
 using System;
 using System.Linq;
 using System.Net.NetworkInformation;
 using System.Threading;
 using Xamarin.CommunityToolkit.Effects;
-using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.KeyboardHelper;
-using static POSCrossApp.Helpers.Constants;
-using static POSCrossApp.Helpers.Enums.StaticEnums;
-using CreditCardType = POSCrossApp.Models.CreditCardType;
-using Initialization = POSCrossApp.Models.Initialization;
+using static POSCrossApp.Utilities.Constants;
 
 namespace POSCrossApp.Views
 {
     public partial class DashboardPage : ContentPage
     {
-        #region Constructors
-        public DashboardPage()
-        {
-            try
-            {
-                // Layout is built in code instead of XAML; a failure is logged rather than
-                // rethrown, so the page can still be constructed with partial or empty content.
-                InitializeComponent();
-            }
-            catch (System.Exception ex)
-            {
-                FreshLogger.AddException(ex);
-            }
-        }
-        #endregion // #region Constructors
-
         #region Layout
 
         /// <summary>
@@ -410,27 +383,5 @@ namespace POSCrossApp.Views
 
         #endregion // #region Layout
 
-        CancellationTokenSource _resfreshTokenSource;
-        /// <summary>
-        /// Raised by the transparent overlay on top of the search entries, so a tap lands here and
-        /// not in the entry.
-        /// </summary>
-        private async void TapGestureRecognizer_Tapped(object sender, EventArgs e)
-        {
-            try
-            {
-                SerialPortManager.IsExitReadData = true;
-                MessagingCenter.Unsubscribe<ExceptionModel>(this, MessengerConstants.JoltError);
-                CloseAllPopup();
-
-                // Cancels any running refresh; with no refresh started the field is null and
-                // nothing happens.
-                this._resfreshTokenSource?.Cancel();
-            }
-            catch (Exception ex)
-            {
-                FreshLogger.AddException(ex);
-            }
-        }
     }
 }

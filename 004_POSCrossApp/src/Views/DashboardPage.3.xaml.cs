@@ -10,7 +10,6 @@ using POSCrossApp.CustomControls;
 
 namespace POSCrossApp.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DashboardPage : ContentPage
     {
         /// <summary>

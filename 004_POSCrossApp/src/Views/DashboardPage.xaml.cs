@@ -47,11 +47,6 @@ namespace POSCrossApp.Views
             Battery.BatteryInfoChanged -= Battery_BatteryInfoChanged;
         }
 
-        async protected override void OnAppearing()
-        {
-            base.OnAppearing();
-        }
-
         private void TapGestureRecognizer_Tapped(object sender, EventArgs e)
         {
             DependencyService.Get<ProductViewModel>().ShowKeyboard();

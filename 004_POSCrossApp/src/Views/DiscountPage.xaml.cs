@@ -2,7 +2,6 @@ using POSCrossApp.Enums;
 using POSCrossApp.ViewModels;
 using System;
 using System.Linq;
-using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -7,13 +7,11 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
-using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
 using POSCrossApp.Utilities;
 using POSCrossApp.Models.RealmModels;
-using POSCrossApp.Models.JSONModels;
 
 namespace POSCrossApp.Views
 {

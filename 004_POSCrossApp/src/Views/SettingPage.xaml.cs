@@ -4,7 +4,6 @@ using POSCrossApp.Enums;
 using POSCrossApp.ViewModels;
 using POSCrossApp.Utilities;
 using POSCrossApp.Views.CustomViews;
-using FFImageLoading.Svg.Forms;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

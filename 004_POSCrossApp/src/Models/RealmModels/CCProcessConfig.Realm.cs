@@ -1,5 +1,4 @@
 using Realms;
-using Realms.Schema;
 using System.Runtime.CompilerServices;
 using Realms.Weaving;
 

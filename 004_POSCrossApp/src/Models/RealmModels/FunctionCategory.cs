@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Realms;
-using MongoDB.Bson;
 using POSCrossApp.Enums;
 
 namespace POSCrossApp.Models.RealmModels

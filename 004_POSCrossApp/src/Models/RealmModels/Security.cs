@@ -2,7 +2,6 @@ using Realms;
 
 using POSCrossApp.Enums;
 
-using CommonModel.APIModels;
 
 namespace POSCrossApp.Models.RealmModels{
     /// <summary>

@@ -1,8 +1,6 @@
 using POSCrossApp.CustomControls;
 using POSCrossApp.Enums;
 using POSCrossApp.ViewModels;
-using Xamarin.CommunityToolkit.Effects;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,7 +1,6 @@
 using Xamarin.Forms;
 using POSCrossApp.ViewModels;
 using POSCrossApp.Enums;
-using Xamarin.CommunityToolkit.Effects;
 
 namespace POSCrossApp.Views.CustomViews
 {

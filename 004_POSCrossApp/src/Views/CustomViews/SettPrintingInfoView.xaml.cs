@@ -1,5 +1,4 @@
 using POSCrossApp.Enums;
-using Xamarin.CommunityToolkit.Effects;
 using Xamarin.Forms;
 
 namespace POSCrossApp.Views.CustomViews

@@ -1,8 +1,5 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using POSCrossApp.Common;
-using Xamarin.CommunityToolkit.Behaviors;
-using Xamarin.CommunityToolkit.Effects;
 using POSCrossApp.Enums;
 
 namespace POSCrossApp.Views.CustomViews

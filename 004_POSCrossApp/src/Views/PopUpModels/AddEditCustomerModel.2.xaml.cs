@@ -13,8 +13,9 @@ namespace POSCrossApp.Views.PopUpModels
         /// </summary>
         private const string FormPath = nameof(CustomerViewModel.AddEditCustomer);
 
-        private void BuildCustomerForm()
+        private void InitializeComponent()
         {
+            SetBinding(BindingContextProperty, new Binding("CustomerViewModel", source: Application.Current.Resources["Locator"]));
             var form = new StackLayout();
 
             form.Children.Add(CreateValidatedField(FormPath + ".FirstName", out _));

@@ -1,4 +1,3 @@
-using Plugin.Fingerprint;
 using POSCrossApp.ViewModels;
 using Xamarin.Forms;
 

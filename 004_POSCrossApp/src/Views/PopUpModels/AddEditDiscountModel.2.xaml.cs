@@ -7,8 +7,6 @@ using Xamarin.Forms.Xaml;
 using POSCrossApp.Enums;
 using POSCrossApp.Styles;
 
-using Xamarin.Essentials;
-using POSCrossApp.Views.PopupModels;
 
 using Xamarin.CommunityToolkit.Effects;
 using POSCrossApp.Behaviors;
@@ -17,18 +15,9 @@ using POSCrossApp.Views.CustomViews;
 
 namespace POSCrossApp.Views.PopUpModels
 {
-	[XamlCompilation (XamlCompilationOptions.Compile)]
 	public partial class AddEditDiscountModel : ContentPage
 	{
 		private BorderlessEntry entry1;
-
-		public AddEditDiscountModel ()
-		{
-			InitializeComponent();
-            // entry1 is assigned inside InitializeComponent, so Focus must stay after that call or
-            // it would hit null.
-            entry1.Focus();
-        }
 
 		private static T FromResources<T>(string key)
 		{

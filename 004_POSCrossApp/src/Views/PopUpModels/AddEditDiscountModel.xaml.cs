@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 using POSCrossApp.CustomControls;
 using POSCrossApp.Helpers;
 using POSCrossApp.Interfaces;
-using POSCrossApp.PopUpModels;
 using POSCrossApp.ViewModels;
 
 namespace POSCrossApp.Views.PopUpModels
@@ -17,6 +16,9 @@ namespace POSCrossApp.Views.PopUpModels
         {
             InitializeComponent();
             _model = (DiscountViewModel)BindingContext;
+            // entry1 is assigned inside InitializeComponent, so Focus must stay after that call or
+            // it would hit null.
+            entry1.Focus();
         }
 
         protected override bool OnBackButtonPressed()

@@ -4,8 +4,6 @@ using POSCrossApp.Utilities;
 using POSCrossApp.ViewModels;
 using POSCrossApp.Views.CustomViews;
 using Xamarin.CommunityToolkit.Effects;
-using Xamarin.CommunityToolkit.Extensions;
-using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -13,16 +11,7 @@ namespace POSCrossApp.Views.PopUpModels
 {
     public partial class AddProductModel : ContentPage
     {
-        public AddProductModel()
-        {
-            InitializeComponent();
-
-            // Hide the Shell bar
-            Shell.SetNavBarIsVisible(this, false);
-
-            // Hide the flyout menu
-            Shell.SetFlyoutBehavior(this, FlyoutBehavior.Disabled);
-        }
+        private CollectionView ProductsList;
 
         private static Style GetStyle(string key)
         {
@@ -202,7 +191,7 @@ namespace POSCrossApp.Views.PopUpModels
                 EmptyView = "No items",
                 Margin = new Thickness(0),
                 ItemsLayout = itemsLayout,
-                ItemTemplate = new DataTemplate(LoadProductItemTemplate),
+                ItemTemplate = new DataTemplate(new ProductItemTemplate().LoadDataTemplate),
                 Footer = footerGrid
             };
             ProductsList.SetBinding(ItemsView.ItemsSourceProperty, new Binding("Products"));

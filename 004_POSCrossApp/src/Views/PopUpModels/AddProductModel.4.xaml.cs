@@ -6,6 +6,10 @@ namespace POSCrossApp.Views.PopUpModels
 {
     public partial class AddProductModel : ContentPage
     {
+        Image productImg;
+        Entry itemName, itemId, skuCode, departmentName, stockQuantity, Price;
+        Button addProductButton;
+
         /// <summary>
         /// Each binding sets its own source, so the page's BindingContext does not affect them, and
         /// the fields and button command come from different objects.

@@ -5,12 +5,9 @@ using Xamarin.Forms.Xaml;
 using POSCrossApp.Helpers;
 using POSCrossApp.Interfaces;
 using POSCrossApp.ViewModels;
-using POSCrossApp.Logger;
-using Microsoft.Extensions.DependencyInjection;
-using CommonModel.Models;
+using LoggerHelper;
 using Realms;
 using POSCrossApp.Extensions;
-using Xamarin.Essentials;
 using System.Net.Http;
 using POSCrossApp.Services;
 

@@ -1,7 +1,5 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Xamarin.Essentials;
-using ESCPOS_NET;
 using Xamarin.CommunityToolkit.Effects;
 using POSCrossApp.CustomControls;
 using POSCrossApp.ViewModels;
@@ -10,7 +8,6 @@ using POSCrossApp.Enums;
 
 namespace POSCrossApp.Views.PopUpModels
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CheckOutModel : ContentPage
     {
         /// <summary>

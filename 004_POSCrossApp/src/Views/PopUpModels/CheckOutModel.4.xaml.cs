@@ -1,7 +1,6 @@
 using POSCrossApp.Helpers;
 using POSCrossApp.ViewModels;
 using System;
-using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -16,32 +15,6 @@ namespace POSCrossApp.Views.PopUpModels
         /// while this is false.
         /// </summary>
         private bool isLoaded;
-
-        #endregion
-
-        #region Constructor
-
-        public CheckOutModel()
-        {
-            try
-            {
-                InitializeComponent();
-
-                isLoaded = false;
-            }
-            catch (Exception ex)
-            {
-                if (!isLoaded)
-                {
-                    MethodHelper.AddExceptionToLogFile(ex.ToString());
-                }
-                else
-                {
-                    MethodHelper.AddExceptionReportToLogFile(ex.ToString());
-                    MethodHelper.AddExceptionToLogFile(ex.ToString());
-                }
-            }
-        }
 
         #endregion
 

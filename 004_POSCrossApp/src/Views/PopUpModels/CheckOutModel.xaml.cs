@@ -15,6 +15,7 @@ namespace POSCrossApp.Views.PopUpModels
         public CheckOutModel()
         {
             InitializeComponent();
+            TendersList.ItemTemplate = new DataTemplate(LoadDataTemplate);
             this._model = (CheckOutViewModel)this.BindingContext;
         }
 

@@ -12,20 +12,6 @@ namespace POSCrossApp.Views.PopUpModels
         /// </summary>
         private CollectionView InvoiceList;
 
-        public CustomerDetailModel()
-        {
-            InitializeComponent();
-            // InitializeComponent already sets these two Shell properties, so setting them again
-            // here only repeats them.
-            Shell.SetNavBarIsVisible(this, false);
-            Shell.SetFlyoutBehavior(this, FlyoutBehavior.Disabled);
-        }
-
-        private void Button_Close(object sender, System.EventArgs e)
-        {
-            PopUpNavigation.PopAsync();
-        }
-
         /// <summary>
         /// Builds the whole page in code; the BindingContext comes from the CustomerViewModel of
         /// the application-wide "Locator" resource.
@@ -232,7 +218,7 @@ namespace POSCrossApp.Views.PopUpModels
             {
                 Style = (Style)StaticResource("ListingStyle"),
                 ItemsLayout = new LinearItemsLayout(ItemsLayoutOrientation.Vertical) { ItemSpacing = 5 },
-                ItemTemplate = new DataTemplate(LoadInvoiceTemplate),
+                ItemTemplate = CreatePurchaseHistoryItemTemplate(),
                 Footer = loadingFooter
             };
             InvoiceList.SetBinding(ItemsView.ItemsSourceProperty, "SelectedCustomer.PurchaseHistories");

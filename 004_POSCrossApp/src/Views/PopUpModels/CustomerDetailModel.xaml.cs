@@ -1,5 +1,4 @@
 using System;
-using Xamarin.CommunityToolkit.Behaviors;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using POSCrossApp.ViewModels;

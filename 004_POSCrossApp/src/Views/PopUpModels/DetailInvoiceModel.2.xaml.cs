@@ -4,16 +4,12 @@ namespace POSCrossApp.Views.PopUpModels
 {
     public partial class DetailInvoiceModel : ContentPage
     {
-        public DetailInvoiceModel()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// Spinner is added last and spans all four rows, so it overlays the whole page.
         /// </summary>
         private void InitializeComponent()
         {
+            SetBinding(BindingContextProperty, new Binding("InvoiceViewModel", source: Application.Current.Resources["Locator"]));
             var header = new StackLayout { Padding = 10, Spacing = 4 };
             header.Children.Add(CreateLabel("Invoice.InvoiceNumber", null));
             header.Children.Add(CreateLabel("Invoice.CustomerName", null));
@@ -25,7 +21,7 @@ namespace POSCrossApp.Views.PopUpModels
             header.Children.Add(CreateLabel("Invoice.UserName", null));
             header.Children.Add(CreateLabel("Invoice.ItemCount", null));
 
-            var items = new CollectionView();
+            var items = new CollectionView { ItemTemplate = LoadDataTemplate() };
             items.SetBinding(ItemsView.ItemsSourceProperty, "Invoice.InvoiceItems");
 
             var totals = new StackLayout { Padding = 10, Spacing = 4 };
@@ -35,7 +31,7 @@ namespace POSCrossApp.Views.PopUpModels
             totals.Children.Add(CreateLabel("Invoice.Change", "{0:C}"));
             totals.Children.Add(CreateLabel("Invoice.GrandTotal", "{0:C}"));
 
-            var tenders = new CollectionView();
+            var tenders = new CollectionView { ItemTemplate = new DataTemplate(CreateTenderRow) };
             tenders.SetBinding(ItemsView.ItemsSourceProperty, "Invoice.Tenders");
 
             var spinner = new ActivityIndicator

@@ -1,12 +1,10 @@
 using CommonModel.Entities.SaleProcessing;
 using POSCrossApp.ViewModels;
-using POSCrossApp.ViewModels.PopUpViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace POSCrossApp.Views.PopUpModels
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DetailInvoiceModel : ContentPage
     {
         /// <summary>

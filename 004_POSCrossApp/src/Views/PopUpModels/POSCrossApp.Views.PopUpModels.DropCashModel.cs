@@ -1,26 +1,13 @@
 using System;
-using System.Reactive.Linq;
-using POSCrossApp.Service;
 using POSCrossApp.Utilities;
-using POSCrossApp.Views.FormViews;
-using Xamarin.CommunityToolkit.Behaviors;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using POSCrossApp.CustomControls;
 using POSCrossApp.Enums;
 using POSCrossApp.Interfaces;
 using POSCrossApp.ViewModels;
-using Xamarin.Essentials;
-using Button = Forms9Patch.Button;
-using Shiny.BluetoothLE.Central;
 using POSCrossApp.Services;
-using CommonModel.DisplayModel;
 using POSCrossApp.Helpers;
-using POSCrossApp.Maui.Views.Setting;
-using CommonModel.Joins;
-using POSCrossApp.Models.Print;
-using CommonModel.OrderProcessModel;
-using ESCPOS_NET.Notifications;
 
 namespace POSCrossApp.Views.PopUpModels
 {

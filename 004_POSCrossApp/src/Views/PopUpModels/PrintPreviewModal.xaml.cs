@@ -2,10 +2,8 @@ using System;
 using POSCrossApp.ViewModels;
 using POSCrossApp.Interfaces;
 using Xamarin.Forms;
-using POSCrossApp.CustomHooks;
 using Forms9Patch;
-using CommonModel.Strings;
-using Logger.Models;
+using LoggerHelper;
 
 namespace POSCrossApp.Views.PopUpModels
 {

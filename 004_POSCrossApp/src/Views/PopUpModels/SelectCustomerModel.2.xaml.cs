@@ -2,25 +2,17 @@ using System;
 using POSCrossApp.Enums;
 using POSCrossApp.Services;
 using POSCrossApp.ViewModels;
-using Xamarin.CommunityToolkit.Helpers;
 using Xamarin.Forms;
 
 namespace POSCrossApp.Views.PopUpModels
 {
 	public partial class SelectCustomerModel : ContentPage
 	{
-		CustomerViewModel _viewModel;
-		
-		public SelectCustomerModel()
-		{
-			InitializeComponent();
-			// Bindings created in InitializeComponent resolve against this view model once it is
-			// assigned.
-			BindingContext = _viewModel = new CustomerViewModel();
-		}
+		CollectionView CustomersList;
 		
 		void InitializeComponent()
 		{
+			SetBinding(BindingContextProperty, new Binding("CustomerViewModel", source: Application.Current.Resources["Locator"]));
 			var closeButton = new Button
 			{
 				Text = "Close",
@@ -52,6 +44,7 @@ namespace POSCrossApp.Views.PopUpModels
 
 			CustomersList = new CollectionView
 			{
+				ItemTemplate = LoadDataTemplate(),
 				SelectionMode = SelectionMode.Single,
 				SelectionChangedCommandParameter = CustomerPageActions.SelectCustomer
 			};

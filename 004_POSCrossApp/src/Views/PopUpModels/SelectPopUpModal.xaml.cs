@@ -1,6 +1,5 @@
 using POSCrossApp.Interfaces;
 using POSCrossApp.Utilities;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

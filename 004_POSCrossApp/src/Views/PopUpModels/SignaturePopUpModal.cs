@@ -4,7 +4,6 @@ using POSCrossApp.Utilities;
 using POSCrossApp.ViewModels;
 using System;
 using System.IO;
-using Xamarin.CommunityToolkit.Converters;
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration;
 

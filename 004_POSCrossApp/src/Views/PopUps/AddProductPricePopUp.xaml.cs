@@ -2,7 +2,6 @@ using System;
 
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Xamarin.CommunityToolkit.UI.Views;
 using POSCrossApp.ViewModels;
 
 namespace POSCrossApp.Views.PopUps

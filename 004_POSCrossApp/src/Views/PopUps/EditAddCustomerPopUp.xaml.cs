@@ -1,9 +1,7 @@
 using POSCrossApp.Interfaces;
 using POSCrossApp.ViewModels;
-using Xamarin.CommunityToolkit.Helpers;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using MessageBox = Forms9Patch.MessageBox;
 
 namespace POSCrossApp.Views.PopUps
 {

@@ -2,7 +2,6 @@ using System;
 using POSCrossApp.CustomControls;
 using POSCrossApp.Interfaces;
 using POSCrossApp.ViewModels;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Color = Xamarin.Forms.Color;

@@ -1,5 +1,4 @@
 using POSCrossApp.CustomControls;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

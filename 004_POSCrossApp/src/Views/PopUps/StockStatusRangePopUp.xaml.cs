@@ -1,4 +1,3 @@
-using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Forms.Xaml;
 
 namespace POSCrossApp.Views.PopUps

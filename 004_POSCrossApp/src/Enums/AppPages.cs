@@ -1,0 +1,37 @@
+namespace POSCrossApp.Enums
+{
+    public enum AppPages
+    {
+        StartUpPage,
+        ClientLogIn,
+        LogInPage,
+        MainPage,
+        HomePage,
+        DashboardPage,
+        InventoryPage,
+        CustomersPage,
+        InvoicePage,
+        DiscountPage,
+        SettingPage,
+        SetupPage,
+        RegisterConfigPage,
+        CheckOutModel,
+        AddProductModel,
+        AddDiscountModel,
+        AddEditDiscountModel,
+        DropCashModel,
+        PayOutModel,
+        DetailInvoiceModel,
+        AddDepartmentModel,
+        CustomerDetailModel,
+        BluetoothDevicesModel,
+        SelectCustomerModel,
+        AddEditCustomerModel,
+        SetupDeviceModel,
+        PrintPreviewModal,
+        BusinessSetupModel,
+        ChangePasswordModel,
+        AddEditLocationModel,
+        AddEditRegisterModel
+    }
+}

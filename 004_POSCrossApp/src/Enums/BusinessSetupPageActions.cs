@@ -1,0 +1,30 @@
+namespace POSCrossApp.Enums
+{
+    public enum BusinessSetupPageActions
+    {
+        RaiseAllMembers,
+        ResetValues,
+        Next,
+        Back,
+        NoBusiness,
+        AddLocation,
+        GetLocation,
+        GetLocations,
+        ZipChanged,
+        ResendCredentials,
+        OpenBlueToothDevices,
+        OpenPrinterTypes,
+        OpenStates,
+        OpenLocationList,
+        OpenDeviceSetupPopUp,
+        OpenRegisterList,
+        ShowElectronicTenderConfig,
+        OpenBusinessList,
+        AutoSelectBusiness,
+        GetBusinessSetup,
+        GetStates,
+        GetZipInfoService,
+        OpenSecureDevices,
+        DiscoverDevice
+    }
+}

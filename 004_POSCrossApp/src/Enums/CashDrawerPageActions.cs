@@ -1,0 +1,10 @@
+namespace POSCrossApp.Enums
+{
+    public enum CashDrawerPageActions
+    {
+        OpenSubmitCashDrop,
+        OpenSubmitPayOut,
+        ResetValues,
+        RaiseAllMembers
+    }
+}

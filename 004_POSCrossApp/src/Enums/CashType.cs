@@ -1,0 +1,9 @@
+namespace POSCrossApp.Enums
+{
+    public enum CashType
+    {
+        Any,
+        CreditDebit,
+        CreditDebit1
+    }
+}

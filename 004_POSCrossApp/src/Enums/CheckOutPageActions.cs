@@ -1,0 +1,13 @@
+namespace POSCrossApp.Enums
+{
+    public enum CheckOutPageActions
+    {
+        ResetTenders,
+        GetCurrentInvoice,
+        RaiseAllMembers,
+        RaiseTenders,
+        CashTransaction,
+        CreditTransaction,
+        DebitTransaction
+    }
+}

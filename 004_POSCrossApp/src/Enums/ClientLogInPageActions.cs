@@ -1,0 +1,8 @@
+namespace POSCrossApp.Enums
+{
+    public enum ClientLogInPageActions
+    {
+        LogIn,
+        SignUp
+    }
+}

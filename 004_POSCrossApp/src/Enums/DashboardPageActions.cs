@@ -1,0 +1,12 @@
+namespace POSCrossApp.Enums
+{
+    public enum DashboardPageActions
+    {
+        FocusEntry,
+        OpenFlyer,
+        ShowAddCustomerPopUp,
+        ShowSearchPopUp,
+        HideSearchPopUp,
+        SignUpCustomer
+    }
+}

@@ -1,0 +1,10 @@
+namespace POSCrossApp.Enums
+{
+    public enum DepartmentPageActions
+    {
+        RaiseAllMembers,
+        SearchDepartment,
+        GetDataFromLocal,
+        GetDataFromServer
+    }
+}

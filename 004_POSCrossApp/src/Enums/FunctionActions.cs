@@ -1,0 +1,12 @@
+namespace POSCrossApp.Enums
+{
+    public enum FunctionActions
+    {
+        ResetValues,
+        GetDataFromLocal,
+        GetDataFromServer,
+        GetProductStocks,
+        RaiseAllMembers,
+        SelectFirstTab
+    }
+}

@@ -1,0 +1,12 @@
+namespace POSCrossApp.Enums
+{
+    public enum InventoryActions
+    {
+        RaiseAllMembers,
+        ResetAllMembers,
+        GetProducts,
+        GetStocks,
+        ShowProductInfo,
+        SetFirstTab
+    }
+}

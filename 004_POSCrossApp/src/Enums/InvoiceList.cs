@@ -1,0 +1,10 @@
+namespace POSCrossApp.Enums
+{
+    public enum InvoiceList
+    {
+        All,
+        ByInvoiceId,
+        ByCustomerId,
+        ByCustomerName
+    }
+}

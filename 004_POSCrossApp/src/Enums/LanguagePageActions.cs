@@ -1,0 +1,10 @@
+namespace POSCrossApp.Enums
+{
+    public enum LanguagePageActions
+    {
+        GetDataFromLocal,
+        GetDataFromServer,
+        GetDataFromFile,
+        RaiseAllMembers
+    }
+}

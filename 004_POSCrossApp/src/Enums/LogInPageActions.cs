@@ -1,0 +1,11 @@
+namespace POSCrossApp.Enums
+{
+    public enum LogInPageActions
+    {
+        SwitchBusiness,
+        LogInByFingerPrint,
+        LogInByEmail,
+        ForgotPassword,
+        GetBusinessInfo
+    }
+}

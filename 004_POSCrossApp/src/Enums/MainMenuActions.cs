@@ -1,0 +1,12 @@
+namespace POSCrossApp.Enums
+{
+    public enum MainMenuActions
+    {
+        RaiseAllMembers,
+        GetMainMenuConfiguration,
+        GoToHomePage,
+        LogOut,
+        GetDataFromLocal,
+        GetDataFromServer
+    }
+}

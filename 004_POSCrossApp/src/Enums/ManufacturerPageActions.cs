@@ -1,0 +1,10 @@
+namespace POSCrossApp.Enums
+{
+    public enum ManufacturerPageActions
+    {
+        RaiseAllMembers,
+        SearchManufacturer,
+        GetDataFromLocal,
+        GetDataFromServer
+    }
+}

@@ -1,0 +1,7 @@
+namespace POSCrossApp.Enums
+{
+    public enum MenuType
+    {
+        MainMenu
+    }
+}

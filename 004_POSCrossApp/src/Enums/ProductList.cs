@@ -1,0 +1,12 @@
+namespace POSCrossApp.Enums
+{
+    public enum ProductList
+    {
+        All,
+        ByBarCode,
+        ByDepartment,
+        ByFilteredVale,
+        ByManufacturer,
+        ByVendor
+    }
+}

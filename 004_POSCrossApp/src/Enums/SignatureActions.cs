@@ -1,0 +1,8 @@
+namespace POSCrossApp.Enums
+{
+    public enum SignatureActions
+    {
+        RaiseAllMembers,
+        ResetNoSignatureOrTimeoutCount
+    }
+}

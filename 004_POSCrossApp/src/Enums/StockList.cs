@@ -1,0 +1,10 @@
+namespace POSCrossApp.Enums
+{
+    public enum StockList
+    {
+        All,
+        Negative,
+        Zero,
+        Range
+    }
+}

@@ -1,0 +1,7 @@
+namespace POSCrossApp.Enums
+{
+    public enum SubmissionStatus
+    {
+        Pending
+    }
+}

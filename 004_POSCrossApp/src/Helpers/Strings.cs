@@ -1,0 +1,10 @@
+namespace POSCrossApp.Helpers
+{
+    /// <summary>
+    /// Storage keys.
+    /// </summary>
+    public static class Strings
+    {
+        public const string AccessToken = "AccessToken";
+    }
+}

@@ -1,0 +1,15 @@
+namespace POSCrossApp.Utilities.Validators.Rules
+{
+    /// <summary>
+    /// Passes when the value is a number that is not negative.
+    /// </summary>
+    public class IsDecimalPositiveRule<T> : IValidationRule<T>
+    {
+        public string ValidationMessage { get; set; }
+
+        public bool Check(T value)
+        {
+            return decimal.TryParse(value?.ToString(), out decimal number) && number >= 0;
+        }
+    }
+}
