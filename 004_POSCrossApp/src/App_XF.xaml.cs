@@ -42,6 +42,7 @@ namespace POSCrossApp
             DependencyService.Register<IPrintingService, PrintingService>();
             DependencyService.Register<IPermissionService, PermissionService>();
             DependencyService.Register<IErrorReportingService, ErrorReportingService>();
+            DependencyService.Register<ILoggingService, LoggingService>();
         }
 
         protected override async void OnStart()

@@ -5,11 +5,11 @@ using Xamarin.Forms;
 
 namespace Forms9Patch
 {
-    public enum FailAction { ShowAlert, Silent }
+    public enum FailAction { Silent }
 
     public static class PrintService
     {
-        public static Task PrintAsync(string html, string jobName, FailAction failAction = FailAction.ShowAlert)
+        public static Task PrintAsync(string html, string jobName, FailAction failAction)
         {
             Console.WriteLine("Print: " + jobName);
             return Task.CompletedTask;

@@ -8,7 +8,6 @@ using System.Linq;
 using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
-using Microsoft.AspNetCore.Routing;
 using static PosServer.Store;
 
 namespace PosServer
@@ -265,6 +264,46 @@ namespace PosServer
                     return Ok(null);
                 });
             }
+
+            On("GET", I + "/Unit", r => Ok(store.Db["Units"]));
+            On("GET", I + "/UnitClass", r => Ok(store.Db["UnitClasses"]));
+
+            // ---- customer service: customers keyed by phone, deactivated rather than deleted ----
+            const string C = "/customer-svc/api";
+            bool Status(JsonNode c, string type) => type == "Activate" ? (bool)c["Active"] : type == "Deactivate" ? !(bool)c["Active"] : true;
+            On("GET", C + "/Customer", r => Ok(Page(store.List("Customers").Where(c => Status(c, r.Q("type"))), r)));
+            On("POST", C + "/Customer", r =>
+            {
+                var c = r.Body.DeepClone();
+                c["CustID"] = "C" + NextId(store.List("Customers").Select(x => (JsonNode)new JsonObject { ["N"] = Str(x["CustID"]).TrimStart('C') }), "N");
+                c["Active"] = true;
+                store.Db["Customers"].AsArray().Add(c);
+                return Ok(c);
+            });
+            On("PUT", C + "/Customer/{phone}", r =>
+            {
+                var c = store.List("Customers").FirstOrDefault(x => Str(x["Phone"]) == r.R("phone")) ?? store.List("Customers").FirstOrDefault(x => Str(x["CustID"]) == Str(r.Body?["CustID"]));
+                if (c == null) return Fail("CustomerNotFound");
+                foreach (var kv in r.Body.AsObject().Where(kv => kv.Value != null && kv.Key != "CustID").ToList()) c[kv.Key] = kv.Value.DeepClone();
+                return Ok(null);
+            });
+            On("PUT", C + "/Customer/Deactivate/{id}", r =>
+            {
+                var c = store.List("Customers").FirstOrDefault(x => Str(x["CustID"]) == r.R("id"));
+                if (c == null) return Fail("CustomerNotFound");
+                c["Active"] = false;
+                return Ok(null);
+            });
+            On("GET", C + "/SearchCustomer/{s}", r =>
+            {
+                var s = r.R("s");
+                var found = store.List("Customers").Where(c => Status(c, r.Q("statusType")) && (r.Q("searchType") == "Name" ? Has(Str(c["FirstName"]) + " " + Str(c["LastName"]), s)
+                    : r.Q("searchType") == "ZipCode" ? Has(c["PostalCode"], s) : Has(c["Phone"], s))).Select(c => c.DeepClone()).ToList();
+                if (r.Q("inclusiveSales") == "True")
+                    foreach (var c in found)
+                        c["PurchaseHistories"] = new JsonArray(store.List("Invoices").Where(i => Str(i["CustomerId"]) == Str(c["CustID"]) || Str(i["CustomerPhone"]) == Str(c["Phone"])).Select(History).ToArray());
+                return Ok(new JsonArray(found.ToArray()));
+            });
 
             // ---- order service: invoices and the cash drawer ----
             On("POST", O + "/Invoice/SaveInvoice", r =>

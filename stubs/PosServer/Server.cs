@@ -1,14 +1,12 @@
-// Stands in for the maker's cloud back-end (account, auth, inventory and order services), the card
+// Stands in for the maker's cloud back-end (account, auth, inventory, order and customer services), the card
 // terminal (EMV over HTTP/XML and its UDP discovery), the network receipt printer and the VTI line
 // display. Everything binds to 127.0.0.1 and lives in memory, seeded from seed.json beside the
 // program; nothing is kept across runs.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Text.Json.Nodes;
 using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;

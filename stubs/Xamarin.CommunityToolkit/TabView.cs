@@ -87,7 +87,9 @@ namespace Xamarin.CommunityToolkit.UI.Views
         void OnSelectedIndexChanged(int oldIndex, int newIndex)
         {
             UpdateContent();
-            SelectionChanged?.Invoke(this, new TabSelectionChangedEventArgs { NewPosition = newIndex, OldPosition = oldIndex });
+            var count = TabItems.Count > 0 ? TabItems.Count : TabItemsSource?.Count ?? 0;
+            if (newIndex >= 0 && newIndex < count)
+                SelectionChanged?.Invoke(this, new TabSelectionChangedEventArgs { NewPosition = newIndex, OldPosition = oldIndex });
         }
 
         void UpdateContent()

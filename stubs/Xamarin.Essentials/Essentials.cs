@@ -17,10 +17,8 @@ namespace Xamarin.Essentials
 
     public static class SecureStorage
     {
-        static readonly Dictionary<string, string> values = new Dictionary<string, string>();
-
-        public static Task<string> GetAsync(string key) =>
-            Task.FromResult(values.TryGetValue(key, out var value) ? value : null);
+        // The app never stores a value here, so every key reads as absent.
+        public static Task<string> GetAsync(string key) => Task.FromResult<string>(null);
     }
 
     public enum NetworkAccess { Unknown, None, Local, ConstrainedInternet, Internet }

@@ -28,14 +28,19 @@ namespace CommonModel.Enums
     /// </summary>
     public enum TransactionType
     {
-        All, Sale, Refund, Void
+        All, Sale, Refund, Void,
+        CashDrop, NoSale,
+        // Other names for the same kinds.
+        Return = Refund, None = All
     }
     /// <summary>
     /// Draft, Posted and Hold follow All at 0, so the order is part of the stored data.
     /// </summary>
     public enum PostedStatus
     {
-        All, Draft, Posted, Hold
+        All, Draft, Posted, Hold,
+        // A sale not posted yet is a draft.
+        UnPosted = Draft
     }
     public enum AppMode
     {

@@ -408,5 +408,6 @@ namespace POSCrossApp.Enums
         /// </summary>
         PrimaryColor,
         SecondaryColor,
+        ERRORDIALOG,
     }
 }

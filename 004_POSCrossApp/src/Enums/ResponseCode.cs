@@ -16,6 +16,10 @@ namespace POSCrossApp.Enums
 		TaskCancelled,
 		InvalidKey,
 		InvalidBody,
-		OutOfStock
+		OutOfStock,
+		CreditCard01,
+		// Other names for the same outcomes.
+		OK = Success,
+		Failed = ServerError
 	}
 }

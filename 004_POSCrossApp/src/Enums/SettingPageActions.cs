@@ -36,6 +36,15 @@ namespace POSCrossApp.Enums
         DiscoverDevice,
         OpenElectronicTenderTypes,
         OpenSecureDevices,
-        SaveCCTenderConfig
+        SaveCCTenderConfig,
+        Edit,
+        Save,
+        Cancel,
+        Tab1Selected,
+        Tab2Selected,
+        Tab3Selected,
+        Tab4Selected,
+        Tab5Selected,
+        RegisterToggled
     }
 }

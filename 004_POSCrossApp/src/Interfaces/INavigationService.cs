@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using POSCrossApp.Enums;
+using Xamarin.Forms;
 
 namespace POSCrossApp.Interfaces
 {
@@ -32,5 +33,11 @@ namespace POSCrossApp.Interfaces
         Task<T> NavigateToSelectPopUpModal<T>(string[] items);
 
         Task<T> NavigateToSignaturePopUpModal<T>();
+
+        Task<T> NavigateToPopUpModal<T>(Page page);
+
+        Task<T> NavigateAddEditLocationPage<T>(Page page);
+
+        Task NavigateBusinessSetupPage(Page page);
     }
 }

@@ -39,5 +39,7 @@ namespace POSCrossApp.Models
         Checkin,
 
         Checkout,
+
+        TimeIn = Checkin,
     }
 }

@@ -7,6 +7,9 @@ using POSCrossApp.Enums;
 using System.Threading.Tasks;
 using System.Linq.Expressions;
 using System.Linq;
+using POSCrossApp.Utilities;
+using POSCrossApp.ViewModels;
+using POSCrossApp.Views.CustomViews;
 
 namespace POSCrossApp.Services
 {
@@ -63,6 +66,23 @@ namespace POSCrossApp.Services
             }
             return await taskCompletionSource.Task;
         }
+
+        /// <summary>
+        /// Pushes the page; a BasePage&lt;T&gt; completes the task with its result when it
+        /// disappears.
+        /// </summary>
+        public async Task<T> NavigateToPopUpModal<T>(Page page)
+        {
+            var taskCompletionSource = new TaskCompletionSource<T>();
+            if (page is BasePage<T> modal)
+                modal.PageDisapearing += (result) => taskCompletionSource.SetResult(result);
+            await Application.Current.MainPage.Navigation.PushModalAsync(page, false);
+            return await taskCompletionSource.Task;
+        }
+
+        public Task<T> NavigateAddEditLocationPage<T>(Page page) => NavigateToPopUpModal<T>(page);
+
+        public Task NavigateBusinessSetupPage(Page page) => Application.Current.MainPage.Navigation.PushModalAsync(page);
 
         public async Task<T> NavigateToSelectPopUpModal<T>(string[] items)
         {
@@ -261,6 +281,18 @@ namespace POSCrossApp.Services
                     break;
                 case AppPages.PrintPreviewModal:
                     newMainPage = new PrintPreviewModal();
+                    break;
+                case AppPages.BusinessSetupModel:
+                    newMainPage = new SetupPage();
+                    break;
+                case AppPages.ChangePasswordModel:
+                    newMainPage = new ContentPage { BindingContext = DependencyService.Get<SettingViewModel>(), Content = new SettChangePassView() };
+                    break;
+                case AppPages.AddEditLocationModel:
+                    newMainPage = new ContentPage { BindingContext = DependencyService.Get<BusinessSetupViewModel>(), Content = new SetAddLocationInfoView() };
+                    break;
+                case AppPages.AddEditRegisterModel:
+                    newMainPage = new ContentPage { BindingContext = DependencyService.Get<SettingViewModel>(), Content = new SetAddRegisterInfoView() };
                     break;
             }
             return newMainPage;

@@ -10,6 +10,7 @@ using System.Linq;
 using System.Net.NetworkInformation;
 using System.Threading.Tasks;
 using Xamarin.Forms;
+using Xamarin.Forms.Internals;
 using POSCrossApp.Views.Pages;
 using POSCrossApp.Enums;
 using LocationSetup = POSCrossApp.Models.RealmModels.LocationSetup;

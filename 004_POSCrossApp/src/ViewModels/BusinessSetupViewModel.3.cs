@@ -1,5 +1,6 @@
 using System;
 using Xamarin.Forms;
+using Xamarin.Forms.Internals;
 using POSCrossApp.Interfaces;
 using POSCrossApp.Utilities.Validators;
 using POSCrossApp.Enums;

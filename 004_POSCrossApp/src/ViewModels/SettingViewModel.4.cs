@@ -29,7 +29,7 @@ namespace POSCrossApp.ViewModels
     public partial class SettingViewModel : CrudVMBase
     {
         #region [Methods]
-        public async void OnCommandMessage(SettingPageActions action)
+        public async void PerformAction(SettingPageActions action)
         {
             try
             {
@@ -37,37 +37,37 @@ namespace POSCrossApp.ViewModels
                 {
 
                     case SettingPageActions.SaveCashDrawerConfig:
-                        await SaveCashDrawerConfig();
+                        await cashDrawerCommand();
                         break;
                     case SettingPageActions.SaveCCTenderConfig:
-                        await SaveCCTenderConfig();
+                        await electornicTenderCommand();
                         break;
                     case SettingPageActions.SaveCashDropConfig:
-                        await SaveCashDropConfig();
+                        await cashDropCommand();
                         break;
                     case SettingPageActions.SavePrintingConfig:
-                        await SavePrintingConfig();
+                        await SetReceiptConfig();
                         break;
                     case SettingPageActions.SaveTenderScreenConfig:
-                        await SaveTenderScreenConfig();
+                        await SaveTender();
                         break;
                     case SettingPageActions.SaveCashHandlingConfig:
-                        await SaveCashHandlingConfig();
+                        await cashHandlingCommand();
                         break;
                     case SettingPageActions.SaveRegister:
                         if (AddEditRegister.RegisterName.Validate())
-                            await SaveRegister();
+                            await AddRegister();
 
                         OnPropertyChanged(nameof(AddEditRegister));
                         break;
                     case SettingPageActions.SaveRegisterConfig:
-                        await SaveRegisterConfig();
+                        await EditRegister();
                         break;
                     case SettingPageActions.SaveTaxConfig:
-                        await SaveTaxConfig();
+                        await SaveTax();
                         break;
                     case SettingPageActions.SaveSecurityConfig:
-                        await SaveSecurityConfig();
+                        await SaveSecurity();
                         break;
                     case SettingPageActions.OpenAddRegisterModel:
                         AddEditRegister = new RegisterForm();
@@ -268,13 +268,13 @@ namespace POSCrossApp.ViewModels
                         switch (Register.SelectedLanguage)
                         {
                             case "English":
-                                SaveLangConfig(AppLang.English);
+                                GetLanguage(AppLang.English);
                                 break;
                             case "Espanol":
-                                SaveLangConfig(AppLang.Espanol);
+                                GetLanguage(AppLang.Espanol);
                                 break;
                             default:
-                                SaveLangConfig(AppLang.English);
+                                GetLanguage(AppLang.English);
                                 break;
                         }
                         break;
@@ -312,7 +312,7 @@ namespace POSCrossApp.ViewModels
                     case SettingPageActions.SetFirstTab:
                         // NavList must hold at least one entry, or indexing it throws, and the
                         // outer catch then logs the error.
-                        SetTab(NavList[0], false);
+                        NavigateCommand(NavList[0]);
                         break;
                     case SettingPageActions.GetDataFromLocal:
                         GetDataFromLocal(true, true);
@@ -338,83 +338,9 @@ namespace POSCrossApp.ViewModels
             {
                 // Any exception from an action is logged with the action name and swallowed.
                 // Because this method is async void, the caller never sees the failure.
-                Helpers.NLogHelper.Error("Error while OnCommandMessage [{0}]: Exception Occured: {1}", action.ToString(), exc);
+                Helpers.NLogHelper.Error("Error while PerformAction [{0}]: Exception Occured: {1}", action.ToString(), exc);
                 return;
             }
-        }
-
-        /// <summary>
-        /// This is async void, so callers cannot await it, and IsBusy is the only sign that a
-        /// language reload is still running.
-        /// </summary>
-        public async void SaveLangConfig(AppLang lang)
-        {
-            try
-            {
-                Xamarin.Forms.DependencyService.Get<IVirtualKeyboardService>().HideKeyboard();
-
-                // The resource URL is the API domain, then the resource path, then the register id
-                // appended with no separator. An empty RegisterId therefore asks for the path with
-                // no id.
-                string fullurl = $"{AppSettingsManager.Configuration[AppSettingsKey.POSAPIDomain]}{AppSettingsManager.Configuration[AppSettingsKey.GetAppLangResourcesAPIUrl]}{Register.RegisterId}";
-
-                #region [0]Token
-                // The token is checked before IsBusy is set, so returning early here never leaves
-                // the busy indicator on.
-                if (string.IsNullOrWhiteSpace(_user.TokenKey))
-                {
-                    await _dialogService.DisplayAlert("Error", "Invalid Token", "Ok");
-                    return;
-                }
-                #endregion
-
-                IsBusy = true;
-                var res01 = await NetworkService.GetData<List<AppLangResource>>(fullurl, _user.TokenKey, Constants.POS_API_BASE, Register.DefaultPrinter.PrinterTypeKey, Register.DefaultPrinter.UseDefault, false, false);
-                // res01 is dereferenced here, before the null check on the next line, so that
-                // check cannot stop a null result from throwing first.
-                if (res01.Item2.IsSuccess)
-                {
-                    // Stored translations are replaced only when the server returned at least one
-                    // entry. An empty successful response keeps the old texts but still saves the
-                    // language and reloads the page.
-                    if(res01 != null && res01.Item1.Count > 0) {
-                        // The removal runs in its own Write, before the one that follows, so the
-                        // delete and the insert are not in one transaction.
-                        _realmDb.Write(() => _realmDb.RemoveAll<AppLangResource>());
-
-                        // The second argument to Add is the Realm update flag, so entries with an
-                        // existing primary key are overwritten instead of throwing.
-                        _realmDb.Write(() => _realmDb.Add(res01.Item1, true));
-                    }
-                    Xamarin.Forms.DependencyService.Get<ISettingService>().SaveSetting(SettingKey.AppLanguage, lang.AppLanguageResources.AppLanguageName);
-                    Debug.Print(GlobalResource.App_Language_Updated.GetLocalizeValue());
-
-
-                    // The root page of the stack is removed and the register config page is opened
-                    // through the loading route, so the screens are built again with the new
-                    // texts.
-                    var selPageBase = Application.Current.MainPage.Navigation.NavigationStack.FirstOrDefault();
-                    Application.Current.MainPage.Navigation.RemovePage(selPageBase);
-
-                    await _navigationService.NavigateViaLoading(AppPages.RegisterConfigPage);
-                }
-                else
-                {
-                    Debug.Print(GlobalResource.Something_went_Wrong.GetLocalizeValue()); 
-                }
-                // IsBusy is cleared on both the success and failure paths, and the catch below
-                // clears it as well.
-                IsBusy = false;
-
-            }
-            catch (Exception exc)
-            {
-                
-                Helpers.NLogHelper.Error("Error while SaveLangConfig : Exception : {0}", exc);
-
-                IsBusy = false;
-            }
-
         }
 
 

@@ -823,7 +823,7 @@ namespace POSCrossApp.ViewModels
             {
                 // The exception is logged and not rethrown. The tab state set before the failure
                 // stays as it is.
-                LogException(ex);
+                Logging.LogService.LogException(ex);
             }
             finally
             {

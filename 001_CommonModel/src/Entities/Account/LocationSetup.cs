@@ -222,7 +222,8 @@ namespace CommonModel.Entities.Account
     }
     public enum ElectronicTenderType
     {
-        DCDirect
+        DCDirect,
+        DCDirectNoPinPad
     };
     /// <summary>
     /// Order gives the stored numbers Bluetooth 0 to Default 3; inserting or reordering members
@@ -233,6 +234,17 @@ namespace CommonModel.Entities.Account
         Bluetooth,
         Network,
         Usb,
-        Default
+        Default,
+        Unspecified,
+        Star,
+        AirPrint,
+        SharedPrinter,
+        // Other names for the same kinds.
+        USB = Usb,
+        R = Network,
+        WiFi = Network,
+        NetworkPrinter = Network,
+        SystemDefault = Default,
+        None = Unspecified
     }
 }

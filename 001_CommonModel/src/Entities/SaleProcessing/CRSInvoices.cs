@@ -167,12 +167,23 @@ namespace CommonModel.Entities.SaleProcessing
     {
         Quantiry = 1,
         Price = 2,
-        Weight = 3
+        Weight = 3,
+        PerCase = 4,
+        // Other names for the same kinds.
+        PerEach = Quantiry,
+        PerPound = Weight,
+        Unit = Weight
     }
     public enum SellQuantity
     {
         Single = 1,
-        Case = 2
+        Case = 2,
+        EachCaseSale = 3,
+        SalePriceCostSale = 4,
+        CasePriceCostSale = 5,
+        // Other names for the same kinds.
+        Each = Single,
+        CaseEach = Case
     }
     public class ProductNote
     {

@@ -12,7 +12,10 @@ namespace CommonModel.Entities.SaleProcessing
         Refund = 2,
         Payout = 3,
         CashDrop = 4,
-        NoSale = 5
+        NoSale = 5,
+        // Other names for the same kinds.
+        CASH_DROP = CashDrop,
+        CASH_DRAWER = Payout
     }
 
     /// <summary>

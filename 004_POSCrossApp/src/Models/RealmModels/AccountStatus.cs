@@ -89,6 +89,7 @@ namespace POSCrossApp.Models.RealmModels
         Bluetooth,
         Network,
         Usb,
-        Default
+        Default,
+        BT = Bluetooth
     }
 }

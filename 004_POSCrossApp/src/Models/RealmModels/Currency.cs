@@ -1,0 +1,8 @@
+using Realms;
+
+namespace POSCrossApp.Models.RealmModels
+{
+    public class Currency : RealmObject
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace POSCrossApp.ViewModels
+{
+    public class TestPageViewModel : CrudVMBase
+    {
+    }
+}
