@@ -14,7 +14,6 @@ namespace POSCrossApp.Enums
         DiscountPage,
         SettingPage,
         SetupPage,
-        RegisterConfigPage,
         CheckOutModel,
         AddProductModel,
         AddDiscountModel,

@@ -1,23 +1,23 @@
 namespace POSCrossApp.Enums
 {
     /// <summary>
-    /// Rights a user can hold. User.UserRights lists them by number as text ("1", "2", ...), so
-    /// the numbers are part of the server data.
+    /// Rights a user can hold. User.UserRights lists them by number as text ("0", "1", ...), so
+    /// the order is part of the server data.
     /// </summary>
     public enum AppRights
     {
-        RemoveItem = 1,
+        RemoveItem,
         SaveInvoice,
         VoidSale,
-        ReturnInvoice,
-        RepeatItem,
-        ApplyDiscount,
-        ResetDiscount,
-        AddDiscount,
         EditDiscount,
         DeleteDiscount,
-        ApplyTaxFree,
+        AddDiscount,
+        ApplyDiscount,
+        ResetDiscount,
         ResetTaxFree,
+        ApplyTaxFree,
+        ReturnInvoice,
+        RepeatItem,
         Payout,
         EditRegister,
         Configurations,

@@ -229,11 +229,6 @@ namespace POSCrossApp.Extensions
             var attribute = field?.GetCustomAttribute<DisplayAttribute>();
             return attribute?.GetName() ?? value.ToString();
         }
-
-        public static string GetLocalizeValue(this Enum value)
-        {
-            return value.ToString();
-        }
     }
 
     public static class NumberExtensions

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 
@@ -21,6 +22,14 @@ namespace POSCrossApp.Extensions
             if (oldItem != null)
                 collection[collection.IndexOf(oldItem)] = newItem;
         }
+
+        public static void AddRange<T>(this ObservableCollection<T> collection, IEnumerable<T> items)
+        {
+            foreach (var item in items)
+                collection.Add(item);
+        }
+
+        public static void SwitchItem<T>(this ObservableCollection<T> collection, int index, T item) => collection[index] = item;
 
         public static void RemoveRange<T>(this ObservableCollection<T> collection, int index, int count)
         {

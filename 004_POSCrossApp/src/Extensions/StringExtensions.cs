@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Numerics;
 using System.Text.RegularExpressions;
@@ -11,6 +12,8 @@ namespace POSCrossApp.Extensions
         /// </summary>
         public static string ToFormattedPhone(this string phone)
         {
+            if (phone == null)
+                return null;
             string digits = new string(phone.Where(char.IsDigit).ToArray());
             if (digits.Length != 10)
                 return phone;
@@ -50,6 +53,14 @@ namespace POSCrossApp.Extensions
         public static bool IsValidEmail(this string email)
         {
             return !string.IsNullOrWhiteSpace(email) && Regex.IsMatch(email, @"^[^@\s]+@[^@\s]+\.[^@\s]+$");
+        }
+
+        /// <summary>
+        /// An absolute http or https address.
+        /// </summary>
+        public static bool IsValidLink(this string link)
+        {
+            return Uri.TryCreate(link, UriKind.Absolute, out Uri uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps);
         }
     }
 }

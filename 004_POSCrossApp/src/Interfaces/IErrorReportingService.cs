@@ -1,5 +1,6 @@
 using POSCrossApp.Models;
 using POSCrossApp.Models.ResponseModels;
+using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
@@ -18,5 +19,6 @@ namespace POSCrossApp.Interfaces
         /// Takes the response object of a failed call and reports it as an error.
         /// </summary>
         Task GetError(CustomResponse response);
+        Task GetError(Exception exception);
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using CommonModel.Entities.SaleProcessing;
 using CommonModel.Enums;
@@ -37,6 +38,10 @@ public class CartItem: BaseModel
 
     public string SKUCode { get; set; }
     public long Id { get; set; }
+    /// <summary>
+    /// The invoice line of this cart line is keyed by the cart line's Id.
+    /// </summary>
+    public long InvoiceItemId => Id;
     public string InvoiceNumber { get; set; }
     public string ItemName { get; set; }
     public string ItemImage { get; set; }

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using CommonModel.Entities.SaleProcessing;
 using CommonModel.Enums;
 

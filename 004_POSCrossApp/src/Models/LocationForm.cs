@@ -28,6 +28,11 @@ namespace POSCrossApp.Models
             AddValidationRules();
         }
         public ValidatableObject<string> LocationName { get; set; } = new();
+        public string Id { get; set; }
+        public string Title { get; set; }
+        public ValidatableObject<string> LocationCode { get; set; } = new();
+        public ValidatableObject<string> UIC { get; set; } = new();
+        public POSCrossApp.Models.RealmModels.Language DefaultLanguage { get; set; }
         public bool IsNewLocation { get; set; }
         public bool IsRegister { get; set; } = true;
         public CCProcessConfig CCProcessConfig { get; set; }

@@ -65,6 +65,8 @@ namespace POSCrossApp.Services
             }
         }
 
+        public Task GetError(Exception exception) => dialogService.DisplayAlert("Alert", exception.Message, "Ok");
+
         /// <summary>
         /// Reads the JSON list embedded in the app assembly off the UI thread. It sets Errors as a
         /// side effect and returns an empty list when the resource text is empty.

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Net.Http;
 using Xamarin.Forms;
 using POSCrossApp.Enums;
-using POSCrossApp.Views.Pages;
 
 namespace POSCrossApp.Services
 {

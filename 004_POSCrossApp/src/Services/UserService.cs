@@ -1392,8 +1392,7 @@ namespace POSCrossApp.Services
         }
 
         /// <summary>
-        /// The token comes from loc.Configs.Info.BusinessName, so loc, Configs and Info must all be
-        /// non-null. Otherwise the call returns PA0006 before sending anything.
+        /// The token is the current business's, like the other calls of this class.
         /// </summary>
         public async Task<Tuple<Register, CustomResponse>> GetRegister(CommonModel.Entities.Account.LocationSetup loc, CancellationToken cancellationToken)
         {
@@ -1406,7 +1405,7 @@ namespace POSCrossApp.Services
                 {
                     return new Tuple<Register, CustomResponse>(null, new CustomResponse() { ErrorCode = "PA0005", ResponseCode = ResponseCode.NoInternet, Message = message.Code });
                 }
-                AddToken(loc.Configs.Info.BusinessName, true);
+                AddToken(GlobalVariables.Instance.BusinessName, true);
                 var httpResponse = await ApiClient.PostAsync(path, new StringContent(JsonConvert.SerializeObject(loc), Encoding.UTF8, "application/json"), cancellationToken);
 
                 using (httpResponse)
@@ -1761,6 +1760,28 @@ namespace POSCrossApp.Services
                 LogService.LogException(ex);
             }
             return new Tuple<bool, CustomResponse>(false, new CustomResponse() { ErrorCode = "PA0006", ResponseCode = ResponseCode.InternalError, Message = message.Code });
+        }
+
+        /// <summary>
+        /// The app's own Realm file without a name, else the file kept for that name.
+        /// </summary>
+        string GetDBPath(string name = null) =>
+            name == null ? RealmConfiguration.DefaultConfiguration.DatabasePath : name + ".realm";
+
+        /// <summary>
+        /// Stores each setting in the named file, replacing the one with the same Key.
+        /// </summary>
+        Task AddUpdateSqlData(string name, params POSCrossApp.Models.RealmModels.SQLConfig[] configs)
+        {
+            using (var db = Realm.GetInstance(GetDBPath(name)))
+            {
+                db.Write(() =>
+                {
+                    foreach (var config in configs)
+                        db.Add(config, true);
+                });
+            }
+            return Task.CompletedTask;
         }
     }
 }

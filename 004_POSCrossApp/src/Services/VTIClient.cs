@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Concurrent;
+using System.Linq;
+using System.Threading.Tasks;
 using POSCrossApp.Utilities;
 
 namespace POSCrossApp.Services;

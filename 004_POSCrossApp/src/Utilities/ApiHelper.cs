@@ -6,6 +6,12 @@ using System.Net.Http.Formatting;
 using System.Net.Http.Headers;
 using System.Threading;
 using System.Threading.Tasks;
+using System.Text;
+using Newtonsoft.Json;
+using POSCrossApp.Enums;
+using POSCrossApp.Models.RealmModels;
+using POSCrossApp.Models.RequestModels;
+using POSCrossApp.Models.ResponseModels;
 
 
 namespace POSCrossApp.Utilities
@@ -60,6 +66,27 @@ namespace POSCrossApp.Utilities
             {
                 ApiClient.DefaultRequestHeaders.Authorization =
                     new AuthenticationHeaderValue("Bearer", GlobalVariables.Instance.Token);
+            }
+        }
+
+        /// <summary>
+        /// Sends a request for a path under the account host; the envelope's Content comes back as
+        /// Data.
+        /// </summary>
+        protected async Task<CustomResponse> GetResponse(string requestQuery, HttpMethod method, object body)
+        {
+            AddToken();
+            using (var request = new HttpRequestMessage(method, Settings.BaseAddress + requestQuery))
+            {
+                if (body != null)
+                    request.Content = new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
+                using (var response = await ApiClient.SendAsync(request))
+                {
+                    var rsp = await response.Content.ReadAsStringAsync();
+                    var message = string.IsNullOrEmpty(rsp) ? new CustomRequest() : JsonConvert.DeserializeObject<CustomRequest>(rsp);
+                    var isSuccess = response.IsSuccessStatusCode && message.Success;
+                    return new CustomResponse { IsSuccess = isSuccess, ResponseCode = isSuccess ? ResponseCode.Success : ResponseCode.ServerError, Message = message.Code, Data = message.Content };
+                }
             }
         }
 

@@ -26,7 +26,6 @@ namespace POSCrossApp.Utilities
         public const string SynchronizingData = "Synchronizing data...";
         public const string LoadingText = "Loading...";
         public const string Save = "Save";
-        public const string POS_API_BASE = "POS_API_BASE";
         public Constants() { }
     }
 }

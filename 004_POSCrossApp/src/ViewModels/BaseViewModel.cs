@@ -115,7 +115,7 @@ namespace POSCrossApp.ViewModels
         /// <summary>
         /// Forwards the flag to LoadingCompleted. This does nothing when there are no subscribers.
         /// </summary>
-        protected virtual void OnLoadingCompleted(bool Completed)
+        protected virtual void OnLoadingCompleted(bool Completed = true)
         {
             LoadingCompleted?.Invoke(this, Completed);
         }

@@ -1273,7 +1273,7 @@ namespace POSCrossApp.ViewModels
                                 if (NextSaveText == "Save")
                                 {
                                     //FINISH
-                                    FinalSave();
+                                    OnButtonClicked(this);
                                 }
                                 else
                                 {
@@ -1392,7 +1392,7 @@ namespace POSCrossApp.ViewModels
 
                                     // Finishes the wizard only after the server has accepted the
                                     // card settings.
-                                    FinalSave();
+                                    OnButtonClicked(this);
                                 }
                                 else
                                 {

@@ -23,7 +23,7 @@ namespace POSCrossApp.ViewModels
         /// and device settings. Then it keeps a single business record in Realm and opens the main
         /// screen. The handler reads the BusinessSetup property, not its argument.
         /// </summary>
-        private async void OnButtonClicked(BusinessSetupPageViewModel businessSetup)
+        private async void OnButtonClicked(BusinessSetupViewModel businessSetup)
         {
 
 

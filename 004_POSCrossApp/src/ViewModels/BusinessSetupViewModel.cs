@@ -96,7 +96,7 @@ namespace POSCrossApp.ViewModels
         public ICommand OpenNextTabCommand => new ActionCommand(
             new Action<object>((object p) =>
             {
-                OpenNextTab(p);
+                OnNext(p);
             }
             )
             );
@@ -388,7 +388,7 @@ namespace POSCrossApp.ViewModels
             }
             catch (Exception Ex)
             {
-                await _userDialogs.AlertAsync("Error occured.");
+                await _dialogService.DisplayAlert("Alert", "Error occured.", "Ok");
             }
             finally
             {
@@ -476,204 +476,6 @@ namespace POSCrossApp.ViewModels
         }
 
 
-        /// <summary>
-        /// The IsBusy check drops a second tap while an earlier step's awaited save is still
-        /// running.
-        /// </summary>
-        public async void OpenNextTab(object p)
-        {
-
-            if (IsBusy)
-                return;
-            try
-            {
-                int i = Convert.ToInt32(p);
-                IsBusy = true;
-                // A null or empty currency code is replaced with a fixed default before any step
-                // runs. This means the business save on step 3 never stores an empty currency
-                // code.
-                if (BusinessSetup.Business.CurrencyCode == null || BusinessSetup.Business.CurrencyCode == "")
-                {
-                    BusinessSetup.Business.CurrencyCode = "840";
-                }
-                // The parameter is the page's current step number, from 1 to 10, and SelectedTab
-                // is zero-based. For example, p = 4 saves the location and moves to SelectedTab 3.
-                // Values outside 1 to 10 change nothing.
-                switch (i)
-                {
-                    case 1:
-                        {
-                            SelectedTab = 0;
-                            Xamarin.Forms.MessagingCenter.Send(this as BusinessSetupViewModel, "e21", true);
-                            break;
-                        }
-                    case 2:
-                        // Each step adds its rules again with AddValidations(n), so the rule lists
-                        // grow every time the user passes the step. The constructor has already
-                        // added all of them once through validationId 0.
-                        AddValidations(2);
-                        SelectedTab = 1;
-                        break;
-                    case 3:
-                        AddValidations(3);
-                        // The saved business replaces the in-memory one, so values returned by the
-                        // save, such as ids, are used from here on. Country and currency are then
-                        // copied into Configuration for later steps.
-                        BusinessSetup.Business = await _businessRepository.Save(BusinessSetup.Business);
-                        Configuration.DefaultBusiness = BusinessSetup.Business.Country;
-                        Configuration.CurrencyCode = BusinessSetup.Business.CurrencyCode;
-                        SelectedTab = 2;
-                        break;
-                    case 4:
-                        AddValidations(4);
-                        // Configuration.Location is set from the location returned by the save,
-                        // not from the form. So LocationId reflects what the repository assigned.
-                        BusinessSetup.Location = await _locationRepository.Save(BusinessSetup.Location);
-                        Configuration.Location = BusinessSetup.Location.LocationId;
-                        Configuration.CountryCode = BusinessSetup.Business.Country;
-                        Configuration.DefaultCountryCode = BusinessSetup.Business.Country;
-                        SelectedTab = 3;
-                        break;
-                    case 5:
-                        AddValidations(5);
-                        SelectedTab = 4;
-                        break;
-                    case 6:
-                        AddValidations(6);
-                        SelectedTab = 5;
-                        break;
-                    case 7:
-                        AddValidations(7);
-                        SelectedTab = 6;
-                        break;
-                    case 8:
-                        {
-                            if (IsAddEditLocationEnable)
-                            {
-                                // Matching is by exact LocationName against the entry's value. If
-                                // no stored location has that name, BusinessSetup.Location keeps
-                                // its current object.
-                                var res = Locations?.Where(x => x.LocationName == LocationEntry.Value).FirstOrDefault();
-                                if (res != null)
-                                    BusinessSetup.Location = res;
-
-                                SelectedTab = 0;
-                            }
-                            else
-                                SelectedTab = 7;
-
-                            break;
-                        }
-                    case 9:
-                        {
-                            if (IsAddEditRegisterEnable)
-                            {
-                                // Matching is by exact RegisterName. Regesters may be null, and
-                                // then the register is left unchanged.
-                                var res = Regesters?.Where(x => x.RegisterName == RegisterEntry.Value).FirstOrDefault();
-                                if (res != null)
-                                    BusinessSetup.Register = res;
-
-                                SelectedTab = 0;
-                            }
-                            else
-                                SelectedTab = 8;
-
-
-                            SelectedTab = 1;
-                            break;
-                        }
-                    case 10:
-                        SelectedTab = 7;
-                        // FinalSave is async void and is not awaited. The finally block below
-                        // clears IsBusy and raises change events before the save finishes, while
-                        // FinalSave sets IsBusy itself.
-                        FinalSave();
-                        break;
-
-                    default:
-                        break;
-                }
-
-            }
-            catch (Exception ex)
-            {
-
-            }
-            finally
-            {
-                IsBusy = false;
-                OnPropertyChanged("SelectedTab");
-                OnPropertyChanged("BusinessSetup");
-            }
-        }
-        /// <summary>
-        /// FinalSave saves the register and then the payment device, asks the user to confirm, and
-        /// marks the wizard complete. Errors are caught without any message to the user.
-        /// </summary>
-        private async void FinalSave()
-        {
-            IsBusy = true;
-            try
-            {
-                if (Locations == null)
-                {
-                    // When no list of locations was loaded, the single SelectedLocation becomes
-                    // the list. This lets the count checks below accept exactly one chosen store.
-                    Locations = SelectedLocation != null ? new List<LocationSetup> { SelectedLocation } : new List<LocationSetup>();
-                }
-
-                if (Locations == null || Locations.Count == 0)
-                {
-                    await _userDialogs.AlertAsync("Please select one Store from list or add a new one and tap Select");
-                    return;
-                }
-                // The wizard goes ahead only when exactly one store is in the list. An empty list
-                // or more than one store stops with an alert, before anything is saved.
-                if (Locations.Count > 1)
-                {
-                    await _userDialogs.AlertAsync("Please select only one Store by tapping on the Store card. Select is achieved by tapping on the large blue Select at the top of the screen.");
-                    return;
-                }
-
-                var registerResult = await _registerRepository.Save(BusinessSetup.Register);
-
-                // The save result is cast to Result<Register> and its Response supplies the new
-                // RegisterId. That id links the payment device to the register just saved, so the
-                // register must be saved before the device.
-                var regId = (registerResult as Result<Register>).Response.RegisterId;
-                // The payment device takes its register, business and station ids from the saved
-                // register and from Configuration. Configuration.DefaultBusiness is set in the tab
-                // 3 step, so that step must have run earlier in the wizard.
-                PaymentDevicesLocal.PaymentDevice.RegisterId = regId;
-                PaymentDevicesLocal.PaymentDevice.BusinessId = Configuration.DefaultBusiness;
-                PaymentDevicesLocal.PaymentDevice.StationId = Configuration.CurrentStationId;
-                var paymentResult = await _paymentDeviceRepository.Save(PaymentDevicesLocal.PaymentDevice);
-
-                var result = await _userDialogs.ConfirmAsync("Do you want to finish setup wizard?");
-                // The "e21" message carries false here and true on the first step. Subscribers
-                // tell starting from finishing by that flag. It is sent whatever answer the user
-                // gives to the confirm dialog.
-                Xamarin.Forms.MessagingCenter.Send(this as BusinessSetupViewModel, "e21", false);
-            }
-            catch (Exception ex)
-            {
-
-            }
-            finally
-            {
-                SelectedTab = 0;
-                // This finally block runs on every exit from the try, including the early returns
-                // after the store alerts and any caught exception. So the per-user "Completed_"
-                // preference, the completed flag and its UTC date are written whenever FinalSave
-                // ends.
-                Xamarin.Essentials.Preferences.Set("Completed_" + Configuration.LastAuthUsername, "1");
-                Configuration.BusinessSetupWizardCompleted = true;
-                Configuration.BusinessSetupWizardCompletedDate = DateTime.UtcNow;
-                IsBusy = false;
-            }
-
-        }
         /// <summary>
         /// Steps 1 to 7 and 10 set SelectedTab to p - 1 and then call SetSelectedTab with
         /// SelectedTab + 1 and false. For example, p = 3 gives tab 2 and a call with 3. Steps 8 and

@@ -26,5 +26,28 @@ namespace POSCrossApp.ViewModels
         public Color PrimaryColor => (Color)Application.Current.Resources["PrimaryColor"];
 
         public string AppTitle => AppInfo.Name;
+
+        /// <summary>
+        /// The text the pages' Spinner view shows (it binds Spinner.Text).
+        /// </summary>
+        public SpinnerState Spinner { get; } = new SpinnerState();
+    }
+
+    public class SpinnerState : BaseModel
+    {
+        private string _text;
+        private bool _isLoading;
+
+        public string Text
+        {
+            get => _text;
+            set { _text = value; OnPropertyChanged(); }
+        }
+
+        public bool IsLoading
+        {
+            get => _isLoading;
+            set { _isLoading = value; OnPropertyChanged(); }
+        }
     }
 }

@@ -30,7 +30,7 @@ namespace POSCrossApp.ViewModels
         private CRSCustomers _selectedCustomer;
         private string _searchString;
         private SearchCustomerType _selectedSearchBy = SearchCustomerType.Phone;
-        private CustomerForm _addEditCustomer;
+        private CustomerForm _addEditCustomer = new CustomerForm();
         private bool _isCustomerEdit;
         private ObservableCollection<CRSCustomers> _customers = new ObservableCollection<CRSCustomers>();
         private readonly Command<CustomerPageActions> _actionCommand;

@@ -123,7 +123,7 @@ namespace POSCrossApp.ViewModels
                         // named "Bakery" gives "Department/Bakery".
                         DependencyService.Get<ProductViewModel>().SearchString = "Department/" + selectedDepartment.DepartmentName;
                         DependencyService.Get<ProductViewModel>().DepartmentId = selectedDepartment.DepartmentId;
-                        await DependencyService.Get<ProductViewModel>().SearchProducts(setFilter: false, isNew: false, department: true, department_Id: selectedDepartment.DepartmentId);
+                        await DependencyService.Get<ProductViewModel>().SearchProducts(isAddToCart: false, isDeptSearch: true, deptId: selectedDepartment.DepartmentId);
                     }
                     else
                     {
@@ -188,7 +188,7 @@ namespace POSCrossApp.ViewModels
 
                 this.IsSpinnerLoading = true;
 
-                var response = await DependencyService.Get<IProductService>().SearchDepartment(searchKey: SearchString, _cancellationTokenSource.Token);
+                var response = await DependencyService.Get<IProductService>().SearchDepartment(searchString: SearchString, _cancellationTokenSource.Token);
 
 
                 // An unauthorized reply logs the user out and leaves the list empty; only Success
@@ -269,7 +269,7 @@ namespace POSCrossApp.ViewModels
         {
             // A parameter that is not a Department is ignored.
             if (p as Department is Department department)
-                await DependencyService.Get<FunctionViewModel>().AddDepartmentFunctionButton(department);
+                await DependencyService.Get<FunctionViewModel>().OnCourseDepartmentSelectedFor(department);
         }
 
         public async void PerformAction(DepartmentPageActions action)

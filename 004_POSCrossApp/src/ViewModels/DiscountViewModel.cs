@@ -340,7 +340,7 @@ namespace POSCrossApp.ViewModels
             {
                 // The discount is passed as given to FunctionViewModel to become a function
                 // button. A null or non-Discount argument is ignored.
-                await DependencyService.Get<FunctionViewModel>().AddDiscountFunctionButton(discount);
+                await DependencyService.Get<FunctionViewModel>().SelectedDiscountType(discount);
             }
         }
         #endregion
@@ -606,7 +606,7 @@ namespace POSCrossApp.ViewModels
                             Value = AddEditDiscount.Value.Value,
                             DiscountTypeString = AddEditDiscount.DiscountTypeString.Value
                         };
-                        await DependencyService.Get<FunctionViewModel>().AddDiscountFunctionButton(discount);
+                        await DependencyService.Get<FunctionViewModel>().SelectedDiscountType(discount);
                         break;
                     }
             }

@@ -3,6 +3,7 @@ using Newtonsoft.Json;
 using POSCrossApp.Models;
 using POSCrossApp.Models.RealmModels;
 using POSCrossApp.Services;
+using POSCrossApp.Interfaces;
 using POSCrossApp.Utilities;
 using Realms;
 using System;
@@ -358,8 +359,8 @@ namespace POSCrossApp.ViewModels
                     ServicePointManager.Expect100Continue = true;
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
 
-                    var result = await HttpService.GetProductItemStocks(tabVms.Select(x => x.Parameter).ToArray(), branch.Location.AccessKey,
-                        branch.Location.Id);
+                    var result = await DependencyService.Get<IProductService>().GetProductBySKUs(new Services.SKUsLoc { SKUCodes = tabVms.Select(x => x.Parameter).ToList(), LocationId = branch.Location.LocationId.ToString() },
+                        _cancellationTokenSource.Token);
 
                     // productAdded collects the fetched items but is not read again inside this
                     // method.
@@ -531,8 +532,8 @@ namespace POSCrossApp.ViewModels
                         ServicePointManager.Expect100Continue = true;
                         ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
 
-                        var result = await HttpService.GetProductItemStocks(tabVms.Select(x => x.Parameter).ToArray(), branch.Location.AccessKey,
-                            branch.Location.Id);
+                        var result = await DependencyService.Get<IProductService>().GetProductBySKUs(new Services.SKUsLoc { SKUCodes = tabVms.Select(x => x.Parameter).ToList(), LocationId = branch.Location.LocationId.ToString() },
+                            _cancellationTokenSource.Token);
 
                         productAdded.AddRange(result.Item1);
 

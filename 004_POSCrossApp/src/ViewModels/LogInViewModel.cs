@@ -290,7 +290,7 @@ namespace POSCrossApp.ViewModels
                         if (res1.Item2.ResponseCode == ResponseCode.UnAuthorized)
                         {
                             await DependencyService.Get<IDialogService>().DisplayAlert("Alert", res1.Item2.Message, "Ok");
-                            DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(isDirectLogOut: true);
+                            DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(force: true);
                         }
                         else if (res1.Item2.ResponseCode == ResponseCode.Success)
                         {
@@ -330,7 +330,7 @@ namespace POSCrossApp.ViewModels
                                         else if (res1.Item1.CompanyName != GlobalVariables.Instance.Business.Business.BusinessName || res1.Item1.UserLocations.Count == 0 || !res1.Item1.UserLocations.Contains(GlobalVariables.Instance.Business.Location.LocationId.ToString()))
                                         {
                                             await DependencyService.Get<IDialogService>().DisplayAlert(ResourceKey.ALERTALERT, ResourceKey.UNAUTHORIZEALERT, ResourceKey.OKALERT);
-                                            DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(isDirectLogOut: true);
+                                            DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(force: true);
                                         }
                                         else
                                         {

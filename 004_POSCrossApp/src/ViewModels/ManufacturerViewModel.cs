@@ -101,7 +101,7 @@ namespace POSCrossApp.ViewModels
 
                 // The action sheet returns the index of the chosen action. Index 0 opens the
                 // products for this manufacturer, and any other choice clears IsSetTab.
-                int action = await DependencyService.Get<INavigationService>().NavigateToActionSheetPopUpModal(manufacturer.Actions.ToArray());
+                int action = await DependencyService.Get<INavigationService>().NavigateToActionSheetPopUpModal<int>(manufacturer.Actions.ToArray());
 
                 switch (action)
                 {
@@ -112,7 +112,7 @@ namespace POSCrossApp.ViewModels
                         DependencyService.Get<InventoryViewModel>().SetTab(new NavButton { CommandParam = 0 });
                         DependencyService.Get<ProductViewModel>().SearchString = "Manufacturer/" + manufacturer.ManufacturerName;
                         DependencyService.Get<ProductViewModel>().ManufacturerId = manufacturer.Id;
-                        await DependencyService.Get<ProductViewModel>().SearchProducts(manufacturerId: manufacturer.Id, findManufacturer: true);
+                        await DependencyService.Get<ProductViewModel>().SearchProducts(isAddToCart: false, manId: manufacturer.Id, isManSearch: true);
                         break;
                     default:
                         {
@@ -309,5 +309,7 @@ namespace POSCrossApp.ViewModels
         void RaiseAllMembers()
         {
         }
+
+        void SetError(Exception e) => System.Diagnostics.Debug.WriteLine(e);
     }
 }

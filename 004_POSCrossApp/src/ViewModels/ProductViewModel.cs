@@ -356,7 +356,7 @@ namespace POSCrossApp.ViewModels
             var item = Products.Where(x => x.ItemId == p.ToString()).FirstOrDefault();
             if (item != null)
             {
-                DependencyService.Get<FunctionViewModel>().AddProductFunctionButton(item);
+                DependencyService.Get<FunctionViewModel>().OpenAddProductCommand(item);
                 return;
             }
         }
@@ -504,7 +504,7 @@ namespace POSCrossApp.ViewModels
                     // for one. A blank answer cancels the add.
                     if (price == 0)
                     {
-                        var pop = await Navigation.ShowPopupAsync(new AddProductPricePopUp());
+                        var pop = await Application.Current.MainPage.Navigation.ShowPopupAsync(new AddProductPricePopUp());
                         if (string.IsNullOrWhiteSpace(pop?.ToString()))
                         {
                             return;

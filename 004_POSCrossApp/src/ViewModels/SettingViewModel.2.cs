@@ -23,7 +23,6 @@ namespace POSCrossApp.ViewModels
         {
             try
             {
-                ResetTimer();
                 switch (obj as string)
                 {
                     case "1":
@@ -160,33 +159,6 @@ namespace POSCrossApp.ViewModels
 
         #endregion
 
-        #region Methods
-
-        public async Task ChangeInstantSaleMode(bool isSpinner)
-        {
-            ResetTimer();
-            if (await DependencyService.Get<UserViewModel>().CheckRight(AppRights.SetInstantSaleMode))
-            {
-                AppUtils.SetIsInstantSaleMode(!GlobalVariables.Instance.IsInstantSaleMode, AppUtils.CurrentPage);
-                if (isSpinner)
-                {
-                    IsSpinner = true;
-                    var request = new Reading
-                    {
-                        RegisterId = GlobalVariables.Instance.Register.RegisterId,
-                        BusinessId = GlobalVariables.Instance.Register.BusinessId,
-                        Name = "ChangeSaleMode",
-                        User = GlobalVariables.Instance.User,
-                    };
-                    request.AddReading(Constants.Save);
-                    DependencyService.Get<IPendingTaskService>().Add(await DependencyService.Get<IUserService>().ChangeSaleMode(request));
-                    AppUtils.ShowToast(LanguageExtension.Localize("SaleModeChangeSuccessfullMsg"), AppUtils.CurrentPage);
-                    IsSpinner = false;
-                }
-                await UpdateLocalUser();
-            }
-        }
-        #endregion
 
     }
 }

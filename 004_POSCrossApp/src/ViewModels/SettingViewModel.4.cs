@@ -23,6 +23,7 @@ using LoggerHelper;
 using DeviceInfo = Xamarin.Essentials.DeviceInfo;
 using Color = Xamarin.Forms.Color;
 using System.Data.SqlTypes;
+using PrinterInfo = CommonModel.Entities.Account.PrinterInfo;
 
 namespace POSCrossApp.ViewModels
 {

@@ -10,6 +10,8 @@ using POSCrossApp.Utilities;
 using Xamarin.Forms;
 using POSCrossApp.Services;
 using CommonModel.Entities.Account;
+using LocationSetup = CommonModel.Entities.Account.LocationSetup;
+using Register = POSCrossApp.Models.RealmModels.Register;
 
 namespace POSCrossApp.ViewModels {
     public partial class SettingViewModel : CrudVMBase {

@@ -138,10 +138,10 @@ namespace POSCrossApp.ViewModels
                             TCPClientService.StartClient(Register.VTISetting.IpAddress, Register.VTISetting.Port);
 
                         // The test receipt uses the edited printer settings, so it runs only after
-                        // the local save and only for PrinterType.R.
-                        if (Register.DefaultPrinter.PrinterType == PrinterType.R)
+                        // the local save and only for PrinterType.Network.
+                        if (Register.DefaultPrinter.PrinterType == PrinterType.Network)
                         {
-                            DependencyService.Get<IPrintService>().PrintOverNetwork(null, IsTestPrint: true);
+                            DependencyService.Get<IPrintService>().PrintOverNetwork(null, isInit: true);
                         }
 
                         ResetEdit();
@@ -294,7 +294,7 @@ namespace POSCrossApp.ViewModels
 
                         // The modal is closed only on Success; on failure it stays open with the
                         // form as entered.
-                        await _navigationService.GoBackModal(showAnimation: false);
+                        await _navigationService.GoBackModal(isAnimated: false);
                     }
                     else
                     {

@@ -266,7 +266,7 @@ namespace POSCrossApp.ViewModels
 							BusinessInfo.Register.CCProcessConfig = new POSCrossApp.Models.RealmModels.CCProcessConfig()
 							{
 								DeviceSerialNumber = tender.DeviceSerialNumber,
-								ElectronicTenderType = POSCrossApp.Models.RealmModels.ElectronicTenderType.DCDirect,
+								ElectronicTenderType = (int)POSCrossApp.Models.RealmModels.ElectronicTenderType.DCDirect,
 								SecureDevice = tender.SecureDevice,
 								IpAddress = tender.IpAddress,
 								ElectronicTenderTypeText = POSCrossApp.Models.RealmModels.ElectronicTenderType.DCDirect.ToString(),

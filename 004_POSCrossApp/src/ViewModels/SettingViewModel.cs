@@ -11,6 +11,7 @@ using POSCrossApp.Enums;
 using POSCrossApp.Utilities;
 using System.ComponentModel.DataAnnotations;
 using POSCrossApp.Utilities.Validators;
+using PrinterType = CommonModel.Entities.Account.PrinterType;
 
 namespace POSCrossApp.ViewModels
 {
@@ -280,21 +281,20 @@ namespace POSCrossApp.ViewModels
             }
             finally
             {
-                // This maps the printer type to the picker index: None → 0, NetworkPrinter → 1,
-                // SystemDefault → 2, SharedPrinter → 3. Any other value leaves the current
-                // selection unchanged.
+                // This maps the printer type to the picker index: Default → 0, Bluetooth → 1,
+                // Network → 2, Usb → 3. Any other value leaves the current selection unchanged.
                 switch (Register.DefaultPrinter.PrinterType)
                 {
-                    case PrinterType.None:
+                    case PrinterType.Default:
                         SelectPrinterType(0);
                         break;
-                    case PrinterType.NetworkPrinter:
+                    case PrinterType.Bluetooth:
                         SelectPrinterType(1);
                         break;
-                    case PrinterType.SystemDefault:
+                    case PrinterType.Network:
                         SelectPrinterType(2);
                         break;
-                    case PrinterType.SharedPrinter:
+                    case PrinterType.Usb:
                         SelectPrinterType(3);
                         break;
                 }

@@ -202,7 +202,7 @@ namespace POSCrossApp.ViewModels
                 if (register != null && !string.IsNullOrWhiteSpace(register.CCProcessConfig.DeviceSerialNumber))
                 {
 
-                    (bool, bool) deviceStatus = await DependencyService.Get<IConfigurationService>().DescoverDevice(9001, register.CCProcessConfig.DeviceSerialNumber, _cancellationTokenSource.Token);
+                    var deviceStatus = await DependencyService.Get<IConfigurationService>().DescoverDevice(9001, register.CCProcessConfig.DeviceSerialNumber, _cancellationTokenSource.Token);
                     // Only the second value of the discovery result decides whether the pin pad
                     // counts as connected.
                     if (deviceStatus.Item2)

@@ -121,7 +121,7 @@ namespace POSCrossApp.ViewModels
         #region Constructors
         public StockViewModel()
         {
-            _actionCommand = new Command<StockActions>(PerformAction);
+            _actionCommand = new Command<StockActions>(async a => await PerformAction(a));
         }
         #endregion
         #region Methods    
@@ -177,10 +177,10 @@ namespace POSCrossApp.ViewModels
 
         }
         /// <summary>
-        /// async void, because Command invokes it as a fire-and-forget handler; exceptions not
-        /// caught in the awaited methods surface on the UI context.
+        /// The command starts it without awaiting; the inventory menu awaits it so a filter's
+        /// list is loaded before the highlight moves.
         /// </summary>
-        public async void PerformAction(StockActions obj)
+        public async Task PerformAction(StockActions obj)
         {
             StatusRange statusRange;
 

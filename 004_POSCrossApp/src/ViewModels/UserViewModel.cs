@@ -17,7 +17,6 @@ using Xamarin.Forms.Internals;
 using POSCrossApp.Views;
 using POSCrossApp.Models;
 using Xamarin.Forms.Xaml;
-using POSCrossApp.Pages.HomePage;
 
 namespace POSCrossApp.ViewModels
 {

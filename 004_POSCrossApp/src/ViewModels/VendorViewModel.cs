@@ -56,13 +56,11 @@ namespace POSCrossApp.ViewModels
                     DependencyService.Get<ProductViewModel>().SearchString = "Vendor/" + vendor.VendorName;
                     DependencyService.Get<ProductViewModel>().VendorId = vendor.Id;
 
-                    // No spinner is shown here because the tab change above already moved the user
-                    // to the product screen.
                     await DependencyService.Get<ProductViewModel>().SearchProducts
                     (
-                        searchVendorClicked: true,
-                        vendorId: vendor.Id,
-                        showSpinner: false
+                        isAddToCart: false,
+                        vendtId: vendor.Id,
+                        isVendSearch: true
                     );
                 }
                 else

@@ -123,6 +123,7 @@ namespace CommonModel.Entities.Account
         public bool EnableCheckPayment { get; set; }
         public bool EnableOfgliceCCPayment { get; set; }
         public bool EnableManualCCPayment { get; set; }
+        public bool EnableEvlavelCCPayment { get; set; }
         public bool IsEdit { get; set; }
     }
     /// <summary>

@@ -9,6 +9,7 @@ namespace POSCrossApp.Models.RealmModels
     public class BusinessSetup : RealmObject
     {
         public string Id { get; set; }
+        public long BusinessId { get; set; }
         public string UserID { get; set; }
         public string BusinessName { get; set; }
         public string BusinessDisplayName { get; set; }
@@ -23,12 +24,15 @@ namespace POSCrossApp.Models.RealmModels
         public string Password { get; set; }
         public string Email { get; set; }
         public string PhoneNo { get; set; }
+        public string Phone { get; set; }
+        public string ContactEmail { get; set; }
         public string IndustryId { get; set; }
         public string UniqueIdentificationCode { get; set; }
         public string Address { get; set; }
         public string City { get; set; }
         public string State { get; set; }
         public string Zipcode { get; set; }
+        public string Zip { get; set; }
         public string Country { get; set; }
         public string CurrencyCode { get; set; }
         public bool AutoAssignClerk { get; set; }

@@ -41,5 +41,9 @@ namespace POSCrossApp.Models.RealmModels
         /// Description: A property for the override item discount if invoice discount
         /// </summary>
         public bool OverrideItemDiscountIfInvoiceDiscount { get; set; }
+        /// <summary>
+        /// Base address of the customer-facing display's queue; discount notices are posted there.
+        /// </summary>
+        public string CFDQendpoint { get; set; }
     }
 }

@@ -46,5 +46,7 @@ namespace POSCrossApp.Models.RealmModels
         public string BackgroundColor { get; set; }
 
         public string FunctionCategoryId { get; set; }
+        [Realms.Ignored]
+        public bool IsLoaded { get; set; }
     }
 }

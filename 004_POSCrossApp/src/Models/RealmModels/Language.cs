@@ -6,5 +6,6 @@ namespace POSCrossApp.Models.RealmModels
     {
         public string Id { get; set; }
         public string Title { get; set; }
+        public bool IsDefault { get; set; }
     }
 }

@@ -19,6 +19,20 @@ namespace POSCrossApp.Models.RealmModels
         [Ignored]
         public bool IsDefaultSet { get; set; } = true;
 
+        public string Id { get; set; }
+        public string Title { get; set; }
+        public string LocationCode { get; set; }
+        public string LocationDisplayName { get; set; }
+        public string UniqueIdentificationCode { get; set; }
+        public string Address2 { get; set; }
+        public string PhoneNumber { get; set; }
+        public string AccessKey { get; set; }
+        public decimal ExcludeTax { get; set; }
+        /// <summary>
+        /// The role template sign-in gives every location.
+        /// </summary>
+        public SecurityConfigs RoleTemplate { get; set; }
+
         /// <summary>
         /// Sets from the application settings as IsRegister belongs to the Tablet from where the 
         /// application is deployed from

@@ -34,5 +34,8 @@ namespace POSCrossApp.Models.RealmModels
 
         [Preserve]
         public bool EnableManualCCPayment { get; set; }
+
+        [Preserve]
+        public bool EnableEvlavelCCPayment { get; set; }
     }
 }

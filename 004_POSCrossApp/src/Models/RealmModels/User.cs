@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Newtonsoft.Json;
 using POSCrossApp.Enums;
 using Realms;
 
@@ -14,9 +15,16 @@ namespace POSCrossApp.Models.RealmModels
         /// <summary>
         /// The same value as UserID, under the spelling the sign-in code reads.
         /// </summary>
-        [Ignored]
+        [Ignored, JsonIgnore]
         public string UserId => UserID;
         public string Username { get; set; }
+        /// <summary>
+        /// The same value as Username, under the spelling the setup wizard reads.
+        /// </summary>
+        [Ignored, JsonIgnore]
+        public string UserName => Username;
+        public bool IsLoggedOut { get; set; }
+        public string LastLoginDate { get; set; }
         public string Email { get; set; }
         public string DisplayName { get; set; }
         public string FirstName { get; set; }

@@ -3,7 +3,6 @@ namespace POSCrossApp.Views.CustomViews;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
-[XamlFilePath("Views/CustomViews/SetSecurityInfoView.xaml")]
 public partial class SetSecurityInfoView : ContentView
 {
     /// <summary>

@@ -6,6 +6,7 @@ using Xamarin.Forms.Xaml;
 
 using POSCrossApp.Enums;
 using POSCrossApp.Styles;
+using Style = Xamarin.Forms.Style;
 
 
 using Xamarin.CommunityToolkit.Effects;

@@ -26,13 +26,13 @@ namespace POSCrossApp.Views.PopUpModels
         }
         private async void Button_Close(object sender, EventArgs e)
         {
-            await DependencyService.Get<INavigationService>().GoBackModal(animated: false);
+            await DependencyService.Get<INavigationService>().GoBackModal(isAnimated: false);
         }
 
         protected override bool OnBackButtonPressed()
         {
             // Not awaited, because this override must return synchronously.
-            DependencyService.Get<INavigationService>().GoBackModal(animated: false);
+            DependencyService.Get<INavigationService>().GoBackModal(isAnimated: false);
 
             // Returning true stops the platform's default back handling, so only the navigation
             // service closes the modal.
