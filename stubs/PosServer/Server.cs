@@ -60,7 +60,10 @@ namespace PosServer
             _ = s.Keep(s._display, s.DisplayFile, true);
             if (discoveryPort >= 0)
             {
-                s._discovery = new UdpClient(new IPEndPoint(IPAddress.Loopback, discoveryPort));
+                // Several stand-ins on one machine (parallel test runs) may all answer on the app's fixed port.
+                s._discovery = new UdpClient();
+                s._discovery.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+                s._discovery.Client.Bind(new IPEndPoint(IPAddress.Loopback, discoveryPort));
                 s.DiscoveryPort = ((IPEndPoint)s._discovery.Client.LocalEndPoint).Port;
                 _ = s.Discover();
             }
