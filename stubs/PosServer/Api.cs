@@ -301,7 +301,10 @@ namespace PosServer
                     : r.Q("searchType") == "ZipCode" ? Has(c["PostalCode"], s) : Has(c["Phone"], s))).Select(c => c.DeepClone()).ToList();
                 if (r.Q("inclusiveSales") == "True")
                     foreach (var c in found)
+                    {
                         c["PurchaseHistories"] = new JsonArray(store.List("Invoices").Where(i => Str(i["CustomerId"]) == Str(c["CustID"]) || Str(i["CustomerPhone"]) == Str(c["Phone"])).Select(History).ToArray());
+                        c["LastTransaction"] = c["PurchaseHistories"].AsArray().LastOrDefault()?.DeepClone();
+                    }
                 return Ok(new JsonArray(found.ToArray()));
             });
 

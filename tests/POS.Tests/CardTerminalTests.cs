@@ -1,6 +1,10 @@
+using System;
+using System.IO;
+using System.Linq;
 using EMVPaymentProcessor;
 using QUANENO;
 using Xunit;
+using static PosServer.Store;
 
 namespace POS.Tests
 {
@@ -18,6 +22,79 @@ namespace POS.Tests
             Assert.False(sale.Sucess);
             Assert.False(string.IsNullOrEmpty(sale.ErrorMessage));
             Assert.Null(sale.Response);
+        }
+
+        static PosServer.Server StartTerminal(out ConfigurationData config)
+        {
+            var server = PosServer.Server.Start(0, Path.Combine(Path.GetTempPath(), "pos-" + Guid.NewGuid().ToString("N")), discoveryPort: -1);
+            config = new ConfigurationData { IpAddress = "127.0.0.1", IpPort = server.TerminalPort.ToString(), MerchantId = "DEMO-MID-0001", SecureDevice = "CloudEMV2" };
+            config.SetEndPoint();
+            return server;
+        }
+
+        [Fact]
+        public void CardSaleIsApprovedByTheTerminalAndADeclineCarriesItsMessage()
+        {
+            using var server = StartTerminal(out var config);
+            var factory = new TransactionProcessFactory();
+
+            var sale = (EMVSaleProcessor)factory.GetObject(EMVTransactionType.EMVSale);
+            sale.Process(null, config, new TransactionData { Amount = "5.00", InvoiceNo = "INV1" });
+
+            Assert.True(sale.Sucess);
+            var tender = XMLHelper.GetObject<CommonModel.Entities.SaleProcessing.ElectronicTender>(sale.ResponseDictionary);
+            Assert.Equal(5.00m, tender.Authorize);
+            Assert.Equal("INV1", sale.ResponseDictionary["InvoiceNo"]);
+            lock (server.Store)
+                Assert.Equal(sale.ResponseDictionary["RecordNo"], Str(server.Store.List("Payments").Single()["RecordNo"]));
+
+            var declined = (EMVSaleProcessor)factory.GetObject(EMVTransactionType.EMVSale);
+            declined.Process(null, config, new TransactionData { Amount = "13.13", InvoiceNo = "INV2" });
+
+            Assert.False(declined.Sucess);
+            Assert.Equal("DECLINED", declined.ErrorMessage);
+        }
+
+        [Fact]
+        public void EachProcessorOfTheFactoryCompletesItsRoundTrip()
+        {
+            using var server = StartTerminal(out var config);
+            var factory = new TransactionProcessFactory();
+            IEMVTransactionProcessor Run(EMVTransactionType type, TransactionData data = null)
+            {
+                var processor = factory.GetObject(type);
+                processor.Process(null, config, data ?? new TransactionData());
+                return processor;
+            }
+
+            Assert.Equal("Success", Run(EMVTransactionType.EMVPadReset).ResponseDictionary["CmdStatus"]);
+            var sale = Run(EMVTransactionType.EMVSale, new TransactionData { Amount = "20.00", InvoiceNo = "A1" });
+            var refund = Run(EMVTransactionType.EMVReturn, new TransactionData { Amount = "4.00", InvoiceNo = "A2" });
+            Assert.True(((EMVSaleProcessor)sale).Sucess);
+            Assert.True(((EMVReturnProcessor)refund).Sucess);
+            Assert.Equal("Success", Run(EMVTransactionType.BatchSummary).ResponseDictionary["CmdStatus"]);
+            Assert.Equal("16.00", Run(EMVTransactionType.BatchSummary).ResponseDictionary["NetBatchTotal"]);
+
+            TransactionData Original(IEMVTransactionProcessor p) => new TransactionData
+            {
+                Amount = p.ResponseDictionary["Purchase"], InvoiceNo = p.ResponseDictionary["InvoiceNo"], RefNo = p.ResponseDictionary["RefNo"],
+                RecordNo = p.ResponseDictionary["RecordNo"], AcqRefData = p.ResponseDictionary["AcqRefData"], AuthCode = p.ResponseDictionary["AuthCode"]
+            };
+            Assert.True(((EMVVoidSaleProcessor)Run(EMVTransactionType.EMVVoidSale, Original(sale))).Sucess);
+            Assert.True(((EMVVoidReturnProcessor)Run(EMVTransactionType.EMVVoidReturn, Original(refund))).Sucess);
+            Assert.False(((EMVVoidSaleProcessor)Run(EMVTransactionType.EMVVoidSale, Original(sale))).Sucess);
+
+            var close = (BatchCloseProccessor)Run(EMVTransactionType.BatchClose);
+            Assert.True(close.Sucess);
+            Assert.Equal("0", close.ResponseDictionary["BatchItemCount"]);
+            Assert.Equal("2", Run(EMVTransactionType.BatchSummary).ResponseDictionary["BatchNo"]);
+            config.Question = "Paper receipt?";
+            Assert.Equal("Yes", Run(EMVTransactionType.GetAnswer).ResponseDictionary["Answer"]);
+            Assert.Equal("2125550199", Run(EMVTransactionType.GetPhoneNumber).ResponseDictionary["PhoneNumber"]);
+
+            // Parameter download and server version send nothing: their Process bodies are empty.
+            Assert.Null(Run(EMVTransactionType.EMVParamDownload).Response);
+            Assert.Null(Run(EMVTransactionType.ServerVersion).Response);
         }
     }
 }

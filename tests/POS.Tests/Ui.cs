@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Xamarin.CommunityToolkit.Effects;
 using Xamarin.Forms;
 
 namespace POS.Tests
@@ -34,5 +35,18 @@ namespace POS.Tests
 
         /// <summary>Presses the button: its Clicked handlers and its command with the parameter the page gives.</summary>
         public static void Press(this Button button) => ((IButtonController)button).SendClicked();
+
+        /// <summary>The view a user taps for an action: its tap gesture or touch effect has the action as parameter.</summary>
+        public static View Tappable(this Element root, object parameter) => root.Find<View>(v =>
+            Equals(TouchEffect.GetCommandParameter(v), parameter) ||
+            v.GestureRecognizers.OfType<TapGestureRecognizer>().Any(t => Equals(t.CommandParameter, parameter)));
+
+        /// <summary>Taps the view: its tap gestures (Tapped and command) and its touch-effect command.</summary>
+        public static void Tap(this View view)
+        {
+            foreach (var tap in view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList())
+                tap.SendTapped(view);
+            TouchEffect.GetCommand(view)?.Execute(TouchEffect.GetCommandParameter(view));
+        }
     }
 }

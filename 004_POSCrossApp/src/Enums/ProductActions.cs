@@ -13,7 +13,6 @@ namespace POSCrossApp.Enums
         SearchProductByBarcode,
         ListToggle,
         LoadMoreProducts,
-        LoadMoreStocks,
         PopUpSearchProduct
     }
 }

@@ -153,7 +153,7 @@ namespace POSCrossApp.ViewModels
                     IsSpinnerLoading = true;
                 currentIndex = 0;
                 IsEndedPagination = false;
-                var result = await DependencyService.Get<ICustomerService>().GetCustomers(CustomerType.All, currentIndex.ToString(), batchSize.ToString(), _cancellationTokenSource.Token);
+                var result = await DependencyService.Get<ICustomerService>().GetCustomers(CustomerType.Activate, currentIndex.ToString(), batchSize.ToString(), _cancellationTokenSource.Token);
                 if (result.Item2.ResponseCode == ResponseCode.UnAuthorized)
                 {
                     DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(true);
@@ -191,7 +191,7 @@ namespace POSCrossApp.ViewModels
                 IsBusy = true;
                 IsLoading = true;
                 currentIndex += 1;
-                var result = await DependencyService.Get<ICustomerService>().GetCustomers(CustomerType.All, currentIndex.ToString(), batchSize.ToString(), _cancellationTokenSource.Token);
+                var result = await DependencyService.Get<ICustomerService>().GetCustomers(CustomerType.Activate, currentIndex.ToString(), batchSize.ToString(), _cancellationTokenSource.Token);
                 if (result.Item2.ResponseCode == ResponseCode.UnAuthorized)
                 {
                     DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(true);
@@ -231,7 +231,7 @@ namespace POSCrossApp.ViewModels
             {
                 IsBusy = true;
                 IsSpinnerLoading = true;
-                var result = await DependencyService.Get<ICustomerService>().SearchCustomer(CustomerType.All, SelectedSearchBy, SearchString, false, _cancellationTokenSource.Token);
+                var result = await DependencyService.Get<ICustomerService>().SearchCustomer(CustomerType.Activate, SelectedSearchBy, SearchString, false, _cancellationTokenSource.Token);
                 if (result.Item2.ResponseCode == ResponseCode.UnAuthorized)
                 {
                     DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(true);
@@ -278,7 +278,11 @@ namespace POSCrossApp.ViewModels
                 {
                     case 0:
                     case 1:
-                        SelectedCustomer = customer;
+                        // The detail shows the customer as the server keeps them, with their sales.
+                        IsSpinner = true;
+                        var found = await DependencyService.Get<ICustomerService>().SearchCustomer(CustomerType.Activate, SearchCustomerType.Phone, customer.Phone, true, _cancellationTokenSource.Token);
+                        IsSpinner = false;
+                        SelectedCustomer = found.Item1.FirstOrDefault(x => x.CustID == customer.CustID) ?? customer;
                         await _navigationService.NavigateModal(AppPages.CustomerDetailModel);
                         break;
                     case 2:
@@ -296,7 +300,7 @@ namespace POSCrossApp.ViewModels
                         };
                         AddEditCustomer.FirstName.Value = customer.FirstName;
                         AddEditCustomer.LastName.Value = customer.LastName;
-                        AddEditCustomer.Phone.Value = customer.Phone;
+                        AddEditCustomer.Phone.Value = customer.FormattedPhone;
                         AddEditCustomer.Email.Value = customer.Email;
                         AddEditCustomer.PostalCode.Value = customer.PostalCode;
                         AddEditCustomer.City.Value = customer.City;

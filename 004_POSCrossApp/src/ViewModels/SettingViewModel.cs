@@ -269,8 +269,71 @@ namespace POSCrossApp.ViewModels
                             },
                             RegisterNo = business.Register.RegisterNo,
                             UniqueIdentificationCode = business.Register.UniqueIdentificationCode,
-                            UseCashDrawer = business.Register.UseCashDrawer
+                            UseCashDrawer = business.Register.UseCashDrawer,
+                            CCProcessConfig = new CommonModel.Entities.Account.CCProcessConfig()
+                            {
+                                TerminalId = business.Register.CCProcessConfig.TerminalId,
+                                DeviceSerialNumber = business.Register.CCProcessConfig.DeviceSerialNumber,
+                                IpAddress = business.Register.CCProcessConfig.IpAddress,
+                                MerchantId = business.Register.CCProcessConfig.MerchantId,
+                                Port = business.Register.CCProcessConfig.Port,
+                                SecureDevice = business.Register.CCProcessConfig.SecureDevice
+                            },
+                            CashDrawerConfig = new CommonModel.Entities.Account.CashDrawerConfig()
+                            {
+                                OpenCashDrawerCashDrop = business.Register.CashDrawerConfig.OpenCashDrawerCashDrop,
+                                OpenCashDrawerOnCashTransaction = business.Register.CashDrawerConfig.OpenCashDrawerOnCashTransaction,
+                                OpenCashDrawerOnPayOut = business.Register.CashDrawerConfig.OpenCashDrawerOnPayOut,
+                                UseCashDrawer = business.Register.CashDrawerConfig.UseCashDrawer
+                            },
+                            CashDropConfig = new CommonModel.Entities.Account.CashDropConfig()
+                            {
+                                UseCashDropWarningLimit = business.Register.CashDropConfig.UseCashDropWarningLimit,
+                                CashDropThreshhold = business.Register.CashDropConfig.CashDropThreshhold,
+                                CashDropWarningLimit = business.Register.CashDropConfig.CashDropWarningLimit,
+                                LockInvoiceCreationAt = business.Register.CashDropConfig.LockInvoiceCreationAt,
+                                TodayCashDrawerMoney = business.Register.CashDropConfig.TodayCashDrawerMoney
+                            },
+                            CashHandlingConfig = new CommonModel.Entities.Account.CashHandlingConfig()
+                            {
+                                AllowInvoiceDiscount = business.Register.CashHandlingConfig.AllowInvoiceDiscount,
+                                AllowItemDiscount = business.Register.CashHandlingConfig.AllowItemDiscount,
+                                CashVoidLimit = business.Register.CashHandlingConfig.CashVoidLimit,
+                                MaxDiscountFlat = business.Register.CashHandlingConfig.MaxDiscountFlat,
+                                MaxDiscountPer = business.Register.CashHandlingConfig.MaxDiscountPer,
+                                MaxLineItemPrice = business.Register.CashHandlingConfig.MaxLineItemPrice,
+                                OverrideItemDiscountIfInvoiceDiscount = business.Register.CashHandlingConfig.OverrideItemDiscountIfInvoiceDiscount
+                            },
+                            PrintingConfig = new CommonModel.Entities.Account.PrintingConfig()
+                            {
+                                EnableCashDropPrinting = business.Register.PrintingConfig.EnableCashDropPrinting,
+                                EnableElectricPaymentPrinting = business.Register.PrintingConfig.EnableElectricPaymentPrinting,
+                                EnablePayOutPrinting = business.Register.PrintingConfig.EnablePayOutPrinting,
+                                EnableRecieptPrinting = business.Register.PrintingConfig.EnableRecieptPrinting,
+                                FooterText = business.Register.PrintingConfig.FooterText,
+                                IsShowVoidItemsOnReciept = business.Register.PrintingConfig.IsShowVoidItemsOnReciept
+                            },
+                            SecurityConfig = new CommonModel.Entities.Account.SecurityConfig()
+                            {
+                                EnableLogInByCard = business.Register.SecurityConfig.EnableLogInByCard,
+                                EnableLogInByFingerPrint = business.Register.SecurityConfig.EnableLogInByFingerPrint,
+                                EnableLogInByUsernamePassword = business.Register.SecurityConfig.EnableLogInByUsernamePassword,
+                                ExpirePasswordsTime = business.Register.SecurityConfig.ExpirePasswordsTime,
+                                IdleScreenLockTime = business.Register.SecurityConfig.IdleScreenLockTime
+                            },
+                            TenderScreenConfig = new CommonModel.Entities.Account.TenderScreenConfig()
+                            {
+                                EnableCashPayment = business.Register.TenderScreenConfig.EnableCashPayment,
+                                EnableCheckPayment = business.Register.TenderScreenConfig.EnableCheckPayment,
+                                EnableCreditCardPayment = business.Register.TenderScreenConfig.EnableCreditCardPayment,
+                                EnableDebitCartPayment = business.Register.TenderScreenConfig.EnableDebitCartPayment,
+                                EnableGiftCardPayment = business.Register.TenderScreenConfig.EnableGiftCardPayment,
+                                EnableManualCCPayment = business.Register.TenderScreenConfig.EnableManualCCPayment,
+                                EnableOfgliceCCPayment = business.Register.TenderScreenConfig.EnableOfgliceCCPayment
+                            }
                         };
+                        // The merchant id entry starts from the stored card-processing config.
+                        MerchantIdEntry.Value = Register.CCProcessConfig.MerchantId;
 
                     }
         

@@ -42,5 +42,13 @@ namespace POSCrossApp.Views.PopUps
             _model.IsCustomerEdit = false;
             DependencyService.Get<IDialogService>().HidePopup(this);
         }
+
+        private void BorderlessEntry_Unfocused(object sender, FocusEventArgs e)
+        {
+            var entry = (Entry)sender;
+            // A 5-digit zip fills the city and state, as in AddEditCustomerModel.
+            if (int.TryParse(entry.Text, out _) && entry.Text.Length == 5)
+                _model.PerformAction(Enums.CustomerPageActions.GetZipInfoService);
+        }
     }
 }
