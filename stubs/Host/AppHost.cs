@@ -67,11 +67,14 @@ namespace Host
         }
 
         /// <summary>
-        /// Does what the platform renderer does for a new main page: a shell creates the page of its current content
-        /// whenever its location changes, which makes that page appear; another page appears at once.
+        /// Does what the platform renderer does for a new main page: it is platform-enabled (so its alerts are shown);
+        /// a shell creates the page of its current content whenever its location changes, which makes that page
+        /// appear; another page appears at once.
         /// </summary>
         static void Show(Page page)
         {
+            if (page != null)
+                page.IsPlatformEnabled = true;
             if (page is Shell shell)
             {
                 shell.PropertyChanged += (sender, e) =>
@@ -146,6 +149,7 @@ namespace Host
 
         public void Dispose()
         {
+            Main?.Stop();
             Server?.Dispose();
         }
     }

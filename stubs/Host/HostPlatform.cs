@@ -39,9 +39,25 @@ namespace Host
 
         public override void Post(SendOrPostCallback d, object state)
         {
-            Interlocked.Increment(ref _pending);
-            _queue.Add((d, state));
+            lock (_queue)
+            {
+                // Work posted after the app is closed (by its timers) is dropped.
+                if (_queue.IsAddingCompleted)
+                    return;
+                Interlocked.Increment(ref _pending);
+                _queue.Add((d, state));
+            }
         }
+
+        /// <summary>Ends the thread, as closing the app does; its timers stop with it.</summary>
+        public void Stop()
+        {
+            lock (_queue)
+                _queue.CompleteAdding();
+            Stopped?.Invoke();
+        }
+
+        public event Action Stopped;
 
         public override void Send(SendOrPostCallback d, object state)
         {
@@ -95,7 +111,11 @@ namespace Host
         readonly MainThread _main;
         Timer _timer;
 
-        public HostTicker(MainThread main) => _main = main;
+        public HostTicker(MainThread main)
+        {
+            _main = main;
+            main.Stopped += DisableTimer;
+        }
 
         protected override void EnableTimer() =>
             _timer = new Timer(_ => _main.Post(__ => SendSignals(), null), null, 16, 16);
@@ -214,6 +234,7 @@ namespace Host
                 if (!callback())
                     timer.Dispose();
             }, null), null, interval, interval);
+            _main.Stopped += () => timer.Dispose();
         }
 
         public void QuitApplication() => Console.WriteLine("The app asked to quit.");

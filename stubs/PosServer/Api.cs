@@ -145,7 +145,8 @@ namespace PosServer
                 {
                     var reg = store.Register(Str(p["RegisterId"]));
                     if (reg == null) return Fail("RegisterNotFound");
-                    foreach (var kv in p.AsObject().Where(kv => kv.Value != null).ToList()) reg[kv.Key] = kv.Value.DeepClone();
+                    // The register's own fields; its config sections are changed only by their Set*Config calls.
+                    foreach (var kv in p.AsObject().Where(kv => kv.Value != null && !kv.Key.EndsWith("Config")).ToList()) reg[kv.Key] = kv.Value.DeepClone();
                 }
                 store.Bump("Register");
                 return Ok(null);
@@ -231,7 +232,7 @@ namespace PosServer
             On("POST", I + "/InventoryItem/GetByProductIds", r =>
             {
                 var ids = (r.Body?["ProductIds"]?.AsArray() ?? new JsonArray()).Select(Str).ToList();
-                var found = store.List("Products").Where(p => ids.Contains(Str(p["ItemId"])) && Str(p["WareHouseId"]) == Str(r.Body["LocationId"])).ToList();
+                var found = store.List("Products").Where(p => (ids.Contains(Str(p["ItemId"])) || ids.Contains(Str(p["ItemSKUId"]))) && Str(p["WareHouseId"]) == Str(r.Body["LocationId"])).ToList();
                 return found.Count == 0 ? Ok(new JsonArray(), 904) : Ok(Clone(found));
             });
             On("GET", I + "/Department", r => Ok(store.Db["Departments"]));
@@ -313,14 +314,20 @@ namespace PosServer
             {
                 var inv = r.Body.DeepClone();
                 var list = store.Db["Invoices"].AsArray();
-                foreach (var old in list.Where(i => Str(i["InvoiceNumber"]) == Str(inv["InvoiceNumber"])).ToList()) list.Remove(old);
+                var olds = list.Where(i => Str(i["InvoiceNumber"]) == Str(inv["InvoiceNumber"])).ToList();
+                // Voiding a ticket puts its sold lines back in stock (lines voided one by one were added back already).
+                if ((int)Dec(inv["InvoiceType"]) == 3 && olds.All(i => (int)Dec(i["InvoiceType"]) != 3))
+                    foreach (var line in inv["InvoiceItems"]?.AsArray().Where(l => (int)Dec(l["InvoiceType"]) == 1) ?? Enumerable.Empty<JsonNode>())
+                        if (store.List("Products").FirstOrDefault(p => Str(p["SkuCode"]) == Str(line["SKUCode"])) is JsonNode p)
+                            p["Quantity"] = Dec(p["Quantity"]) + Dec(line["Qty"]);
+                foreach (var old in olds) list.Remove(old);
                 list.Add(inv);
                 return Ok(new JsonObject { ["totalCashDrops"] = CashTotal(store) });
             });
             On("GET", O + "/Invoice/GetOrderByInvoiceNo/{no}", r => Ok(store.List("Invoices").FirstOrDefault(i =>
                 Str(i["InvoiceNumber"]) == r.R("no") && (r.Q("InvoiceType") == "" || Str(i["PostedStatus"]) == r.Q("InvoiceType")))));
             IEnumerable<JsonNode> Invoices(Req r) => store.List("Invoices").Where(i =>
-                (r.QInt("postedStatus") == 0 || (int)Dec(i["PostedStatus"]) == r.QInt("postedStatus")) &&
+                (r.QInt("postedStatus") == 0 || Listed(i) == r.QInt("postedStatus")) &&
                 (r.QInt("invoiceType") == 0 || (int)Dec(i["InvoiceType"]) == r.QInt("invoiceType"))).Reverse();
             On("GET", O + "/Invoice/GetInvoiceBylocationId/{loc}", r => Ok(new JsonArray(Invoices(r).Where(i => Str(i["LocationId"]) == r.R("loc"))
                 .Skip(r.QInt("pageNo") * r.QInt("pageSize")).Take(r.QInt("pageSize")).Select(History).ToArray())));
@@ -349,25 +356,33 @@ namespace PosServer
         }
 
         /// <summary>
-        /// Cash in the drawer: cash tenders (less change given) minus cash returns on every saved
-        /// invoice, plus every cash drawer entry (drops and payouts arrive negative).
+        /// Cash in the drawer: cash tenders (less change given, which the app keeps on the invoice)
+        /// minus cash returns on every saved invoice, plus every cash drawer entry (drops and payouts arrive negative).
         /// </summary>
         private static decimal CashTotal(Store store)
         {
             decimal total = 0;
-            foreach (var t in store.List("Invoices").SelectMany(i => i["Tenders"]?.AsArray() ?? new JsonArray()))
+            foreach (var i in store.List("Invoices"))
             {
-                var type = (int)Dec(t["TenderType"]);
-                if (type == 0) total += Dec(t["Amount"]) - Dec(t["ChangeDue"]);
-                if (type == 1) total -= Dec(t["Amount"]);
+                var tenders = i["Tenders"]?.AsArray() ?? new JsonArray();
+                foreach (var t in tenders)
+                {
+                    var type = (int)Dec(t["TenderType"]);
+                    if (type == 0) total += Dec(t["Amount"]) - Dec(t["ChangeDue"]);
+                    if (type == 1) total -= Dec(t["Amount"]);
+                }
+                if (tenders.Any(t => (int)Dec(t["TenderType"]) == 0)) total -= Dec(i["Change"]);
             }
             return total + store.List("CashDrawers").Sum(d => Dec(d["Amount"]));
         }
 
         /// <summary>An invoice as the PurchaseHistory rows of the invoice lists.</summary>
+        // Held tickets (PostedStatus 3) are listed with the drafts, which the app resumes.
+        private static int Listed(JsonNode i) => (int)Dec(i["PostedStatus"]) == 3 ? 1 : (int)Dec(i["PostedStatus"]);
+
         private static JsonNode History(JsonNode i) => new JsonObject
         {
-            ["InvoiceNumber"] = Str(i["InvoiceNumber"]), ["PostedStatus"] = (int)Dec(i["PostedStatus"]), ["TransactionType"] = (int)Dec(i["InvoiceType"]),
+            ["InvoiceNumber"] = Str(i["InvoiceNumber"]), ["PostedStatus"] = Listed(i), ["TransactionType"] = (int)Dec(i["InvoiceType"]),
             ["Cashier"] = Str(i["UserName"]), ["Customer"] = Str(i["CustomerName"]), ["Date"] = Str(i["Dated"]),
             ["Location"] = Str(i["LocationName"]), ["Register"] = Str(i["RegisterName"]),
             ["Discount"] = Dec(i["Discount"]), ["SubTotal"] = Dec(i["SubTotal"]), ["SalesTax"] = Dec(i["SalesTax"]),

@@ -20,8 +20,9 @@ namespace POS.Tests
             app.WaitForIdle();
         }
 
-        /// <summary>The cart shown on the dashboard.</summary>
-        public static CartViewModel Cart(AppHost app) => app.Run(() => (CartViewModel)app.CurrentPage.Find<CartView>().BindingContext);
+        /// <summary>The cart shown on the dashboard (also under a modal page opened from it).</summary>
+        public static CartViewModel Cart(AppHost app) => app.Run(() =>
+            (CartViewModel)((IShellContentController)Shell.Current.CurrentItem.CurrentItem.CurrentItem).Page.Find<CartView>().BindingContext);
 
         /// <summary>Types the text in the dashboard's search entry and presses its return key.</summary>
         public static void Search(AppHost app, string text)

@@ -3,6 +3,7 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Runtime.Loader;
+using System.Threading;
 
 namespace POS.Tests
 {
@@ -29,6 +30,12 @@ namespace POS.Tests
         /// <summary>Runs the static method of the given type in a new context.</summary>
         public static void Run(Type type, string method)
         {
+            // The apps of earlier tests keep their background loops (the logger's queue, the line display's queue),
+            // each holding a pool thread as it would in its own process; enough threads keep them from delaying
+            // this test's app.
+            ThreadPool.GetMinThreads(out int workers, out int io);
+            if (workers < 512)
+                ThreadPool.SetMinThreads(512, io);
             var folder = Path.GetDirectoryName(type.Assembly.Location);
             var context = new Context(folder);
             var assembly = context.LoadFromAssemblyPath(type.Assembly.Location);

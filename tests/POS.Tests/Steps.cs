@@ -31,9 +31,9 @@ namespace POS.Tests
 
         /// <summary>
         /// Completes the setup wizard on SetupPage: the first location and register from the server's lists, Next
-        /// through every tab; ends on HomePage.
+        /// through every tab; ends on HomePage. onTab, if given, runs with the tab's index before its Next is pressed.
         /// </summary>
-        public static void SetUp(AppHost app)
+        public static void SetUp(AppHost app, Action<int> onTab = null)
         {
             Require(app.WaitFor(() => !string.IsNullOrEmpty(app.CurrentPage.Entry("Select Business").Text)), app, "business chosen");
             Choose(app, BusinessSetupPageActions.OpenLocationList, 0);
@@ -43,6 +43,7 @@ namespace POS.Tests
             for (int i = 0; i < 12 && app.CurrentPage is SetupPage; i++)
             {
                 var tab = app.Run(() => app.CurrentPage.Find<TabView>().SelectedIndex);
+                onTab?.Invoke(tab);
                 app.Run(() => NextButton(app.CurrentPage).Press());
                 app.WaitFor(() => !(app.CurrentPage is SetupPage) || app.CurrentPage.Find<TabView>().SelectedIndex != tab, 5000);
                 app.WaitForIdle();
@@ -78,7 +79,7 @@ namespace POS.Tests
             app.WaitForIdle();
         }
 
-        static Button NextButton(Page page)
+        public static Button NextButton(Page page)
         {
             var tab = (View)page.Find<TabView>().Content;
             return tab.Find<Button>(b => b.Text == "Next" || b.Text == "Save");

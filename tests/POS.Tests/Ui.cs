@@ -41,6 +41,13 @@ namespace POS.Tests
             Equals(TouchEffect.GetCommandParameter(v), parameter) ||
             v.GestureRecognizers.OfType<TapGestureRecognizer>().Any(t => Equals(t.CommandParameter, parameter)));
 
+        /// <summary>Moves the focus into the view and out again, as a user leaving an entry does (Focused, Unfocused).</summary>
+        public static void Leave(this VisualElement view)
+        {
+            ((IVisualElementController)view).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
+            ((IVisualElementController)view).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false);
+        }
+
         /// <summary>Taps the view: its tap gestures (Tapped and command) and its touch-effect command.</summary>
         public static void Tap(this View view)
         {

@@ -41,7 +41,8 @@ namespace POSCrossApp.Services
 
             try
             {
-                UdpClient udpClient = new UdpClient();
+                // Bound at once (any free port): the receive loop below may run before the send.
+                UdpClient udpClient = new UdpClient(0);
                 IPEndPoint groupEP = new IPEndPoint(IPAddress.Any, port);
 
                 // The receive loop starts before the broadcast is sent so that a reply arriving
@@ -471,6 +472,39 @@ namespace POSCrossApp.Services
                     TextResourceKey = ResourceKey.MAINMENULOGOUT,
                     MenuType = MenuType.MainMenu,
                     Order = 9
+                });
+
+                mainMenuConfiguration.MainMenu.Add(new MenuButtonConfig
+                {
+                    Security = new Security() { IsAllowAdmin = true, IsAllowCashier = true, IsAllowManager = true },
+                    Action = ActionEnum.CashDropModal,
+                    IsEnabled = true,
+                    IsVisible = true,
+                    TextResourceKey = ResourceKey.DROPCASHTXTHOME,
+                    MenuType = MenuType.MainMenu,
+                    Order = 10
+                });
+
+                mainMenuConfiguration.MainMenu.Add(new MenuButtonConfig
+                {
+                    Security = new Security() { IsAllowAdmin = true, IsAllowCashier = true, IsAllowManager = true },
+                    Action = ActionEnum.PayOutModal,
+                    IsEnabled = true,
+                    IsVisible = true,
+                    TextResourceKey = ResourceKey.PAYOUTTXTHOME,
+                    MenuType = MenuType.MainMenu,
+                    Order = 11
+                });
+
+                mainMenuConfiguration.MainMenu.Add(new MenuButtonConfig
+                {
+                    Security = new Security() { IsAllowAdmin = true, IsAllowCashier = true, IsAllowManager = true },
+                    Action = ActionEnum.BusinessSetupModal,
+                    IsEnabled = true,
+                    IsVisible = true,
+                    TextResourceKey = ResourceKey.BUSINESSTXTSETTING,
+                    MenuType = MenuType.MainMenu,
+                    Order = 12
                 });
 
                 return Tuple.Create(mainMenuConfiguration, ResponseCode.Success);

@@ -292,7 +292,7 @@ namespace POSCrossApp.Services
                     newMainPage = new ContentPage { BindingContext = DependencyService.Get<BusinessSetupViewModel>(), Content = new SetAddLocationInfoView() };
                     break;
                 case AppPages.AddEditRegisterModel:
-                    newMainPage = new ContentPage { BindingContext = DependencyService.Get<SettingViewModel>(), Content = new SetAddRegisterInfoView() };
+                    newMainPage = new AddEditRegisterModel();
                     break;
             }
             return newMainPage;

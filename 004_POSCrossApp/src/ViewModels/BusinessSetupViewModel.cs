@@ -366,7 +366,7 @@ namespace POSCrossApp.ViewModels
             OnPropertyChanged(nameof(IsUSB));
         }
         /// <summary>
-        /// This opens the add-location form on tab 7 with an empty location, and switches the
+        /// This opens the add-location form on tab 8 with an empty location, and switches the
         /// button text to "Save". The IsBusy guard ignores repeated taps while the switch is in
         /// progress.
         /// </summary>
@@ -381,10 +381,10 @@ namespace POSCrossApp.ViewModels
                 IsAddEditLocationEnable = true;
                 NextSaveText = "Save";
                 BusinessSetup.Location = new LocationSetup();
-                AddEditLocation = new LocationForm();
-                SelectedTab = 7;
-                // The message tells the view to load the lazy content for tab 7.
-                MessagingCenter.Send(this, "InvLazyView7");
+                AddEditLocation = new LocationForm { CashDrawerConfig = new(), CashDropConfig = new(), CashHandlingConfig = new(), PrintingConfig = new(), SecurityConfig = new(), TaxConfig = new(), TenderScreenConfig = new() };
+                SelectedTab = 8;
+                // The message tells the view to load the lazy content for tab 8.
+                MessagingCenter.Send(this, "InvLazyView8");
             }
             catch (Exception Ex)
             {

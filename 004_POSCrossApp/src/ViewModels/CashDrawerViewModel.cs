@@ -340,8 +340,6 @@ namespace POSCrossApp.ViewModels
                         }
 
                         break;
-                    // The pay-out flow checks the same OpenCashDrawerCashDrop setting that the
-                    // cash drop uses to decide whether the drawer opens.
                     case CashDrawerPageActions.OpenSubmitPayOut:
                         // Validation runs on every press, including the first one that only opens
                         // the drawer, so the reason and amount must be entered before the drawer
@@ -355,7 +353,7 @@ namespace POSCrossApp.ViewModels
                             switch (DrawerState)
                             {
                                 case "Open Drawer":
-                                    if (GlobalVariables.Instance.Business.Register.CashDrawerConfig.OpenCashDrawerCashDrop)
+                                    if (GlobalVariables.Instance.Business.Register.CashDrawerConfig.OpenCashDrawerOnPayOut)
                                     {
                                         DependencyService.Get<IPrintingService>().OpenCashDrawer(GlobalVariables.Instance.Business.Register.DefaultPrinter.PrinterType);
                                     }
@@ -433,6 +431,8 @@ namespace POSCrossApp.ViewModels
                         CashAmount1 = new ValidatableObject<decimal>();
                         _drawerState = "Open Drawer";
                         _invoiceNo = "";
+                        isDot = false;
+                        dotCount = 0;
                         AddValidations();
                         RaiseAllMembers();
                         break;

@@ -1257,6 +1257,14 @@ namespace POSCrossApp.ViewModels
                     {
                     }
                     break;
+                case FunctionButtonActionType.LogOut:
+                    if (DependencyService.Get<CartViewModel>().CartItems.Count > 0)
+                    {
+                        await DependencyService.Get<IDialogService>().DisplayAlert("Alert", "First Suspend Cart before Sign Out", "Ok");
+                        break;
+                    }
+                    DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(true);
+                    break;
                 default:
                     break;
             }

@@ -85,12 +85,11 @@ namespace POSCrossApp.ViewModels
                         if (Registers is null || !Registers.Any())
                             await GetRegisters(true);
 
-                            var selectOptions = Registers.OrderBy(x => x.RegisterName).Select(x => x.RegisterName).ToArray();
+                            Registers = Registers.OrderBy(x => x.RegisterName).ToList();
+                            var selectOptions = Registers.Select(x => x.RegisterName).ToArray();
                             // NavigateToSelectPopUpModal returns an index into the popup's option
-                            // list, and -1 when nothing is picked. The options are sorted by name,
-                            // but the index is then used on the unsorted Registers list. When
-                            // Registers is not already in name order, the index can point at a
-                            // different register than the one the user tapped.
+                            // list, and -1 when nothing is picked; the options and Registers are in
+                            // the same (name) order.
                             var selected = await Xamarin.Forms.DependencyService.Get<INavigationService>().NavigateToSelectPopUpModal<int>(selectOptions);
                             if (selected != -1)
                             {

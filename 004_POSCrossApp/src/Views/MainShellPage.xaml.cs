@@ -268,8 +268,8 @@ namespace POSCrossApp.Views
                     try
                     {
                         // Args with no previous or current location are skipped, since there is no
-                        // page to rebuild.
-                        if (GlobalVariables.Instance.IsLoggedIn && args.Current != null && args.Previous != null)
+                        // page to rebuild; a page pushed over the current one does not leave it.
+                        if (GlobalVariables.Instance.IsLoggedIn && args.Current != null && args.Previous != null && args.Source != ShellNavigationSource.Push)
                         {
                             // Shell locations here look like "//Flyout/HomePage", because every
                             // FlyoutItem gets the route "Flyout". Dropping the first 9 characters
