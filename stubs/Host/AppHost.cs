@@ -115,14 +115,14 @@ namespace Host
             return false;
         }
 
-        /// <summary>Waits until the main thread has run out of work for a moment.</summary>
+        /// <summary>Waits until the main thread has run out of work and no call to the back-end is open, for a moment.</summary>
         public void WaitForIdle(int timeoutMs = 15000)
         {
             var end = DateTime.UtcNow.AddMilliseconds(timeoutMs);
             int quiet = 0;
             while (DateTime.UtcNow < end && quiet < 5)
             {
-                quiet = Main.IsIdle ? quiet + 1 : 0;
+                quiet = Main.IsIdle && Server.InFlight == 0 ? quiet + 1 : 0;
                 Thread.Sleep(40);
             }
         }

@@ -32,6 +32,11 @@ namespace PosServer
         /// <summary>The live store: the seed plus everything posted since (lock it while reading).</summary>
         public Store Store { get; private set; }
 
+        private int _inFlight;
+
+        /// <summary>HTTP requests being answered now.</summary>
+        public int InFlight => Volatile.Read(ref _inFlight);
+
         private WebApplication _app;
         private TcpListener _printer, _display;
         private UdpClient _discovery;
@@ -76,6 +81,12 @@ namespace PosServer
                 o.Listen(IPAddress.Loopback, s.TerminalPort);
             });
             var app = builder.Build();
+            app.Use(async (context, next) =>
+            {
+                Interlocked.Increment(ref s._inFlight);
+                try { await next(); }
+                finally { Interlocked.Decrement(ref s._inFlight); }
+            });
             var terminal = new Terminal(s.Store);
             app.MapPost("/ProcessEMVTransaction/", async (HttpContext c) =>
                 c.Connection.LocalPort == s.TerminalPort ? Results.Text(terminal.Answer(await new StreamReader(c.Request.Body).ReadToEndAsync()), "application/xml") : Results.NotFound());
