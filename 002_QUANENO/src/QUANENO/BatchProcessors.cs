@@ -13,9 +13,7 @@ namespace QUANENO
         {
             try
             {
-                Request = EMVRequest.GetBatchCloseRequest(configData, transData);
-                Response = new CustomHTTPClient(configData.CompleteHTTPEndPoint).PostRequest(Request).Result;
-                ResponseDictionary = XMLHelper.ParseXMLResponse(Response);
+                TerminalCall.Post(this, configData, EMVRequest.GetBatchCloseRequest(configData, transData));
                 Sucess = ResponseDictionary["CmdStatus"].ToLower() == "success";
                 ResponseCode = ResponseDictionary["DSIXReturnCode"];
                 if (!Sucess) ErrorMessage = ResponseDictionary["TextResponse"];
@@ -33,9 +31,7 @@ namespace QUANENO
         {
             try
             {
-                Request = EMVRequest.GetBatchSummaryRequest(configData, transData);
-                Response = new CustomHTTPClient(configData.CompleteHTTPEndPoint).PostRequest(Request).Result;
-                ResponseDictionary = XMLHelper.ParseXMLResponse(Response);
+                TerminalCall.Post(this, configData, EMVRequest.GetBatchSummaryRequest(configData, transData));
                 Sucess = ResponseDictionary["CmdStatus"].ToLower() == "success";
                 ResponseCode = ResponseDictionary["DSIXReturnCode"];
                 if (!Sucess) ErrorMessage = ResponseDictionary["TextResponse"];
@@ -53,9 +49,7 @@ namespace QUANENO
         {
             try
             {
-                Request = EMVRequest.GetAnswerRequest(configData, transData);
-                Response = new CustomHTTPClient(configData.CompleteHTTPEndPoint).PostRequest(Request).Result;
-                ResponseDictionary = XMLHelper.ParseXMLResponse(Response);
+                TerminalCall.Post(this, configData, EMVRequest.GetAnswerRequest(configData, transData));
             }
             catch (Exception ex)
             {
@@ -70,14 +64,23 @@ namespace QUANENO
         {
             try
             {
-                Request = EMVRequest.GetPhoneNumberRequest(configData, transData);
-                Response = new CustomHTTPClient(configData.CompleteHTTPEndPoint).PostRequest(Request).Result;
-                ResponseDictionary = XMLHelper.ParseXMLResponse(Response);
+                TerminalCall.Post(this, configData, EMVRequest.GetPhoneNumberRequest(configData, transData));
             }
             catch (Exception ex)
             {
                 XMLHelper.Log(ex?.Message);
             }
+        }
+    }
+
+    static class TerminalCall
+    {
+        /// <summary>Posts the request to the terminal and keeps the request, the reply and its parsed keys.</summary>
+        public static void Post(IEMVTransactionProcessor processor, ConfigurationData configData, string request)
+        {
+            processor.Request = request;
+            processor.Response = new CustomHTTPClient(configData.CompleteHTTPEndPoint).PostRequest(request).Result;
+            processor.ResponseDictionary = XMLHelper.ParseXMLResponse(processor.Response);
         }
     }
 }
