@@ -52,6 +52,9 @@ namespace POS.Tests
         [Fact]
         public void ReprintWithTheDefaultPrinterPrintsTheReceiptHtml() => Sandbox.Run(typeof(CheckoutTests), nameof(ReprintDefault));
 
+        [Fact]
+        public void PreviewFromTheInvoiceListShowsTheReceipt() => Sandbox.Run(typeof(CheckoutTests), nameof(Preview));
+
         /// <summary>Signs in, puts the products in the cart and presses its Charge button; ends on CheckOutModel.</summary>
         static CartViewModel ToCheckout(AppHost app, params string[] barcodes)
         {
@@ -276,8 +279,8 @@ namespace POS.Tests
             Assert.Contains("VOID", Printed(app));
         }
 
-        /// <summary>Opens the invoice list from HomePage and chooses Print in the row menu of the seeded sale INV1001.</summary>
-        static void Reprint(AppHost app)
+        /// <summary>Opens the invoice list from HomePage and chooses the item (Print) in the row menu of the seeded sale INV1001.</summary>
+        static void Reprint(AppHost app, string item = "Print")
         {
             Steps.ToHome(app);
             app.Run(() => app.CurrentPage.Find<Button>(b => Equals(b.CommandParameter, HomePageActions.GoToInvoicesPage)).Press());
@@ -294,9 +297,9 @@ namespace POS.Tests
             app.Run(() =>
             {
                 var menu = app.CurrentPage.Find<ListView>();
-                menu.SelectedItem = menu.ItemsSource.Cast<string>().Single(i => i == "Print");
+                menu.SelectedItem = menu.ItemsSource.Cast<string>().Single(i => i == item);
             });
-            Assert.True(app.WaitFor(() => app.CurrentPage is InvoicePage), app.Describe());
+            Assert.True(app.WaitFor(() => !(app.CurrentPage is ActionSheetPopUpModal)), app.Describe());
             app.WaitForIdle();
         }
 
@@ -332,6 +335,18 @@ namespace POS.Tests
                 Console.SetOut(console);
             }
 
+            Assert.False(File.Exists(app.Server.PrinterFile));
+        }
+
+        static void Preview()
+        {
+            using var app = AppHost.Start();
+            Reprint(app, "Preview");
+
+            Assert.True(app.WaitFor(() => app.CurrentPage is PrintPreviewModal), app.Describe());
+            var html = app.Run(() => ((HtmlWebViewSource)app.CurrentPage.Find<WebView>().Source).Html);
+            Assert.Contains("INV1001", html);
+            Assert.Contains("Coffee 12oz", html);
             Assert.False(File.Exists(app.Server.PrinterFile));
         }
     }

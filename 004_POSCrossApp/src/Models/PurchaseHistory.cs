@@ -33,9 +33,9 @@ namespace POSCrossApp.Models
                 if (PostedStatus == PostedStatus.Draft)
                     return new List<string> { "Detail", "Continue" };
                 if (PostedStatus == PostedStatus.Posted && TransactionType == TransactionType.Sale)
-                    return new List<string> { "Detail", "Print" };
+                    return new List<string> { "Detail", "Print", "Preview" };
                 if (PostedStatus == PostedStatus.Posted && TransactionType == TransactionType.Return)
-                    return new List<string> { "Detail", "Return", "Print" };
+                    return new List<string> { "Detail", "Return", "Print", "Preview" };
                 return new List<string> { "Detail" };
             }
         }

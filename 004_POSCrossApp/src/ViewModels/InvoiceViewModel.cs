@@ -319,6 +319,10 @@ namespace POSCrossApp.ViewModels
                             {
                                 await PrintInvoice(purchaseHistory.InvoiceNumber);
                             }
+                            else if (index == 2)
+                            {
+                                await PrintInvoice(purchaseHistory.InvoiceNumber, true);
+                            }
                         }
                         else if (purchaseHistory.TransactionType == TransactionType.Return)
                         {
@@ -333,6 +337,10 @@ namespace POSCrossApp.ViewModels
                             else if (index == 2)
                             {
                                 await PrintInvoice(purchaseHistory.InvoiceNumber);
+                            }
+                            else if (index == 3)
+                            {
+                                await PrintInvoice(purchaseHistory.InvoiceNumber, true);
                             }
                         }
                         else if (purchaseHistory.TransactionType == TransactionType.None)
@@ -501,9 +509,10 @@ namespace POSCrossApp.ViewModels
         /// <summary>
         /// The printing switch is checked before the busy guard, so the disabled alert appears even
         /// while another request runs. Printing uses a freshly fetched invoice detail, not the list
-        /// row.
+        /// row. The preview opens PrintPreviewModal with the receipt's HTML instead (IPrintingService.GetHtmls:
+        /// the invoice, then its card slips).
         /// </summary>
-        private async Task PrintInvoice(object p)
+        private async Task PrintInvoice(object p, bool isPreview = false)
         {
             if (!GlobalVariables.Instance.Business.Register.PrintingConfig.EnableRecieptPrinting)
             {
@@ -528,7 +537,13 @@ namespace POSCrossApp.ViewModels
                     DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(true);
                     return;
                 }
-                if (result.Item2.ResponseCode == ResponseCode.Success)
+                if (result.Item2.ResponseCode == ResponseCode.Success && isPreview)
+                {
+                    List<string> htmls = await DependencyService.Get<IPrintingService>().GetHtmls(result.Item1);
+                    DependencyService.Get<PrintPreviewViewModel>().Print = new HtmlWebViewSource { Html = string.Join("", htmls) };
+                    await _navigationService.NavigateModal(AppPages.PrintPreviewModal);
+                }
+                else if (result.Item2.ResponseCode == ResponseCode.Success)
                 {
                     DependencyService.Get<IPrintingService>().PrintInvoice(result.Item1, true);
                 }
