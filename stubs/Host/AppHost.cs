@@ -15,26 +15,24 @@ namespace Host
     {
         public MainThread Main { get; private set; }
         public PosServer.Server Server { get; private set; }
-        public App App { get; private set; }
-        public string DataDir { get; private set; }
         public Dialogs Dialogs { get; } = new Dialogs();
 
         /// <summary>
         /// Starts the back-end stand-in on a free loopback port, points the app at it, and starts the app as the
         /// head would: new App(), then SendStart() on the main thread.
         /// </summary>
-        public static AppHost Start(string dataDir = null)
+        public static AppHost Start()
         {
             var host = new AppHost();
-            host.DataDir = dataDir ?? Path.Combine(Path.GetTempPath(), "pos-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(host.DataDir);
-            host.Server = PosServer.Server.Start(0, Path.Combine(host.DataDir, "server"));
+            var dataDir = Path.Combine(Path.GetTempPath(), "pos-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dataDir);
+            host.Server = PosServer.Server.Start(0, Path.Combine(dataDir, "server"));
             Environment.SetEnvironmentVariable("POS_API_HOST", host.Server.ApiAddress);
             Environment.SetEnvironmentVariable("POS_DASHBOARD_HOST", host.Server.ApiAddress);
             Environment.SetEnvironmentVariable("POS_DISCOVERY_ADDRESS", "127.0.0.1");
 
             host.Main = new MainThread();
-            var storage = Path.Combine(host.DataDir, "device");
+            var storage = Path.Combine(dataDir, "device");
             Directory.CreateDirectory(storage);
             Device.PlatformServices = new PlatformServices(host.Main, storage);
             Device.Info = new HostDeviceInfo();
@@ -44,13 +42,10 @@ namespace Host
             DependencyService.Register<IGetDeviceIdService, DeviceIdService>();
             DependencyService.Register<IReadWritePermissionService, ReadWritePermissionService>();
             DependencyService.Register<IToastService, ToastService>();
-            DependencyService.RegisterSingleton<IFileIO>(new FileIO(storage));
-            DependencyService.Register<IVirtualKeyboard, VirtualKeyboard>();
-            DependencyService.Register<IPDFPreviewProvider, PDFPreviewProvider>();
             DependencyService.Register<IPrintService, NetworkPrintService>();
             DependencyService.Register<ISNBCUSBPrintService, USBPrintService>();
 
-            host.App = host.Main.Invoke(() =>
+            host.Main.Invoke(() =>
             {
                 var app = new App();
                 app.PropertyChanged += (sender, e) =>
@@ -60,7 +55,6 @@ namespace Host
                 };
                 Show(app.MainPage);
                 app.SendStart();
-                return app;
             });
             host.WaitForIdle();
             return host;

@@ -1,5 +1,5 @@
 // Stands in for the Android head's platform classes of the app's own device interfaces (storage, device id,
-// permissions, toast, files, keyboard, PDF preview, network and USB receipt printers).
+// permissions, toast, network and USB receipt printers).
 using System;
 using System.IO;
 using System.Net.Sockets;
@@ -34,37 +34,6 @@ namespace Host
     sealed class ToastService : IToastService
     {
         public void Show(string message) => Console.WriteLine("Toast: " + message);
-    }
-
-    sealed class FileIO : IFileIO
-    {
-        readonly string _folder;
-
-        public FileIO(string folder) => _folder = folder;
-
-        public Stream CreateFile(string path) => File.Create(path);
-
-        public string GetMyDocumentsPath() => _folder;
-
-        public void SavePicture(string name, Stream data, string location = "temp")
-        {
-            var folder = Path.Combine(_folder, location);
-            Directory.CreateDirectory(folder);
-            using var file = File.Create(Path.Combine(folder, name));
-            data.CopyTo(file);
-        }
-    }
-
-    sealed class VirtualKeyboard : IVirtualKeyboard
-    {
-        public void ShowKeyboard() { }
-
-        public void HideKeyboard() { }
-    }
-
-    sealed class PDFPreviewProvider : IPDFPreviewProvider
-    {
-        public void TriggerPreview(string path) => Console.WriteLine("PDF preview: " + path);
     }
 
     /// <summary>

@@ -136,16 +136,7 @@ namespace Host
 
     sealed class SystemResourcesProvider : ISystemResourcesProvider
     {
-        public IResourceDictionary GetSystemResources()
-        {
-            var dictionary = new ResourceDictionary();
-            foreach (var name in new[] { Device.Styles.TitleStyleKey, Device.Styles.SubtitleStyleKey, Device.Styles.BodyStyleKey,
-                Device.Styles.CaptionStyleKey, Device.Styles.ListItemTextStyleKey, Device.Styles.ListItemDetailTextStyleKey })
-            {
-                dictionary[name] = new Style(typeof(Label));
-            }
-            return dictionary;
-        }
+        public IResourceDictionary GetSystemResources() => new ResourceDictionary();
     }
 
     sealed class IsolatedStorage : IIsolatedStorageFile

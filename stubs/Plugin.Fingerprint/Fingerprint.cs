@@ -8,13 +8,7 @@ namespace Plugin.Fingerprint.Abstractions
     {
         public AuthenticationRequestConfiguration(string title, string reason)
         {
-            Title = title;
-            Reason = reason;
         }
-
-        public string Title { get; }
-
-        public string Reason { get; }
     }
 
     public class FingerprintAuthenticationResult

@@ -118,7 +118,7 @@ namespace PosServer
                 long id = NextId(store.Locations, "LocationId");
                 loc["LocationId"] = id;
                 loc["Registers"] ??= new JsonArray();
-                long regId = NextId(store.Locations.SelectMany(l => l["Registers"].AsArray()), "RegisterId");
+                long regId = NextId(store.Registers, "RegisterId");
                 foreach (var reg in loc["Registers"].AsArray()) reg["RegisterId"] = regId++;
                 store.Db["Locations"].AsArray().Add(loc);
                 store.User(r.UserId)["UserLocations"].AsArray().Add(id.ToString());
@@ -131,7 +131,7 @@ namespace PosServer
                 var posted = r.Body?["Registers"]?.AsArray();
                 if (loc == null || posted == null || posted.Count == 0) return Fail("LocationNotFound");
                 var reg = (posted.FirstOrDefault(g => Str(g["RegisterId"]) == "0") ?? posted.Last()).DeepClone();
-                long id = NextId(store.Locations.SelectMany(l => l["Registers"].AsArray()), "RegisterId");
+                long id = NextId(store.Registers, "RegisterId");
                 reg["RegisterId"] = id;
                 loc["Registers"].AsArray().Add(reg);
                 store.Bump("Location", "Register");
@@ -329,13 +329,11 @@ namespace PosServer
             IEnumerable<JsonNode> Invoices(Req r) => store.List("Invoices").Where(i =>
                 (r.QInt("postedStatus") == 0 || Listed(i) == r.QInt("postedStatus")) &&
                 (r.QInt("invoiceType") == 0 || (int)Dec(i["InvoiceType"]) == r.QInt("invoiceType"))).Reverse();
-            On("GET", O + "/Invoice/GetInvoiceBylocationId/{loc}", r => Ok(new JsonArray(Invoices(r).Where(i => Str(i["LocationId"]) == r.R("loc"))
-                .Skip(r.QInt("pageNo") * r.QInt("pageSize")).Take(r.QInt("pageSize")).Select(History).ToArray())));
+            On("GET", O + "/Invoice/GetInvoiceBylocationId/{loc}", r => Ok(Page(Invoices(r).Where(i => Str(i["LocationId"]) == r.R("loc")).Select(History), r)));
             On("GET", O + "/Invoice/SearchInvoice/{s}", r =>
             {
                 var key = r.Q("searchType") == "CustomerName" ? "CustomerName" : r.Q("searchType") == "CustomerPhone" ? "CustomerPhone" : "InvoiceNumber";
-                return Ok(new JsonArray(Invoices(r).Where(i => Has(i[key], r.R("s")))
-                    .Skip(r.QInt("pageNo") * r.QInt("pageSize")).Take(r.QInt("pageSize")).Select(History).ToArray()));
+                return Ok(Page(Invoices(r).Where(i => Has(i[key], r.R("s"))).Select(History), r));
             });
             On("POST", O + "/CashDrawer/CreateCashDrawer", r =>
             {
@@ -368,7 +366,7 @@ namespace PosServer
                 foreach (var t in tenders)
                 {
                     var type = (int)Dec(t["TenderType"]);
-                    if (type == 0) total += Dec(t["Amount"]) - Dec(t["ChangeDue"]);
+                    if (type == 0) total += Dec(t["Amount"]);
                     if (type == 1) total -= Dec(t["Amount"]);
                 }
                 if (tenders.Any(t => (int)Dec(t["TenderType"]) == 0)) total -= Dec(i["Change"]);

@@ -17,10 +17,10 @@ namespace PosServer
         public Store(string seed, int terminalPort, int printerPort, int displayPort)
         {
             Db = JsonNode.Parse(seed, Options).AsObject();
-            foreach (var name in new[] { "Invoices", "CashDrawers", "TimeAttendance", "Payments" })
+            foreach (var name in new[] { "CashDrawers", "TimeAttendance", "Payments" })
                 Db[name] ??= new JsonArray();
             foreach (var loc in Locations) loc["CCProcessConfig"]["Port"] = terminalPort.ToString();
-            foreach (var reg in Locations.SelectMany(l => l["Registers"].AsArray()))
+            foreach (var reg in Registers)
             {
                 reg["CCProcessConfig"]["Port"] = terminalPort.ToString();
                 reg["DefaultPrinter"]["Port"] = printerPort.ToString();
@@ -31,6 +31,7 @@ namespace PosServer
         public IEnumerable<JsonNode> List(string name) => Db[name].AsArray();
         public IEnumerable<JsonNode> Locations => List("Locations");
         public IEnumerable<JsonNode> Users => List("Users");
+        public IEnumerable<JsonNode> Registers => Locations.SelectMany(l => l["Registers"].AsArray());
 
         public JsonNode User(string name) => Users.FirstOrDefault(u =>
             string.Equals(Str(u["Username"]), name, StringComparison.OrdinalIgnoreCase) ||
@@ -39,9 +40,9 @@ namespace PosServer
 
         public JsonNode Location(string id) => Locations.FirstOrDefault(l => Str(l["LocationId"]) == id);
 
-        public JsonNode Register(string id) => Locations.SelectMany(l => l["Registers"].AsArray()).FirstOrDefault(r => Str(r["RegisterId"]) == id);
+        public JsonNode Register(string id) => Registers.FirstOrDefault(r => Str(r["RegisterId"]) == id);
 
-        public HashSet<string> TerminalSerials() => new HashSet<string>(Locations.SelectMany(l => l["Registers"].AsArray())
+        public HashSet<string> TerminalSerials() => new HashSet<string>(Registers
             .Select(r => Str(r["CCProcessConfig"]?["DeviceSerialNumber"])).Where(s => !string.IsNullOrEmpty(s)));
 
         /// <summary>Raises the version of a data item, as the app's GetVersionInfo compares them.</summary>

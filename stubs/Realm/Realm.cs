@@ -95,11 +95,6 @@ namespace Realms
 
         public void Remove(RealmObjectBase obj) => RemoveObjects(new object[] { obj });
 
-        /// <summary>
-        /// Removes every object of a query (the app passes All<T>() here).
-        /// </summary>
-        public void Remove<T>(IQueryable<T> range) => RemoveObjects(range.Cast<object>().ToList());
-
         public void RemoveAll<T>() => RemoveObjects(Read<T>().Cast<object>().ToList());
 
         public void Dispose()

@@ -109,10 +109,6 @@ namespace Realms.Weaving
 {
     public interface IRealmObjectHelper
     {
-        RealmObjectBase CreateInstance();
-
         void CopyToRealm(RealmObjectBase instance, bool update, bool skipDefaults);
-
-        bool TryGetPrimaryKeyValue(RealmObject instance, out object value);
     }
 }

@@ -29,8 +29,6 @@ namespace Shiny.BluetoothLE
     {
         string Name { get; }
 
-        string Uuid { get; }
-
         bool IsConnected();
 
         void Connect(ConnectionConfig config = null);

@@ -1,18 +1,13 @@
 // Stands in for Xamarin.Essentials (its netstandard build throws for these device calls): in-memory, nothing kept across runs.
 using System;
-using System.Collections.Generic;
 using System.Threading.Tasks;
 
 namespace Xamarin.Essentials
 {
     public static class Preferences
     {
-        static readonly Dictionary<string, string> values = new Dictionary<string, string>();
-
-        public static string Get(string key, string defaultValue) =>
-            values.TryGetValue(key, out var value) ? value : defaultValue;
-
-        public static void Set(string key, string value) => values[key] = value;
+        // The app never stores a value here, so every key reads as its default.
+        public static string Get(string key, string defaultValue) => defaultValue;
     }
 
     public static class SecureStorage
@@ -74,15 +69,6 @@ namespace Xamarin.Essentials
         public static Task OpenAsync(string uri)
         {
             Console.WriteLine("Browser: " + uri);
-            return Task.CompletedTask;
-        }
-    }
-
-    public static class Launcher
-    {
-        public static Task OpenAsync(Uri uri)
-        {
-            Console.WriteLine("Launcher: " + uri);
             return Task.CompletedTask;
         }
     }

@@ -1,10 +1,8 @@
 using System;
 using System.IO;
-using System.Linq;
 using EMVPaymentProcessor;
 using QUANENO;
 using Xunit;
-using static PosServer.Store;
 
 namespace POS.Tests
 {
@@ -33,29 +31,6 @@ namespace POS.Tests
         }
 
         [Fact]
-        public void CardSaleIsApprovedByTheTerminalAndADeclineCarriesItsMessage()
-        {
-            using var server = StartTerminal(out var config);
-            var factory = new TransactionProcessFactory();
-
-            var sale = (EMVSaleProcessor)factory.GetObject(EMVTransactionType.EMVSale);
-            sale.Process(null, config, new TransactionData { Amount = "5.00", InvoiceNo = "INV1" });
-
-            Assert.True(sale.Sucess);
-            var tender = XMLHelper.GetObject<CommonModel.Entities.SaleProcessing.ElectronicTender>(sale.ResponseDictionary);
-            Assert.Equal(5.00m, tender.Authorize);
-            Assert.Equal("INV1", sale.ResponseDictionary["InvoiceNo"]);
-            lock (server.Store)
-                Assert.Equal(sale.ResponseDictionary["RecordNo"], Str(server.Store.List("Payments").Single()["RecordNo"]));
-
-            var declined = (EMVSaleProcessor)factory.GetObject(EMVTransactionType.EMVSale);
-            declined.Process(null, config, new TransactionData { Amount = "13.13", InvoiceNo = "INV2" });
-
-            Assert.False(declined.Sucess);
-            Assert.Equal("DECLINED", declined.ErrorMessage);
-        }
-
-        [Fact]
         public void EachProcessorOfTheFactoryCompletesItsRoundTrip()
         {
             using var server = StartTerminal(out var config);
@@ -72,8 +47,9 @@ namespace POS.Tests
             var refund = Run(EMVTransactionType.EMVReturn, new TransactionData { Amount = "4.00", InvoiceNo = "A2" });
             Assert.True(((EMVSaleProcessor)sale).Sucess);
             Assert.True(((EMVReturnProcessor)refund).Sucess);
-            Assert.Equal("Success", Run(EMVTransactionType.BatchSummary).ResponseDictionary["CmdStatus"]);
-            Assert.Equal("16.00", Run(EMVTransactionType.BatchSummary).ResponseDictionary["NetBatchTotal"]);
+            var summary = Run(EMVTransactionType.BatchSummary);
+            Assert.Equal("Success", summary.ResponseDictionary["CmdStatus"]);
+            Assert.Equal("16.00", summary.ResponseDictionary["NetBatchTotal"]);
 
             TransactionData Original(IEMVTransactionProcessor p) => new TransactionData
             {

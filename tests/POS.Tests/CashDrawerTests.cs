@@ -1,7 +1,5 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Text;
 using System.Text.Json.Nodes;
 using CommonModel.Entities.SaleProcessing;
 using Host;
@@ -9,7 +7,6 @@ using POSCrossApp.Enums;
 using POSCrossApp.Models.RealmModels;
 using POSCrossApp.ViewModels;
 using POSCrossApp.Views;
-using POSCrossApp.Views.CustomViews;
 using POSCrossApp.Views.PopUpModels;
 using Realms;
 using Xamarin.Forms;
@@ -41,20 +38,20 @@ namespace POS.Tests
             using var app = AppHost.Start();
             AddCashSale(app, 300);
             Steps.ToHome(app);
-            OpenFromTile(app, HomePageActions.DropCash);
+            Steps.Tile(app, ResourceKey.DROPCASHTXTHOME);
             Assert.True(app.WaitFor(() => app.CurrentPage is DropCashModel), app.Describe());
             app.WaitForIdle();
 
-            Keys(app, "5", "0");
+            SaleSteps.Keys(app, "5", "0");
             app.Run(() => app.CurrentPage.Button("Open Drawer").Press());
-            Assert.True(app.WaitFor(() => Printed(app).Contains(DrawerKick)), "drawer kick");
+            Assert.True(app.WaitFor(() => SaleSteps.Printed(app).Contains(DrawerKick)), "drawer kick");
             app.Run(() => app.CurrentPage.Button("Submit").Press());
             Assert.True(app.WaitFor(() => app.CurrentPage is HomePage), app.Describe());
 
             var drop = Drawers(app).Single();
             Assert.Equal(-50m, drop["Amount"].GetValue<decimal>());
             Assert.Equal((int)CashDrawerType.CASH_DROP, drop["Type"].GetValue<int>());
-            Assert.True(app.WaitFor(() => Printed(app).Contains("Reason : Cash-Drop")), "cash-drop slip");
+            Assert.True(app.WaitFor(() => SaleSteps.Printed(app).Contains("Reason : Cash-Drop")), "cash-drop slip");
             Assert.True(app.WaitFor(() => Realm.GetInstance().All<TodayMoney>().FirstOrDefault()?.Money == 250m), "today's cash");
             Assert.Equal(250m, app.Run(() => DependencyService.Get<HomeViewModel>().TodayMoney.Money));
         }
@@ -69,7 +66,7 @@ namespace POS.Tests
                 register["PrintingConfig"]["EnableCashDropPrinting"] = false;
             }
             Steps.ToHome(app);
-            FromFlyout(app, ActionEnum.CashDropModal);
+            Steps.FromFlyout(app, ActionEnum.CashDropModal);
             Assert.True(app.WaitFor(() => app.CurrentPage is DropCashModel), app.Describe());
             app.WaitForIdle();
 
@@ -84,13 +81,13 @@ namespace POS.Tests
             app.WaitForIdle();
 
             // The next drop's keypad starts afresh: whole digits again.
-            FromFlyout(app, ActionEnum.CashDropModal);
+            Steps.FromFlyout(app, ActionEnum.CashDropModal);
             Assert.True(app.WaitFor(() => app.CurrentPage is DropCashModel), app.Describe());
             Drop(app, "2", "0");
             Assert.True(app.WaitFor(() => app.CurrentPage is DashboardPage), app.Describe());
             app.WaitForIdle();
             Assert.Equal(new[] { -12.5m, -20m }, Drawers(app).Select(d => d["Amount"].GetValue<decimal>()));
-            Assert.Equal("", Printed(app));
+            Assert.Equal("", SaleSteps.Printed(app));
         }
 
         static void CashDropWarning()
@@ -100,7 +97,7 @@ namespace POS.Tests
             Steps.ToHome(app);
 
             // The drop leaves 550 in the drawer, over the 500 threshold: the drop pop-up opens again by itself.
-            OpenFromTile(app, HomePageActions.DropCash);
+            Steps.Tile(app, ResourceKey.DROPCASHTXTHOME);
             Assert.True(app.WaitFor(() => app.CurrentPage is DropCashModel), app.Describe());
             Drop(app, "5", "0");
             Assert.True(app.WaitFor(() => Drawers(app).Count == 1 && app.CurrentPage is DropCashModel
@@ -126,7 +123,7 @@ namespace POS.Tests
             lock (app.Server.Store)
                 app.Server.Store.Register("101")["CashDrawerConfig"]["OpenCashDrawerCashDrop"] = false;
             Steps.ToHome(app);
-            FromFlyout(app, ActionEnum.PayOutModal);
+            Steps.FromFlyout(app, ActionEnum.PayOutModal);
             Assert.True(app.WaitFor(() => app.CurrentPage is PayOutModel), app.Describe());
             app.WaitForIdle();
 
@@ -138,7 +135,7 @@ namespace POS.Tests
                 page.Entry("Invoice No...").Type("7001");
                 page.Button("Open Drawer").Press();
             });
-            Assert.True(app.WaitFor(() => Printed(app).Contains(DrawerKick)), "drawer kick");
+            Assert.True(app.WaitFor(() => SaleSteps.Printed(app).Contains(DrawerKick)), "drawer kick");
             app.Run(() => app.CurrentPage.Button("Submit").Press());
             Assert.True(app.WaitFor(() => app.CurrentPage is DashboardPage), app.Describe());
 
@@ -147,7 +144,7 @@ namespace POS.Tests
             Assert.Equal((int)CashDrawerType.CASH_DRAWER, payout["Type"].GetValue<int>());
             Assert.Equal("Window cleaner", payout["Reason"].GetValue<string>());
             Assert.Equal("7001", payout["InvoiceNumber"].GetValue<string>());
-            Assert.True(app.WaitFor(() => Printed(app).Contains("Payout#: 7001") && Printed(app).Contains("Reason : Window cleaner")), "payout slip");
+            Assert.True(app.WaitFor(() => SaleSteps.Printed(app).Contains("Payout#: 7001") && SaleSteps.Printed(app).Contains("Reason : Window cleaner")), "payout slip");
         }
 
         static void NoSale()
@@ -155,38 +152,17 @@ namespace POS.Tests
             using var app = AppHost.Start();
             Steps.ToHome(app);
             SaleSteps.ToDashboard(app);
-            app.Run(() =>
-            {
-                var view = app.CurrentPage.Find<FunctionButtonsView>();
-                var functions = (FunctionViewModel)view.BindingContext;
-                var button = functions.TabVms.SelectMany(t => t.Content).First(b => b.PrimaryText == "No Sale");
-                functions.FunctionButtonsCommand.Execute(button);
-            });
-            Assert.True(app.WaitFor(() => Printed(app).Contains(DrawerKick)), "drawer kick");
+            SaleSteps.Tap(app, "No Sale");
+            Assert.True(app.WaitFor(() => SaleSteps.Printed(app).Contains(DrawerKick)), "drawer kick");
             Assert.True(app.WaitFor(() => app.Dialogs.Shown.Contains("Alert: No Sale!")), string.Join(" | ", app.Dialogs.Shown));
             Assert.Empty(Drawers(app));
         }
-
-        static void OpenFromTile(AppHost app, HomePageActions tile) =>
-            app.Run(() => app.CurrentPage.Find<Button>(b => Equals(b.CommandParameter, tile)).Press());
-
-        /// <summary>From the dashboard (the home page has no flyout), opens the flyout and taps its item with the action.</summary>
-        static void FromFlyout(AppHost app, ActionEnum action)
-        {
-            if (app.CurrentPage is HomePage)
-                NavigationTests.Tile(app, ResourceKey.CREATEINVOICETXTHOME);
-            NavigationTests.OpenFlyout(app);
-            NavigationTests.Menu(app, action);
-        }
-
-        static void Keys(AppHost app, params string[] keys) =>
-            app.Run(() => keys.ToList().ForEach(k => app.CurrentPage.Button(k).Press()));
 
         /// <summary>Keys the amount on the open drop pop-up, opens the drawer and submits.</summary>
         static void Drop(AppHost app, params string[] keys)
         {
             app.WaitForIdle();
-            Keys(app, keys);
+            SaleSteps.Keys(app, keys);
             app.Run(() => app.CurrentPage.Button("Open Drawer").Press());
             app.WaitForIdle();
             app.Run(() => app.CurrentPage.Button("Submit").Press());
@@ -205,8 +181,5 @@ namespace POS.Tests
             lock (app.Server.Store)
                 return app.Server.Store.List("CashDrawers").ToList();
         }
-
-        static string Printed(AppHost app) =>
-            File.Exists(app.Server.PrinterFile) ? Encoding.ASCII.GetString(File.ReadAllBytes(app.Server.PrinterFile)) : "";
     }
 }

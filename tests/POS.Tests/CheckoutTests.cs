@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Text.Json.Nodes;
 using CommonModel.Enums;
 using Host;
@@ -85,52 +84,38 @@ namespace POS.Tests
         static void PayByCard(AppHost app, params string[] keys)
         {
             TapRow(app, 2);
-            Keys(app, keys);
+            SaleSteps.Keys(app, keys);
             app.Run(() => Row(app.CurrentPage, 2).Find<Image>().Tap());
         }
 
         static TenderModel[] Tenders(Page page) => ((IEnumerable)page.Find<CollectionView>().ItemsSource).Cast<TenderModel>().ToArray();
 
-        static void Keys(AppHost app, params string[] keys) => app.Run(() =>
-        {
-            foreach (var key in keys)
-                app.CurrentPage.Button(key).Press();
-        });
-
         static string Label(AppHost app, string start) => app.Run(() => app.CurrentPage.Find<Label>(l => l.Text != null && l.Text.StartsWith(start)).Text);
-
-        static JsonNode Invoice(AppHost app, string number)
-        {
-            lock (app.Server.Store)
-                return app.Server.Store.List("Invoices").LastOrDefault(i => Str(i["InvoiceNumber"]) == number)?.DeepClone();
-        }
-
-        static string Printed(AppHost app) => File.Exists(app.Server.PrinterFile) ? Encoding.ASCII.GetString(File.ReadAllBytes(app.Server.PrinterFile)) : "";
 
         static void CashSale()
         {
             using var app = AppHost.Start();
             lock (app.Server.Store)
-                foreach (var register in app.Server.Store.Locations.SelectMany(l => l["Registers"].AsArray()))
+                foreach (var register in app.Server.Store.Registers)
                     register["TenderScreenConfig"]["EnableCreditCardPayment"] = false;
             var cart = ToCheckout(app, Coffee);
             var number = app.Run(() => cart.CurrentInvoice.InvoiceNumber);
             Assert.Equal(new[] { true, false, false, false }, app.Run(() => Tenders(app.CurrentPage).Select(t => t.IsVisible).ToArray()));
 
-            Keys(app, "$10");
+            SaleSteps.Keys(app, "$10");
             Assert.Equal("Total : $2.72", Label(app, "Total"));
             Assert.Equal("Change : $7.28", Label(app, "Change"));
-            Keys(app, "Process");
+            SaleSteps.Keys(app, "Process");
 
             Assert.True(app.WaitFor(() => app.CurrentPage is DashboardPage), app.Describe());
             Assert.True(app.WaitFor(() => Realm.GetInstance().All<TodayMoney>().Any()));
-            var invoice = Invoice(app, number);
+            var invoice = SaleSteps.Invoice(app, number);
             Assert.Equal((int)PostedStatus.Posted, (int)Dec(invoice["PostedStatus"]));
             Assert.Equal(7.28m, Dec(invoice["Change"]));
             Assert.Equal(10m, invoice["Tenders"].AsArray().Where(t => (int)Dec(t["TenderType"]) == (int)TenderType.Cash).Sum(t => Dec(t["Amount"])));
             Assert.Equal(2.72m, app.Run(() => Realm.GetInstance().All<TodayMoney>().Single().Money));
-            Assert.Contains("Invoice: " + number, Printed(app));
-            Assert.Matches(@"Change\t +\$7\.28", Printed(app));
+            Assert.Contains("Invoice: " + number, SaleSteps.Printed(app));
+            Assert.Matches(@"Change\t +\$7\.28", SaleSteps.Printed(app));
             Assert.NotEqual(number, app.Run(() => cart.CurrentInvoice.InvoiceNumber));
             Assert.Empty(app.Run(() => cart.CartItems));
         }
@@ -158,17 +143,16 @@ namespace POS.Tests
 
             Assert.True(app.WaitFor(() => app.CurrentPage is DashboardPage), app.Describe() + string.Join(" | ", app.Dialogs.Shown));
             app.WaitForIdle();
-            var invoice = Invoice(app, number);
+            var invoice = SaleSteps.Invoice(app, number);
             Assert.Equal((int)PostedStatus.Posted, (int)Dec(invoice["PostedStatus"]));
             var tender = invoice["ElectronicTenders"].AsArray().Single();
-            JsonNode payment;
-            lock (app.Server.Store)
-                payment = app.Server.Store.List("Payments").Single().DeepClone();
+            var payment = Payment(app);
             Assert.Equal(Str(payment["RecordNo"]), Str(tender["RecordNo"]));
             Assert.Equal("EMVSale", Str(tender["TranCode"]));
+            Assert.Equal(number, Str(tender["InvoiceNo"]));
             Assert.Equal(2.72m, Dec(tender["Authorize"]));
             Assert.Equal(2.72m, invoice["Tenders"].AsArray().Where(t => (int)Dec(t["TenderType"]) == (int)TenderType.CreditCard).Sum(t => Dec(t["Amount"])));
-            var printed = Printed(app);
+            var printed = SaleSteps.Printed(app);
             Assert.Contains("AUTH CODE " + Str(tender["AuthCode"]), printed);
             Assert.Contains("-----CardHolder Copy-----", printed);
             Assert.Contains("-----Merchant Copy-----", printed);
@@ -181,14 +165,24 @@ namespace POS.Tests
             var cart = ToCheckout(app, Juice, Juice, Juice, Juice);
             var number = app.Run(() => cart.CurrentInvoice.InvoiceNumber);
 
-            PayByCard(app, "1", "3", ".", "1", "3");
-
-            Assert.True(app.WaitFor(() => app.Dialogs.Shown.Contains("Alert: Transaction not approved.")));
+            var console = Console.Out;
+            var output = new StringWriter();
+            Console.SetOut(TextWriter.Synchronized(output));
+            try
+            {
+                PayByCard(app, "1", "3", ".", "1", "3");
+                Assert.True(app.WaitFor(() => app.Dialogs.Shown.Contains("Alert: Transaction not approved.")));
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
             app.WaitForIdle();
+            Assert.Contains("Transaction Failed: DECLINED", output.ToString());
             Assert.IsType<CheckOutModel>(app.CurrentPage);
             Assert.False(app.Run(() => Tenders(app.CurrentPage)[1].IsDone));
             Assert.Empty(app.Run(() => cart.CurrentInvoice.ElectronicTenders));
-            Assert.NotEqual((int)PostedStatus.Posted, (int)Dec(Invoice(app, number)?["PostedStatus"]));
+            Assert.NotEqual((int)PostedStatus.Posted, (int)Dec(SaleSteps.Invoice(app, number)?["PostedStatus"]));
             lock (app.Server.Store)
                 Assert.Empty(app.Server.Store.List("Payments"));
         }
@@ -199,16 +193,16 @@ namespace POS.Tests
             ToCheckout(app, Coffee);
 
             TapRow(app, 2);
-            Keys(app, "5");
+            SaleSteps.Keys(app, "5");
             Assert.Equal(2.72m, app.Run(() => Tenders(app.CurrentPage)[1].Amount));
-            Keys(app, "$20");
+            SaleSteps.Keys(app, "$20");
             Assert.Equal(2.72m, app.Run(() => Tenders(app.CurrentPage)[1].Amount));
 
             TapRow(app, 1);
-            Keys(app, "$10");
+            SaleSteps.Keys(app, "$10");
             Assert.Equal(10m, app.Run(() => Tenders(app.CurrentPage)[0].Amount));
             Assert.False(app.Run(() => app.CurrentPage.Button("Process").IsEnabled));
-            Keys(app, "Process");
+            SaleSteps.Keys(app, "Process");
             app.WaitForIdle();
             Assert.IsType<CheckOutModel>(app.CurrentPage);
             lock (app.Server.Store)
@@ -229,13 +223,7 @@ namespace POS.Tests
             SaleSteps.AddProduct(app, Coffee);
             var cart = SaleSteps.Cart(app);
             var number = app.Run(() => cart.CurrentInvoice.InvoiceNumber);
-            app.Run(() =>
-            {
-                var buttons = app.CurrentPage.Find<FunctionButtonsView>();
-                var item = buttons.Descendants().OfType<CollectionView>().SelectMany(c => ((IEnumerable)c.ItemsSource).Cast<FunctionBut>()).First(b => b.PrimaryText == "Return Invoice");
-                ((FunctionViewModel)buttons.BindingContext).FunctionButtonsCommand.Execute(item);
-            });
-            app.WaitForIdle();
+            SaleSteps.Tap(app, "Return Invoice");
             app.Run(() => app.CurrentPage.Find<Button>(b => b.Text != null && b.Text.StartsWith("Refund")).Press());
             Assert.True(app.WaitFor(() => app.CurrentPage is CheckOutModel), app.Describe());
             app.WaitForIdle();
@@ -244,14 +232,14 @@ namespace POS.Tests
 
             Assert.True(app.WaitFor(() => app.CurrentPage is DashboardPage), app.Describe() + string.Join(" | ", app.Dialogs.Shown));
             app.WaitForIdle();
-            var invoice = Invoice(app, number);
+            var invoice = SaleSteps.Invoice(app, number);
             Assert.Equal((int)TransactionType.Return, (int)Dec(invoice["InvoiceType"]));
             Assert.Equal((int)PostedStatus.Posted, (int)Dec(invoice["PostedStatus"]));
             var payment = Payment(app);
             Assert.Equal("EMVReturn", Str(payment["TranCode"]));
             Assert.Equal(2.72m, Dec(payment["Amount"]));
             Assert.Equal(Str(payment["RecordNo"]), Str(invoice["ElectronicTenders"].AsArray().Single()["RecordNo"]));
-            Assert.Contains("RETURN", Printed(app));
+            Assert.Contains("RETURN", SaleSteps.Printed(app));
         }
 
         static void VoidInvoice()
@@ -272,35 +260,29 @@ namespace POS.Tests
             app.WaitForIdle();
             Assert.Contains("Alert: You sure want to void invoice?", app.Dialogs.Shown);
             Assert.True((bool)Payment(app)["Voided"]);
-            var invoice = Invoice(app, number);
+            var invoice = SaleSteps.Invoice(app, number);
             Assert.Equal((int)TransactionType.Void, (int)Dec(invoice["InvoiceType"]));
             Assert.Equal((int)PostedStatus.Posted, (int)Dec(invoice["PostedStatus"]));
             Assert.Equal(new[] { "EMVSale", "EMVVoidSaleByRecordNo" }, invoice["ElectronicTenders"].AsArray().Select(t => Str(t["TranCode"])).ToArray());
-            Assert.Contains("VOID", Printed(app));
+            Assert.Contains("VOID", SaleSteps.Printed(app));
         }
 
         /// <summary>Opens the invoice list from HomePage and chooses the item (Print) in the row menu of the seeded sale INV1001.</summary>
         static void Reprint(AppHost app, string item = "Print")
         {
             Steps.ToHome(app);
-            app.Run(() => app.CurrentPage.Find<Button>(b => Equals(b.CommandParameter, HomePageActions.GoToInvoicesPage)).Press());
+            Steps.Tile(app, ResourceKey.INVOICESTXTHOME);
             Assert.True(app.WaitFor(() => app.CurrentPage is InvoicePage && app.CurrentPage.Descendants().OfType<PostInvoiceListView>().Any()
                 && ((IEnumerable)app.CurrentPage.Find<PostInvoiceListView>().Find<CollectionView>().ItemsSource)?.Cast<PurchaseHistory>().Any(r => r.InvoiceNumber == "INV1001") == true), app.Describe());
             app.WaitForIdle();
-            app.Run(() =>
+            var index = app.Run(() =>
             {
                 var list = app.CurrentPage.Find<PostInvoiceListView>().Find<CollectionView>();
                 var row = ((IEnumerable)list.ItemsSource).Cast<PurchaseHistory>().First(r => r.InvoiceNumber == "INV1001");
                 ((InvoiceViewModel)list.BindingContext).MenuCommand.Execute(row);
+                return row.Actions.IndexOf(item);
             });
-            Assert.True(app.WaitFor(() => app.CurrentPage is ActionSheetPopUpModal), app.Describe());
-            app.Run(() =>
-            {
-                var menu = app.CurrentPage.Find<ListView>();
-                menu.SelectedItem = menu.ItemsSource.Cast<string>().Single(i => i == item);
-            });
-            Assert.True(app.WaitFor(() => !(app.CurrentPage is ActionSheetPopUpModal)), app.Describe());
-            app.WaitForIdle();
+            Steps.PickAction(app, index);
         }
 
         static void ReprintNetwork()
@@ -308,8 +290,8 @@ namespace POS.Tests
             using var app = AppHost.Start();
             Reprint(app);
 
-            Assert.True(app.WaitFor(() => Printed(app).Contains("Reprint Copy")));
-            var printed = Printed(app);
+            Assert.True(app.WaitFor(() => SaleSteps.Printed(app).Contains("Reprint Copy")));
+            var printed = SaleSteps.Printed(app);
             Assert.StartsWith("\u001b@", printed);
             Assert.Contains("Invoice: INV1001", printed);
             Assert.Contains("-----Reprint Copy-----", printed);
@@ -320,7 +302,7 @@ namespace POS.Tests
         {
             using var app = AppHost.Start();
             lock (app.Server.Store)
-                foreach (var register in app.Server.Store.Locations.SelectMany(l => l["Registers"].AsArray()))
+                foreach (var register in app.Server.Store.Registers)
                     register["DefaultPrinter"]["PrinterTypeKey"] = (int)CommonModel.Entities.Account.PrinterType.Default;
             var console = Console.Out;
             var output = new StringWriter();

@@ -108,7 +108,7 @@ namespace POS.Tests
         static CustomersPage OpenCustomers(AppHost app)
         {
             Steps.ToHome(app);
-            app.Run(() => app.CurrentPage.Find<Button>(b => HomePageActions.GoToCustomersPage.Equals(b.CommandParameter)).Press());
+            Steps.Tile(app, ResourceKey.CUSTOMERSTXTHOME);
             Assert.True(app.WaitFor(() => app.CurrentPage is CustomersPage page && page.Descendants().OfType<CustomerListView>().Any()));
             app.WaitForIdle();
             return (CustomersPage)app.CurrentPage;
@@ -126,7 +126,7 @@ namespace POS.Tests
         static void Menu(AppHost app, CustomerViewModel vm, CollectionView list, string name, int index)
         {
             app.Run(() => vm.MenuCommand.Execute(list.ItemsSource.Cast<CRSCustomers>().Single(c => c.FullName == name)));
-            InvoiceTests.PickAction(app, index);
+            Steps.PickAction(app, index);
         }
 
         static string[] Names(CollectionView list) => list.ItemsSource.Cast<CRSCustomers>().Select(c => c.FullName).ToArray();

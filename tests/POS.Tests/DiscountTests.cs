@@ -33,7 +33,7 @@ namespace POS.Tests
         /// <summary>Home tile "Discounts"; waits for the page and its list.</summary>
         static CollectionView OpenDiscounts(AppHost app)
         {
-            app.Run(() => app.CurrentPage.Find<Button>(b => Equals(b.CommandParameter, HomePageActions.GoToDiscountsPage)).Press());
+            Steps.Tile(app, ResourceKey.DISCOUNTSTXTHOME);
             Assert.True(app.WaitFor(() => app.CurrentPage is DiscountPage), app.Describe());
             app.WaitForIdle();
             return app.Run(() => app.CurrentPage.Find<CollectionView>(c => c.StyleId == "DiscountList"));
@@ -54,14 +54,7 @@ namespace POS.Tests
                 var discount = list.ItemsSource.Cast<Discount>().Single(d => d.Name == name);
                 ((POSCrossApp.ViewModels.DiscountViewModel)list.BindingContext).MenuCommand.Execute(discount);
             });
-            Assert.True(app.WaitFor(() => app.CurrentPage is ActionSheetPopUpModal), app.Describe());
-            app.Run(() =>
-            {
-                var sheet = app.CurrentPage.Find<ListView>();
-                sheet.SelectedItem = sheet.ItemsSource.Cast<object>().ElementAt(action);
-            });
-            app.WaitFor(() => !(app.CurrentPage is ActionSheetPopUpModal));
-            app.WaitForIdle();
+            Steps.PickAction(app, action);
         }
 
         /// <summary>Fills the add/edit modal: name, type from the picker (index, or -1 to leave it), value.</summary>

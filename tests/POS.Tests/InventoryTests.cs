@@ -5,7 +5,6 @@ using POSCrossApp.Models;
 using POSCrossApp.Models.RealmModels;
 using POSCrossApp.ViewModels;
 using POSCrossApp.Views;
-using POSCrossApp.Views.PopUpModels;
 using POSCrossApp.Views.PopUps;
 using Xamarin.CommunityToolkit.Effects;
 using Xamarin.CommunityToolkit.UI.Views;
@@ -29,7 +28,7 @@ namespace POS.Tests
         /// <summary>Home tile "Inventory"; waits for the page.</summary>
         static void OpenInventory(AppHost app)
         {
-            app.Run(() => app.CurrentPage.Find<Button>(b => Equals(b.CommandParameter, HomePageActions.GoToInventoryPage)).Press());
+            Steps.Tile(app, ResourceKey.INVENTORYTXTHOME);
             Assert.True(app.WaitFor(() => app.CurrentPage is InventoryPage), app.Describe());
             app.WaitForIdle();
         }
@@ -61,14 +60,7 @@ namespace POS.Tests
         static void ViewProducts<T>(AppHost app, CollectionView list, System.Windows.Input.ICommand menu)
         {
             app.Run(() => menu.Execute(list.ItemsSource.Cast<T>().Single()));
-            Assert.True(app.WaitFor(() => app.CurrentPage is ActionSheetPopUpModal), app.Describe());
-            app.Run(() =>
-            {
-                var sheet = app.CurrentPage.Find<ListView>();
-                sheet.SelectedItem = sheet.ItemsSource.Cast<object>().First();
-            });
-            app.WaitFor(() => app.CurrentPage is InventoryPage);
-            app.WaitForIdle();
+            Steps.PickAction(app, 0);
         }
 
         static void Products()

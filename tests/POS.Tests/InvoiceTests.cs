@@ -22,7 +22,7 @@ namespace POS.Tests
         {
             using var app = AppHost.Start();
             Steps.ToHome(app);
-            app.Run(() => app.CurrentPage.Find<Button>(b => HomePageActions.GoToInvoicesPage.Equals(b.CommandParameter)).Press());
+            Steps.Tile(app, ResourceKey.INVOICESTXTHOME);
             Assert.True(app.WaitFor(() => app.CurrentPage is InvoicePage page && page.Descendants().OfType<PostInvoiceListView>().Any()));
             var page = (InvoicePage)app.CurrentPage;
             var vm = (InvoiceViewModel)page.BindingContext;
@@ -51,7 +51,7 @@ namespace POS.Tests
             // The row menu's "Detail" opens the invoice with its lines and tenders.
             Assert.True(app.WaitFor(() => !vm.IsBusy));
             app.Run(() => vm.MenuCommand.Execute(posted.ItemsSource.Cast<PurchaseHistory>().Single()));
-            PickAction(app, 0);
+            Steps.PickAction(app, 0);
             Assert.True(app.WaitFor(() => app.CurrentPage is DetailInvoiceModel));
             var lists = app.Run(() => app.CurrentPage.Descendants().OfType<CollectionView>().ToArray());
             var line = app.Run(() => lists[0].ItemsSource.Cast<InvoiceItem>().Single());
@@ -69,25 +69,5 @@ namespace POS.Tests
 
         static bool Shows(AppHost app, CollectionView list, params string[] numbers) =>
             app.WaitFor(() => list.ItemsSource.Cast<PurchaseHistory>().Select(p => p.InvoiceNumber).SequenceEqual(numbers));
-
-        /// <summary>
-        /// Picks the item at the index on the open row menu (ActionSheetPopUpModal). The server holds its answers
-        /// until the menu has closed, as a network would: on loopback a reply could land while the pop is under way.
-        /// </summary>
-        internal static void PickAction(AppHost app, int index)
-        {
-            Assert.True(app.WaitFor(() => app.CurrentPage is ActionSheetPopUpModal));
-            app.WaitForIdle();
-            lock (app.Server.Store)
-            {
-                app.Run(() =>
-                {
-                    var list = app.CurrentPage.Find<ListView>();
-                    list.SelectedItem = list.ItemsSource.Cast<object>().ElementAt(index);
-                });
-                Assert.True(app.WaitFor(() => !(app.CurrentPage is ActionSheetPopUpModal)));
-            }
-            app.WaitForIdle();
-        }
     }
 }

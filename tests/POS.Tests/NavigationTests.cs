@@ -63,51 +63,40 @@ namespace POS.Tests
             });
         }
 
-        internal static void Tile(AppHost app, ResourceKey key)
-        {
-            Assert.True(app.WaitFor(() => app.CurrentPage is HomePage));
-            app.Run(() =>
-            {
-                Assert.False(string.IsNullOrEmpty(Text(key)));
-                app.CurrentPage.Button(Text(key)).Press();
-            });
-            app.WaitForIdle();
-        }
-
         static void TilesAndFlyout()
         {
             using var app = AppHost.Start();
             Steps.ToHome(app);
 
-            Tile(app, ResourceKey.CUSTOMERSTXTHOME);
+            Steps.Tile(app, ResourceKey.CUSTOMERSTXTHOME);
             Shows(app, typeof(CustomersPage), ResourceKey.PAGETITLECUSTOMERS);
             OpenFlyout(app);
             Menu(app, ActionEnum.HomePage);
-            Tile(app, ResourceKey.INVOICESTXTHOME);
+            Steps.Tile(app, ResourceKey.INVOICESTXTHOME);
             Shows(app, typeof(InvoicePage), ResourceKey.PAGETITLEINVOICES);
             OpenFlyout(app);
             Menu(app, ActionEnum.HomePage);
-            Tile(app, ResourceKey.DISCOUNTSTXTHOME);
+            Steps.Tile(app, ResourceKey.DISCOUNTSTXTHOME);
             Shows(app, typeof(DiscountPage), ResourceKey.PAGETITLEDISCOUNTS);
             OpenFlyout(app);
             Menu(app, ActionEnum.HomePage);
-            Tile(app, ResourceKey.DROPCASHTXTHOME);
+            Steps.Tile(app, ResourceKey.DROPCASHTXTHOME);
             Shows(app, typeof(DropCashModel), ResourceKey.PAGETITLEDROPCASH);
             app.Run(() => app.CurrentPage.Button(Text(ResourceKey.CANCELBTNDROPCASH)).Press());
             app.WaitForIdle();
-            Tile(app, ResourceKey.PAYOUTTXTHOME);
+            Steps.Tile(app, ResourceKey.PAYOUTTXTHOME);
             Shows(app, typeof(PayOutModel), ResourceKey.PAGETITLEPAYOUT);
             app.Run(() => app.CurrentPage.Button(Text(ResourceKey.CANCELBTNPAYOUT)).Press());
             app.WaitForIdle();
-            Tile(app, ResourceKey.SETTINGSTXTHOME);
+            Steps.Tile(app, ResourceKey.SETTINGSTXTHOME);
             Shows(app, typeof(SettingPage), ResourceKey.PAGETITLESETTING);
             OpenFlyout(app);
             Menu(app, ActionEnum.HomePage);
-            Tile(app, ResourceKey.CREATEINVOICETXTHOME);
+            Steps.Tile(app, ResourceKey.CREATEINVOICETXTHOME);
             Shows(app, typeof(DashboardPage), ResourceKey.SEARCHPLACEHOLDERPRODUCT);
             OpenFlyout(app);
             Menu(app, ActionEnum.HomePage);
-            Tile(app, ResourceKey.INVENTORYTXTHOME);
+            Steps.Tile(app, ResourceKey.INVENTORYTXTHOME);
             Assert.True(app.WaitFor(() => app.CurrentPage is InventoryPage));
 
             OpenFlyout(app);
@@ -142,9 +131,9 @@ namespace POS.Tests
             Console.SetOut(TextWriter.Synchronized(output));
             try
             {
-                Tile(app, ResourceKey.GOTODASHBOARDTXTHOME);
+                Steps.Tile(app, ResourceKey.GOTODASHBOARDTXTHOME);
                 Assert.IsType<HomePage>(app.CurrentPage);
-                Tile(app, ResourceKey.CUSTOMERSTXTHOME);
+                Steps.Tile(app, ResourceKey.CUSTOMERSTXTHOME);
                 OpenFlyout(app);
                 Menu(app, ActionEnum.DashboardPage);
             }

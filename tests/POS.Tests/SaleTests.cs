@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading;
 using Host;
 using POSCrossApp.Enums;
-using POSCrossApp.Models.RealmModels;
 using POSCrossApp.ViewModels;
 using POSCrossApp.Views;
 using POSCrossApp.Views.CustomViews;
@@ -35,25 +34,7 @@ namespace POS.Tests
                 return PosServer.Store.Dec(app.Server.Store.List("Products").First(p => (string)p["ItemName"] == name)["Quantity"]);
         }
 
-        static System.Text.Json.Nodes.JsonNode Invoice(AppHost app, string number)
-        {
-            lock (app.Server.Store)
-                return app.Server.Store.List("Invoices").FirstOrDefault(i => (string)i["InvoiceNumber"] == number)?.DeepClone();
-        }
-
         static string[] Lines(AppHost app) => app.Run(() => SaleSteps.Cart(app).CartItems.Select(c => $"{c.ItemName} x{c.Qty:0.##} {c.LinePrice:0.00}").ToArray());
-
-        static FunctionBut Button(AppHost app, string text) => app.Run(() =>
-            ((FunctionViewModel)app.CurrentPage.Find<FunctionButtonsView>().BindingContext).TabVms.SelectMany(t => t.Content).First(b => b.PrimaryText == text));
-
-        /// <summary>Taps a function button: the command its cell binds, with the button as the parameter.</summary>
-        static void Tap(AppHost app, string text)
-        {
-            var button = Button(app, text);
-            app.Run(() => ((FunctionViewModel)app.CurrentPage.Find<FunctionButtonsView>().BindingContext).FunctionButtonsCommand.Execute(button));
-            Thread.Sleep(300);
-            app.WaitForIdle();
-        }
 
         /// <summary>Presses a cart line's button (minus, plus, remove) as its row binds it, with the line's Id.</summary>
         static void Line(AppHost app, string name, Func<CartViewModel, System.Windows.Input.ICommand> command)
@@ -64,26 +45,6 @@ namespace POS.Tests
                 command(cart).Execute(cart.CartItems.First(c => c.ItemName == name).Id.ToString());
             });
             Thread.Sleep(300);
-            app.WaitForIdle();
-        }
-
-
-        static void Menu(AppHost app, ActionEnum action) => app.Run(() =>
-        {
-            var menu = (MainMenuViewModel)((View)Shell.Current.FlyoutHeader).BindingContext;
-            menu.MainMenuButtonCommand.Execute(menu.MainMenu.First(m => m.Action == action));
-        });
-
-        /// <summary>Picks the item at the index on the open ActionSheetPopUpModal.</summary>
-        static void PickAction(AppHost app, int index)
-        {
-            Assert.True(app.WaitFor(() => app.CurrentPage is ActionSheetPopUpModal));
-            app.Run(() =>
-            {
-                var list = app.CurrentPage.Find<ListView>();
-                list.SelectedItem = list.ItemsSource.Cast<object>().ElementAt(index);
-            });
-            app.WaitFor(() => !(app.CurrentPage is ActionSheetPopUpModal));
             app.WaitForIdle();
         }
 
@@ -129,7 +90,7 @@ namespace POS.Tests
             Assert.Equal(59, Stock(app, "Potato Chips"));
             Assert.Equal(99, Stock(app, "Coffee 12oz"));
             var number = app.Run(() => cart.CurrentInvoice.InvoiceNumber);
-            Assert.True(app.WaitFor(() => Invoice(app, number)?["InvoiceItems"].AsArray().Count == 2));
+            Assert.True(app.WaitFor(() => SaleSteps.Invoice(app, number)?["InvoiceItems"].AsArray().Count == 2));
         }
 
         [Fact]
@@ -192,7 +153,7 @@ namespace POS.Tests
             var cart = SaleSteps.Cart(app);
             app.Run(() => Assert.Equal(2.50m, cart.SubTotal));
             var number = app.Run(() => cart.CurrentInvoice.InvoiceNumber);
-            Assert.True(app.WaitFor(() => Invoice(app, number)?["InvoiceItems"].AsArray().Any(i => (string)i["ItemName"] == "Orange Juice 1L" && (int)i["InvoiceType"] == 3) == true));
+            Assert.True(app.WaitFor(() => SaleSteps.Invoice(app, number)?["InvoiceItems"].AsArray().Any(i => (string)i["ItemName"] == "Orange Juice 1L" && (int)i["InvoiceType"] == 3) == true));
         }
 
         [Fact]
@@ -233,29 +194,29 @@ namespace POS.Tests
             using var app = Dashboard();
             var cart = SaleSteps.Cart(app);
             SaleSteps.AddProduct(app, Coffee);
-            Tap(app, "$5 off sale");
+            SaleSteps.Tap(app, "$5 off sale");
             Assert.Equal("Alert: This discount does not applicable to current invoice", app.Dialogs.Last);
             app.Run(() => Assert.Equal(0m, cart.TotalDiscounts));
             SaleSteps.AddProduct(app, Juice);
-            Tap(app, "$1 off item");
+            SaleSteps.Tap(app, "$1 off item");
             Assert.Equal("Orange Juice 1L x1 2.99", Lines(app)[0]);
             app.Run(() => Assert.Equal(1m, cart.TotalDiscounts));
-            Tap(app, "5% off item");
+            SaleSteps.Tap(app, "5% off item");
             Assert.Equal("Orange Juice 1L x1 3.79", Lines(app)[0]);
-            Tap(app, "Reset Discount");
+            SaleSteps.Tap(app, "Reset Discount");
             app.Run(() => Assert.Equal(0m, cart.TotalDiscounts));
 
-            Tap(app, "$5 off sale");
+            SaleSteps.Tap(app, "$5 off sale");
             app.Run(() => Assert.Equal(5m, cart.TotalDiscounts));
-            Tap(app, "Reset Discount");
-            Tap(app, "10% off sale");
+            SaleSteps.Tap(app, "Reset Discount");
+            SaleSteps.Tap(app, "10% off sale");
             app.Run(() => Assert.Equal(0.65m, cart.TotalDiscounts));
-            Tap(app, "Reset Discount");
+            SaleSteps.Tap(app, "Reset Discount");
             app.Run(() => Assert.Equal(0m, cart.TotalDiscounts));
 
-            Tap(app, "Tax Free Item");
+            SaleSteps.Tap(app, "Tax Free Item");
             app.Run(() => Assert.Equal(Math.Round(2.50m * 8.875m / 100, 2), cart.TotalTax));
-            Tap(app, "Reset Tax Free Item");
+            SaleSteps.Tap(app, "Reset Tax Free Item");
             app.Run(() => Assert.Equal(Math.Round(6.49m * 8.875m / 100, 2), cart.TotalTax));
         }
 
@@ -265,34 +226,34 @@ namespace POS.Tests
         static void ShortcutButtonsJob()
         {
             using var app = Dashboard();
-            Tap(app, "Coffee 12oz");
+            SaleSteps.Tap(app, "Coffee 12oz");
             Assert.True(app.WaitFor(() => Lines(app).Length == 1));
-            Tap(app, "Repeat Item");
+            SaleSteps.Tap(app, "Repeat Item");
             Assert.Equal(new[] { "Coffee 12oz x1 2.50", "Coffee 12oz x1 2.50" }, Lines(app));
 
-            Tap(app, "Beverages");
+            SaleSteps.Tap(app, "Beverages");
             Assert.True(app.WaitFor(() => ((ProductViewModel)app.CurrentPage.Find<ProductListView>().BindingContext).Products.Count == 2));
 
             var console = Console.Out;
             var output = new StringWriter();
             Console.SetOut(output);
-            try { Tap(app, "Store site"); }
+            try { SaleSteps.Tap(app, "Store site"); }
             finally { Console.SetOut(console); }
             Assert.Contains("https://www.store.example", output.ToString());
 
-            Tap(app, "No Sale");
+            SaleSteps.Tap(app, "No Sale");
             Assert.Equal("Alert: No Sale!", app.Dialogs.Last);
 
-            Tap(app, "Customers Page");
+            SaleSteps.Tap(app, "Customers Page");
             Assert.True(app.WaitFor(() => app.CurrentPage is SelectCustomerModel));
             app.Run(() => app.CurrentPage.Find<Button>(b => Equals(b.CommandParameter, CustomerPageActions.Close)).Press());
             Assert.True(app.WaitFor(() => app.CurrentPage is DashboardPage));
 
-            Tap(app, "Log Out");
+            SaleSteps.Tap(app, "Log Out");
             Assert.Equal("Alert: First Suspend Cart before Sign Out", app.Dialogs.Last);
             Line(app, "Coffee 12oz", c => c.RemoveItemCommand);
             Line(app, "Coffee 12oz", c => c.RemoveItemCommand);
-            Tap(app, "Log Out");
+            SaleSteps.Tap(app, "Log Out");
             Assert.True(app.WaitFor(() => !(app.CurrentPage is DashboardPage)));
             Assert.False(app.Run(() => POSCrossApp.Utilities.GlobalVariables.Instance.IsLoggedIn));
         }
@@ -310,12 +271,12 @@ namespace POS.Tests
             Assert.True(app.WaitFor(() => functions.TabVms[0].Content.Any(b => b.Id == slot.Id && b.ActionType == FunctionButtonActionType.NoSale)));
             Assert.True(app.WaitFor(() => (int)ServerButton(app, slot.Id)["ActionTypeKey"] == (int)FunctionButtonActionType.NoSale));
 
-            app.Run(() => functions.RemoveFunctionButtonsCommand.Execute(Button(app, "Repeat Item")));
+            app.Run(() => functions.RemoveFunctionButtonsCommand.Execute(SaleSteps.Button(app, "Repeat Item")));
             Assert.True(app.WaitFor(() => (int)ServerButton(app, "C1-2")["ActionTypeKey"] == (int)FunctionButtonActionType.None));
             app.Run(() =>
             {
-                functions.ItemDragged.Execute(Button(app, "Customers Page"));
-                functions.ItemDropped.Execute(Button(app, "Return Invoice"));
+                functions.ItemDragged.Execute(SaleSteps.Button(app, "Customers Page"));
+                functions.ItemDropped.Execute(SaleSteps.Button(app, "Return Invoice"));
             });
             Assert.True(app.WaitFor(() => (int)ServerButton(app, "C1-3")["Order"] == 4 && (int)ServerButton(app, "C1-4")["Order"] == 3));
             app.Run(() => functions.ManageFunctionButtonsCommand.Execute("0"));
@@ -340,15 +301,15 @@ namespace POS.Tests
             var held = app.Run(() => SaleSteps.Cart(app).CurrentInvoice.InvoiceNumber);
             app.Run(() => app.CurrentPage.Find<CartView>().Button("Save").Press());
             Assert.True(app.WaitFor(() => Lines(app).Length == 0));
-            Assert.Equal(3, (int)Invoice(app, held)["PostedStatus"]);
+            Assert.Equal(3, (int)SaleSteps.Invoice(app, held)["PostedStatus"]);
 
-            Menu(app, ActionEnum.InvoicePage);
+            Steps.FromFlyout(app, ActionEnum.InvoicePage);
             Assert.True(app.WaitFor(() => app.CurrentPage is InvoicePage));
             var invoices = app.Run(() => (InvoiceViewModel)app.CurrentPage.BindingContext);
             app.Run(() => invoices.SetTabCommand.Execute(invoices.NavList[1]));
             Assert.True(app.WaitFor(() => invoices.DraftInvoices?.Any(d => d.InvoiceNumber == held) == true));
             app.Run(() => invoices.MenuCommand.Execute(invoices.DraftInvoices.First(d => d.InvoiceNumber == held)));
-            PickAction(app, 1);
+            Steps.PickAction(app, 1);
             Assert.True(app.WaitFor(() => app.CurrentPage is DashboardPage && Lines(app).Length == 2));
             Assert.Equal(new[] { "Orange Juice 1L x1 3.99", "Coffee 12oz x1 2.50" }, Lines(app));
             Assert.Equal(held, app.Run(() => SaleSteps.Cart(app).CurrentInvoice.InvoiceNumber));
@@ -368,7 +329,7 @@ namespace POS.Tests
             app.Run(() => app.CurrentPage.Find<CartView>().Button("Void").Press());
             Assert.True(app.WaitFor(() => Lines(app).Length == 0));
             Assert.Equal("Alert: You sure want to void invoice?", app.Dialogs.Last);
-            var stored = Invoice(app, number);
+            var stored = SaleSteps.Invoice(app, number);
             Assert.Equal(3, (int)stored["InvoiceType"]);
             Assert.Equal(2, (int)stored["PostedStatus"]);
             Assert.Equal(100, Stock(app, "Coffee 12oz"));
@@ -383,7 +344,7 @@ namespace POS.Tests
             using var app = Dashboard();
             SaleSteps.AddProduct(app, Juice);
             Assert.Equal(39, Stock(app, "Orange Juice 1L"));
-            Tap(app, "Return Invoice");
+            SaleSteps.Tap(app, "Return Invoice");
             var cart = SaleSteps.Cart(app);
             Assert.True(app.WaitFor(() => cart.ChargeReturnText == "Refund"));
             Assert.Equal(40, Stock(app, "Orange Juice 1L"));

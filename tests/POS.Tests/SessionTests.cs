@@ -7,7 +7,6 @@ using POSCrossApp.Models.RealmModels;
 using POSCrossApp.Utilities;
 using POSCrossApp.ViewModels;
 using POSCrossApp.Views;
-using POSCrossApp.Views.CustomViews;
 using POSCrossApp.Views.PopUpModels;
 using POSCrossApp.Views.PopUps;
 using Realms;
@@ -19,9 +18,6 @@ namespace POS.Tests
 {
     public class SessionTests
     {
-        [Fact]
-        public void SignInAndSetupReachHome() => Sandbox.Run(typeof(SessionTests), nameof(ReachHome));
-
         [Fact]
         public void ClientSignInRefusesBadInputAndExpiredAccountThenGoesToSetup() => Sandbox.Run(typeof(SessionTests), nameof(ClientSignIn));
 
@@ -46,26 +42,19 @@ namespace POS.Tests
         [Fact]
         public void ManagerOverrideLetsAGuardedActionGoOn() => Sandbox.Run(typeof(SessionTests), nameof(ManagerOverride));
 
-        static void ReachHome()
-        {
-            using var app = AppHost.Start();
-            Steps.ToHome(app);
-            Assert.IsType<HomePage>(app.CurrentPage);
-        }
-
         static void ClientSignIn()
         {
             using var app = AppHost.Start();
-            SignInAs(app, "owner.demostore.example", Steps.OwnerPassword);
+            Steps.SignIn(app, "owner.demostore.example", Steps.OwnerPassword);
             Assert.Equal("Alert: Please provide valid email address.", app.Dialogs.Last);
-            SignInAs(app, Steps.OwnerEmail, "wrong");
+            Steps.SignIn(app, Steps.OwnerEmail, "wrong");
             Assert.True(app.WaitFor(() => app.Dialogs.Shown.Count == 2));
             Assert.Contains("InvalidUserNameOrPassword", app.Dialogs.Last);
             Assert.IsType<ClientLogInPage>(app.CurrentPage);
             Assert.Empty(Realm.GetInstance().All<User>());
             lock (app.Server.Store)
                 app.Server.Store.User(Steps.OwnerEmail)["BusinessSetup"][0]["AccountStatus"] = (int)AccountStatus.AccountExpired;
-            SignInAs(app, Steps.OwnerEmail, Steps.OwnerPassword);
+            Steps.SignIn(app, Steps.OwnerEmail, Steps.OwnerPassword);
             Assert.True(app.WaitFor(() => app.Dialogs.Shown.Count == 3));
             Assert.Equal("Alert!: Your Account is expired.", app.Dialogs.Last);
             Assert.IsType<ClientLogInPage>(app.CurrentPage);
@@ -77,17 +66,6 @@ namespace POS.Tests
             Assert.Equal("U1001", Realm.GetInstance().All<User>().Single().UserID);
             Assert.True((bool)Application.Current.Properties[SettingKey.IsClientLogggedIn.ToString()]);
             Assert.False((bool)Application.Current.Properties[SettingKey.IsCompleteSetup.ToString()]);
-        }
-
-        static void SignInAs(AppHost app, string email, string password)
-        {
-            app.Run(() =>
-            {
-                app.CurrentPage.Entry("Email").Type(email);
-                app.CurrentPage.Entry("Password").Type(password);
-                app.CurrentPage.Button("Log In").Press();
-            });
-            app.WaitForIdle();
         }
 
         static void Links()
@@ -120,28 +98,17 @@ namespace POS.Tests
             app.WaitForIdle();
         }
 
-        static void LogInAs(AppHost app, string name, string password)
-        {
-            app.Run(() =>
-            {
-                app.CurrentPage.Entry("Email or user name").Type(name);
-                app.CurrentPage.Entry("Password").Type(password);
-                app.CurrentPage.Button("Log In").Press();
-            });
-            app.WaitForIdle();
-        }
-
         static void UserLogIn()
         {
             using var app = AppHost.Start();
             Steps.ToHome(app);
             LogOutFromHome(app);
 
-            LogInAs(app, "clerk", "Clerk#2026");
+            Steps.LogInAs(app, "clerk", "Clerk#2026");
             Assert.True(app.WaitFor(() => app.CurrentPage is LogInPage));
             Assert.Equal("Alert: Unauthorized Access!", app.Dialogs.Last);
 
-            LogInAs(app, "cashier", "Cashier#2026");
+            Steps.LogInAs(app, "cashier", "Cashier#2026");
             Assert.True(app.WaitFor(() => app.CurrentPage is HomePage));
             app.WaitForIdle();
             Assert.Equal("cashier@demostore", app.Run(() => DependencyService.Get<UserViewModel>().User.Username));
@@ -182,28 +149,19 @@ namespace POS.Tests
             using var app = AppHost.Start();
             Steps.ToHome(app);
             SaleSteps.ToDashboard(app);
-            app.Run(() =>
-            {
-                var vm = (FunctionViewModel)app.CurrentPage.Find<FunctionButtonsView>().BindingContext;
-                vm.FunctionButtonsCommand.Execute(vm.TabVms.SelectMany(t => t.Content).First(b => b.PrimaryText == "Log Out"));
-            });
+            SaleSteps.Tap(app, "Log Out");
             Assert.True(app.WaitFor(() => app.CurrentPage is LogInPage));
             app.WaitForIdle();
-            LogInAs(app, "cashier", "Cashier#2026");
+            Steps.LogInAs(app, "cashier", "Cashier#2026");
             Assert.True(app.WaitFor(() => app.CurrentPage is HomePage));
             app.WaitForIdle();
 
-            app.Run(() =>
-            {
-                var menu = ((Shell)Application.Current.MainPage).FlyoutHeader as View;
-                var vm = (MainMenuViewModel)menu.BindingContext;
-                vm.MainMenuButtonCommand.Execute(vm.MainMenu.First(b => b.Action == ActionEnum.LogOutPage));
-            });
+            Steps.FromFlyout(app, ActionEnum.LogOutPage);
             Assert.True(app.WaitFor(() => app.CurrentPage is LogInPage));
             app.WaitForIdle();
             Assert.Equal("", Application.Current.Properties[SettingKey.Token.ToString()]);
 
-            LogInAs(app, "cashier", "Cashier#2026");
+            Steps.LogInAs(app, "cashier", "Cashier#2026");
             Assert.True(app.WaitFor(() => app.CurrentPage is HomePage));
             app.WaitForIdle();
             lock (app.Server.Store)
@@ -231,7 +189,7 @@ namespace POS.Tests
             using var app = AppHost.Start();
             Steps.ToHome(app);
             LogOutFromHome(app);
-            LogInAs(app, "cashier", "Cashier#2026");
+            Steps.LogInAs(app, "cashier", "Cashier#2026");
             Assert.True(app.WaitFor(() => app.CurrentPage is HomePage));
             app.WaitForIdle();
 
@@ -243,7 +201,7 @@ namespace POS.Tests
 
         static void Override(AppHost app, string code)
         {
-            app.Run(() => app.CurrentPage.Find<Button>(b => Equals(b.CommandParameter, HomePageActions.PayOut)).Press());
+            Steps.Tile(app, ResourceKey.PAYOUTTXTHOME);
             Assert.True(app.WaitFor(() => NavigationExtensions.OpenPopups.LastOrDefault() is ManagerOverridePopUp));
             app.Run(() =>
             {

@@ -23,7 +23,7 @@ namespace POS.Tests
         static SettingViewModel OpenSettings(AppHost app)
         {
             Steps.ToHome(app);
-            app.Run(() => app.CurrentPage.Find<Button>(b => Equals(b.CommandParameter, HomePageActions.GoToSettingsPage)).Press());
+            Steps.Tile(app, ResourceKey.SETTINGSTXTHOME);
             Assert.True(app.WaitFor(() => app.CurrentPage is SettingPage));
             app.WaitForIdle();
             return app.Run(() => (SettingViewModel)app.CurrentPage.BindingContext);
@@ -270,16 +270,11 @@ namespace POS.Tests
         static void GuardJob()
         {
             using var app = AppHost.Start();
-            app.Run(() =>
-            {
-                app.CurrentPage.Entry("Email").Type("cashier@demostore.example");
-                app.CurrentPage.Entry("Password").Type("Cashier#2026");
-                app.CurrentPage.Button("Log In").Press();
-            });
+            Steps.SignIn(app, "cashier@demostore.example", "Cashier#2026");
             Assert.True(app.WaitFor(() => app.CurrentPage is SetupPage), app.Describe() + string.Join(" | ", app.Dialogs.Shown));
             app.WaitForIdle();
             Steps.SetUp(app);
-            app.Run(() => app.CurrentPage.Find<Button>(b => Equals(b.CommandParameter, HomePageActions.GoToSettingsPage)).Press());
+            Steps.Tile(app, ResourceKey.SETTINGSTXTHOME);
             Assert.True(app.WaitFor(() => app.CurrentPage is SettingPage));
             app.WaitForIdle();
             var vm = app.Run(() => (SettingViewModel)app.CurrentPage.BindingContext);

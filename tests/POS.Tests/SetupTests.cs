@@ -173,9 +173,7 @@ namespace POS.Tests
         {
             using var app = AppHost.Start();
             Steps.ToHome(app);
-            NavigationTests.Tile(app, ResourceKey.CREATEINVOICETXTHOME);
-            NavigationTests.OpenFlyout(app);
-            NavigationTests.Menu(app, ActionEnum.BusinessSetupModal);
+            Steps.FromFlyout(app, ActionEnum.BusinessSetupModal);
             Assert.True(app.WaitFor(() => app.CurrentPage is SetupPage));
             Assert.True(app.Run(() => DependencyService.Get<BusinessSetupViewModel>().IsShowCloseButton));
         }

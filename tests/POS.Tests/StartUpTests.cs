@@ -78,15 +78,9 @@ namespace POS.Tests
                 app.Server.Store.List("Roles").First()["Name"] = "Proprietor";
             }
 
-            NavigationTests.OpenFlyout(app);
-            NavigationTests.Menu(app, ActionEnum.LogOutPage);
+            Steps.FromFlyout(app, ActionEnum.LogOutPage);
             Assert.True(app.WaitFor(() => app.CurrentPage is LogInPage));
-            app.Run(() =>
-            {
-                app.CurrentPage.Entry("Email or user name").Type(Steps.OwnerEmail);
-                app.CurrentPage.Entry("Password").Type(Steps.OwnerPassword);
-                app.CurrentPage.Button("Log In").Press();
-            });
+            Steps.LogInAs(app, Steps.OwnerEmail, Steps.OwnerPassword);
             Assert.True(app.WaitFor(() => app.CurrentPage is HomePage, 20000));
             app.WaitForIdle();
 

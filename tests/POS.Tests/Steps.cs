@@ -6,6 +6,7 @@ using POSCrossApp.Views;
 using POSCrossApp.Views.PopUpModels;
 using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Forms;
+using Xunit;
 
 namespace POS.Tests
 {
@@ -18,14 +19,33 @@ namespace POS.Tests
         /// <summary>Signs in as the seed owner on ClientLogInPage; ends on SetupPage.</summary>
         public static void SignIn(AppHost app)
         {
+            SignIn(app, OwnerEmail, OwnerPassword);
+            Require(app.WaitFor(() => app.CurrentPage is SetupPage), app, "SetupPage after sign-in");
+            app.WaitForIdle();
+        }
+
+        /// <summary>Fills ClientLogInPage's email and password and presses Log In; ends with the app idle.</summary>
+        public static void SignIn(AppHost app, string email, string password)
+        {
             app.Run(() =>
             {
                 var page = app.CurrentPage;
-                page.Entry("Email").Type(OwnerEmail);
-                page.Entry("Password").Type(OwnerPassword);
+                page.Entry("Email").Type(email);
+                page.Entry("Password").Type(password);
                 page.Button("Log In").Press();
             });
-            Require(app.WaitFor(() => app.CurrentPage is SetupPage), app, "SetupPage after sign-in");
+            app.WaitForIdle();
+        }
+
+        /// <summary>Fills LogInPage's user name (or email) and password and presses Log In; ends with the app idle.</summary>
+        public static void LogInAs(AppHost app, string name, string password)
+        {
+            app.Run(() =>
+            {
+                app.CurrentPage.Entry("Email or user name").Type(name);
+                app.CurrentPage.Entry("Password").Type(password);
+                app.CurrentPage.Button("Log In").Press();
+            });
             app.WaitForIdle();
         }
 
@@ -79,13 +99,55 @@ namespace POS.Tests
             app.WaitForIdle();
         }
 
+        /// <summary>
+        /// Picks the item at the index on the open row menu (ActionSheetPopUpModal). The server holds its answers
+        /// until the menu has closed, as a network would: on loopback a reply could land while the pop is under way.
+        /// </summary>
+        public static void PickAction(AppHost app, int index)
+        {
+            Assert.True(app.WaitFor(() => app.CurrentPage is ActionSheetPopUpModal), app.Describe());
+            app.WaitForIdle();
+            lock (app.Server.Store)
+            {
+                app.Run(() =>
+                {
+                    var list = app.CurrentPage.Find<ListView>();
+                    list.SelectedItem = list.ItemsSource.Cast<object>().ElementAt(index);
+                });
+                Assert.True(app.WaitFor(() => !(app.CurrentPage is ActionSheetPopUpModal)), app.Describe());
+            }
+            app.WaitForIdle();
+        }
+
+        /// <summary>Presses the HomePage tile that shows the text of the language resource; ends with the app idle.</summary>
+        public static void Tile(AppHost app, ResourceKey key)
+        {
+            Assert.True(app.WaitFor(() => app.CurrentPage is HomePage));
+            app.Run(() =>
+            {
+                var text = (string)Application.Current.Resources[key.ToString()];
+                Assert.False(string.IsNullOrEmpty(text));
+                app.CurrentPage.Button(text).Press();
+            });
+            app.WaitForIdle();
+        }
+
+        /// <summary>From the dashboard (the home page has no flyout), opens the flyout and taps its item with the action.</summary>
+        public static void FromFlyout(AppHost app, ActionEnum action)
+        {
+            if (app.CurrentPage is HomePage)
+                Tile(app, ResourceKey.CREATEINVOICETXTHOME);
+            NavigationTests.OpenFlyout(app);
+            NavigationTests.Menu(app, action);
+        }
+
         public static Button NextButton(Page page)
         {
             var tab = (View)page.Find<TabView>().Content;
             return tab.Find<Button>(b => b.Text == "Next" || b.Text == "Save");
         }
 
-        static void Require(bool ok, AppHost app, string what)
+        internal static void Require(bool ok, AppHost app, string what)
         {
             if (!ok)
                 throw new Exception($"Expected {what}; shown: {app.Describe()}; dialogs: {string.Join(" | ", app.Dialogs.Shown)}");

@@ -16,11 +16,9 @@ namespace CommonModel.Enums
         OrderItemPrice = PercentageOnSpecificItem,
         InvoiceDollar = FlatOnWholeSale,
         WholeTransactionFlat = FlatOnWholeSale,
-        FixedAmount = FlatOnWholeSale,
         InvoicePercent = PercentageOnWholeSale,
         WholeTransactionPercent = PercentageOnWholeSale,
-        OrderItemSpecial = PercentageOnWholeSale,
-        Percentage = PercentageOnWholeSale
+        OrderItemSpecial = PercentageOnWholeSale
     }
     /// <summary>
     /// All sits at 0, so an unset TransactionType reads as All; adding members anywhere but the end

@@ -1,7 +1,6 @@
 using System;
-using System.ComponentModel;
 using System.Globalization;
-using System.Reflection;
+using POSCrossApp.Extensions;
 using Xamarin.Forms;
 
 namespace POSCrossApp.Converters
@@ -14,12 +13,7 @@ namespace POSCrossApp.Converters
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            if (value is Enum item)
-            {
-                var description = item.GetType().GetField(item.ToString())?.GetCustomAttribute<DescriptionAttribute>();
-                return description?.Description ?? item.ToString();
-            }
-            return value?.ToString();
+            return value is Enum item ? item.ToDescription() : value?.ToString();
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -408,6 +408,5 @@ namespace POSCrossApp.Enums
         /// </summary>
         PrimaryColor,
         SecondaryColor,
-        ERRORDIALOG,
     }
 }

@@ -16,10 +16,6 @@ namespace POSCrossApp.Enums
 		TaskCancelled,
 		InvalidKey,
 		InvalidBody,
-		OutOfStock,
-		CreditCard01,
-		// Other names for the same outcomes.
-		OK = Success,
-		Failed = ServerError
+		OutOfStock
 	}
 }

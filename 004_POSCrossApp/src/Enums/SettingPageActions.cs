@@ -36,15 +36,6 @@ namespace POSCrossApp.Enums
         DiscoverDevice,
         OpenElectronicTenderTypes,
         OpenSecureDevices,
-        SaveCCTenderConfig,
-        Edit,
-        Save,
-        Cancel,
-        Tab1Selected,
-        Tab2Selected,
-        Tab3Selected,
-        Tab4Selected,
-        Tab5Selected,
-        RegisterToggled
+        SaveCCTenderConfig
     }
 }

@@ -219,16 +219,6 @@ namespace POSCrossApp.Extensions
                 typeof(DescriptionAttribute)) as DescriptionAttribute;
             return attribute != null ? attribute.Description : value.ToString();
         }
-
-        /// <summary>
-        /// The Display name of the member, else its name.
-        /// </summary>
-        public static string GetEnumDisplayName(this Enum value)
-        {
-            var field = value.GetType().GetField(value.ToString());
-            var attribute = field?.GetCustomAttribute<DisplayAttribute>();
-            return attribute?.GetName() ?? value.ToString();
-        }
     }
 
     public static class NumberExtensions

@@ -30,11 +30,5 @@ namespace POSCrossApp.Extensions
         }
 
         public static void SwitchItem<T>(this ObservableCollection<T> collection, int index, T item) => collection[index] = item;
-
-        public static void RemoveRange<T>(this ObservableCollection<T> collection, int index, int count)
-        {
-            for (int i = 0; i < count; i++)
-                collection.RemoveAt(index);
-        }
     }
 }

@@ -36,8 +36,6 @@ namespace POSCrossApp.Interfaces
 
         Task<T> NavigateToPopUpModal<T>(Page page);
 
-        Task<T> NavigateAddEditLocationPage<T>(Page page);
-
         Task NavigateBusinessSetupPage(Page page);
     }
 }

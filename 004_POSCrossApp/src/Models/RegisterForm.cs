@@ -8,7 +8,6 @@ namespace POSCrossApp.Models
         private readonly POSCrossApp.Interfaces.ILanguageService _langService;
 
         public POSCrossApp.Utilities.Validators.ValidatableObject<string> RegisterName { get; set; } = new();
-        public string Title { get; set; }
         public POSCrossApp.Utilities.Validators.ValidatableObject<string> Ip { get; set; } = new();
         public POSCrossApp.Utilities.Validators.ValidatableObject<string> Port { get; set; } = new();
 

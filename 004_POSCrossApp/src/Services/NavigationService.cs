@@ -80,8 +80,6 @@ namespace POSCrossApp.Services
             return await taskCompletionSource.Task;
         }
 
-        public Task<T> NavigateAddEditLocationPage<T>(Page page) => NavigateToPopUpModal<T>(page);
-
         public Task NavigateBusinessSetupPage(Page page) => Application.Current.MainPage.Navigation.PushModalAsync(page);
 
         public async Task<T> NavigateToSelectPopUpModal<T>(string[] items)

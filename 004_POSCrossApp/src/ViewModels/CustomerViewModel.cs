@@ -450,16 +450,13 @@ namespace POSCrossApp.ViewModels
         }
 
         /// <summary>
-        /// Picks the customer for the sale from the dashboard search pop-up or the select modal.
+        /// Picks the customer for the sale from the select modal.
         /// </summary>
         private async void SelectCustomer(object s)
         {
             if (!(s is CRSCustomers customer))
                 return;
             Customer = customer;
-            var searchPopUp = DependencyService.Get<DashboardViewModel>().SearchCustomerPopUp;
-            if (searchPopUp != null && _dialogService.IsPopUpExist())
-                _dialogService.HidePopup(searchPopUp);
             if (Application.Current.MainPage.Navigation.ModalStack.Any())
                 await _navigationService.GoBackModal(false);
         }

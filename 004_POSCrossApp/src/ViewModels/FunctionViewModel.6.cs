@@ -2,17 +2,18 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Linq;
+using Xamarin.CommunityToolkit.ObjectModel;
 using POSCrossApp.Enums;
-using CommonModel.Enums;
-using POSCrossApp.Extensions;
 using POSCrossApp.Interfaces;
 using Xamarin.Forms;
+using Xamarin.Essentials;
 using POSCrossApp.Services;
 using System.Threading.Tasks;
 using System.Collections.Generic;
 using POSCrossApp.Models.RealmModels;
 using POSCrossApp.Models;
 using POSCrossApp.Models.ResponseModels;
+using POSCrossApp.Resources;
 
 namespace POSCrossApp.ViewModels
 {

@@ -11,8 +11,6 @@ using Xamarin.Forms.Internals;
 using System.Threading.Tasks;
 using POSCrossApp.Views;
 using Newtonsoft.Json;
-using Xamarin.CommunityToolkit.Helpers;
-using FunctionButtonType = POSCrossApp.Enums.FunctionButtonActionType;
 
 namespace POSCrossApp.ViewModels
 {

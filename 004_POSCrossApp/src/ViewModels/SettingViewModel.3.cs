@@ -1,17 +1,28 @@
 using CommonModel.Entities.Account;
-using LoggerHelper;
+using CommonModel.Entities.Sales;
+using CommonModel.ModelRequest;
+using Forms9Patch;
+using Logger;
 using Newtonsoft.Json;
+using Plugin.Fingerprint;
+using POSCrossApp.Animations;
 using POSCrossApp.Enums;
 using POSCrossApp.Helpers;
 using POSCrossApp.Interfaces;
 using POSCrossApp.Models;
 using POSCrossApp.Models.RealmModels;
+using POSCrossApp.Resources.Localization;
 using POSCrossApp.Services;
+using POSCrossApp.Services.ElectronicPayment;
+using POSCrossApp.Specification;
 using POSCrossApp.Utilities.Validators;
 using POSCrossApp.Views;
 using Realms;
+using Shiny.BluetoothLE;
+using Shiny.BluetoothLE.Central;
 using System;
 using System.Linq;
+using System.Reactive.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
@@ -23,7 +34,7 @@ namespace POSCrossApp.ViewModels
     /// The view model behind the settings page. It holds the business, location and register forms
     /// and handles loading, switching tabs and edit, save and cancel per tab.
     /// </summary>
-    public partial class SettingViewModel : CrudVMBase
+    public class SettingViewModel : CrudVMBase
     {
         #region Methods
         /// <summary>

@@ -138,8 +138,8 @@ namespace POSCrossApp.ViewModels
                             TCPClientService.StartClient(Register.VTISetting.IpAddress, Register.VTISetting.Port);
 
                         // The test receipt uses the edited printer settings, so it runs only after
-                        // the local save and only for PrinterType.Network.
-                        if (Register.DefaultPrinter.PrinterType == PrinterType.Network)
+                        // the local save and only for PrinterType.R.
+                        if (Register.DefaultPrinter.PrinterType == PrinterType.R)
                         {
                             DependencyService.Get<IPrintService>().PrintOverNetwork(null, isInit: true);
                         }
@@ -158,7 +158,7 @@ namespace POSCrossApp.ViewModels
                 {
                     // Exceptions, including a cancelled token, are only logged; the user sees no
                     // message, and IsBusy is cleared so the action can be tried again.
-                    GlobalVariables.Instance.Logger.Log(ex, LogType.Error);
+                    LogClient.Error(ex);
                 }
                 finally { IsSpinner = IsBusy = false; }
             }
@@ -305,7 +305,7 @@ namespace POSCrossApp.ViewModels
                 }
                 catch (Exception ex)
                 {
-                    GlobalVariables.Instance.Logger.Log(ex, LogType.Error);
+                    LogClient.Error(ex);
                 }
                 finally { IsSpinner = IsBusy = false; }
             }
@@ -383,7 +383,7 @@ namespace POSCrossApp.ViewModels
             }
             catch (Exception ex)
             {
-                GlobalVariables.Instance.Logger.Log(ex, LogType.Error);
+                LogClient.Error(ex);
             }
             finally { IsSpinner = false; }
         }

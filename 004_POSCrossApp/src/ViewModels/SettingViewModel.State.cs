@@ -23,7 +23,6 @@ namespace POSCrossApp.ViewModels
     {
         private readonly Command<SettingPageActions> _actionCommand;
         private Tabs _tabs = new Tabs { Tab1 = true };
-        private int _selectedTab;
         private bool _isBluetooth;
         private bool _isNetwork;
 
@@ -75,12 +74,6 @@ namespace POSCrossApp.ViewModels
             set { _tabs = value; OnPropertyChanged(nameof(Tabs)); }
         }
 
-        public int SelectedTab
-        {
-            get => _selectedTab;
-            set { _selectedTab = value; OnPropertyChanged(nameof(SelectedTab)); }
-        }
-
         public BusinessInfo BusinessInfo { get; set; } = new BusinessInfo();
         public BusinessForm Business { get; set; }
         public LocationForm Location { get; set; } = new LocationForm();
@@ -130,7 +123,6 @@ namespace POSCrossApp.ViewModels
         /// </summary>
         private void SelectTab(int tab, bool isLoadingMainTab = true, int subCat = -1)
         {
-            SelectedTab = tab;
             ResetEdit();
             if (isLoadingMainTab)
                 ChangeTabColor(subCat == -1 ? tab : subCat);
@@ -258,7 +250,7 @@ namespace POSCrossApp.ViewModels
 
         private void LogException(Exception ex)
         {
-            Debug.WriteLine(ex);
+            Logging.LogService.LogException(ex);
         }
     }
 }

@@ -886,7 +886,7 @@ namespace POSCrossApp.ViewModels
             {
                 // The exception is logged and not rethrown. The tab state set before the failure
                 // stays as it is.
-                Logging.LogService.LogException(ex);
+                LogException(ex);
             }
             finally
             {

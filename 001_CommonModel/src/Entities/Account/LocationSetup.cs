@@ -237,15 +237,8 @@ namespace CommonModel.Entities.Account
         Usb,
         Default,
         Unspecified,
-        Star,
-        AirPrint,
-        SharedPrinter,
         // Other names for the same kinds.
         USB = Usb,
-        R = Network,
-        WiFi = Network,
-        NetworkPrinter = Network,
-        SystemDefault = Default,
-        None = Unspecified
+        R = Network
     }
 }

@@ -5,7 +5,6 @@ namespace CommonModel.Entities.Account
     /// </summary>
     public class TaxConfig
     {
-        public string LocationName { get; set; }
         public decimal Tax1 { get; set; }
         public decimal Tax2 { get; set; }
         public decimal Tax3 { get; set; }

@@ -177,13 +177,7 @@ namespace CommonModel.Entities.SaleProcessing
     public enum SellQuantity
     {
         Single = 1,
-        Case = 2,
-        EachCaseSale = 3,
-        SalePriceCostSale = 4,
-        CasePriceCostSale = 5,
-        // Other names for the same kinds.
-        Each = Single,
-        CaseEach = Case
+        Case = 2
     }
     public class ProductNote
     {

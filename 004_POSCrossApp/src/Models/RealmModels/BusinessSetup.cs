@@ -19,34 +19,17 @@ namespace POSCrossApp.Models.RealmModels
         public IList<BusinessLocation> Locations { get; }
         public string FirstName { get; set; }
         public string LastName { get; set; }
-        public string LastName2 { get; set; }
         public string UserName { get; set; }
         public string Password { get; set; }
         public string Email { get; set; }
-        public string PhoneNo { get; set; }
         public string Phone { get; set; }
         public string ContactEmail { get; set; }
-        public string IndustryId { get; set; }
         public string UniqueIdentificationCode { get; set; }
         public string Address { get; set; }
         public string City { get; set; }
         public string State { get; set; }
-        public string Zipcode { get; set; }
         public string Zip { get; set; }
         public string Country { get; set; }
-        public string CurrencyCode { get; set; }
-        public bool AutoAssignClerk { get; set; }
-        public string BusinessAddress { get; set; }
-        public string BusinessAddress2 { get; set; }
-        public string BusinessCity { get; set; }
-        public string BusinessDLNumber { get; set; }
-        public string CFirstName { get; set; }
-        public string CAddress { get; set; }
-        public string CCity { get; set; }
-        public string CState { get; set; }
-        public string CPhone { get; set; }
-        public bool IsUnderAgeRestriction { get; set; }
-        public bool IsUnderAgeRestriction30 { get; set; }
         public string Logo { get; set; }
         public string BackgroundImage { get; set; }
         public string Slogan { get; set; }

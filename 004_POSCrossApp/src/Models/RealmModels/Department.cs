@@ -13,16 +13,6 @@ namespace POSCrossApp.Models.RealmModels
         [Newtonsoft.Json.JsonProperty("Id")]
         public string DepartmentId { get; set; }
         public string DepartmentName { get; set; }
-        /// <summary>
-        /// Id and Name read DepartmentId and DepartmentName under the names the button code uses.
-        /// </summary>
-        [Realms.Ignored, JsonIgnore]
-        public string Id => DepartmentId;
-        [Realms.Ignored, JsonIgnore]
-        public string Name => DepartmentName;
-        public string Icon { get; set; }
-        public string ImageUrl { get; set; }
-        public int Order { get; set; }
         public bool IsActive { get; set; }
         public DateTimeOffset LastEdited { get; set; }
         public string AddedBy { get; set; }

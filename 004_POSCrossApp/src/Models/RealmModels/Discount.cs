@@ -28,8 +28,5 @@ namespace POSCrossApp.Models.RealmModels
 		}
 		public int DiscountTypeKey { get; set; }
 		public string PartitionKey { get; set; }
-		public string Icon { get; set; }
-		public string ImageUrl { get; set; }
-		public int Order { get; set; }
 	}
 }

@@ -61,49 +61,5 @@ namespace POSCrossApp.Models.RealmModels
         public string BackgroundColor { get; set; }
 
         public string FunctionCategoryId { get; set; }
-
-        /// <summary>
-        /// A stored button placed in the screen's button list is copied into a new FunctionBut.
-        /// </summary>
-        public static implicit operator FunctionBut(FunctionButton b) => b == null ? null : new FunctionBut
-        {
-            PartitionKey = b.PartitionKey,
-            Id = b.Id,
-            ActionTypeKey = b.ActionTypeKey,
-            PrimaryText = b.PrimaryText,
-            SecondaryText = b.SecondaryText,
-            Image = b.Image,
-            Icon = b.Icon,
-            Order = b.Order,
-            Parameter = b.Parameter,
-            BadgeText = b.BadgeText,
-            IconColor = b.IconColor,
-            IsEnabled = b.IsEnabled,
-            IsVisible = b.IsVisible,
-            BackgroundColor = b.BackgroundColor,
-            FunctionCategoryId = b.FunctionCategoryId
-        };
-
-        /// <summary>
-        /// A button from the screen's list that is stored is copied into a new FunctionButton.
-        /// </summary>
-        public static implicit operator FunctionButton(FunctionBut b) => b == null ? null : new FunctionButton
-        {
-            PartitionKey = b.PartitionKey,
-            Id = b.Id,
-            ActionTypeKey = b.ActionTypeKey,
-            PrimaryText = b.PrimaryText,
-            SecondaryText = b.SecondaryText,
-            Image = b.Image,
-            Icon = b.Icon,
-            Order = b.Order,
-            Parameter = b.Parameter,
-            BadgeText = b.BadgeText,
-            IconColor = b.IconColor,
-            IsEnabled = b.IsEnabled,
-            IsVisible = b.IsVisible,
-            BackgroundColor = b.BackgroundColor,
-            FunctionCategoryId = b.FunctionCategoryId
-        };
     }
 }

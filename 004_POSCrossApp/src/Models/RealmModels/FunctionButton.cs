@@ -46,7 +46,5 @@ namespace POSCrossApp.Models.RealmModels
         public string BackgroundColor { get; set; }
 
         public string FunctionCategoryId { get; set; }
-        [Realms.Ignored]
-        public bool IsLoaded { get; set; }
     }
 }

@@ -39,10 +39,6 @@ namespace POSCrossApp.Models.RealmModels
         }
 
         public string Text { get; set; }
-        /// <summary>
-        /// The same value as Text.
-        /// </summary>
-        public string DisplayedText { get => Text; set => Text = value; }
 
         public int Key { get; set; }
 

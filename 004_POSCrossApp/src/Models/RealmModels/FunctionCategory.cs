@@ -47,13 +47,5 @@ namespace POSCrossApp.Models.RealmModels
         public IList<FunctionButton> Items { get; }
         [Realms.Preserve]
         public string Text { get; set; }
-        /// <summary>
-        /// The same value as Text, under the name the tab loader reads.
-        /// </summary>
-        [Realms.Ignored]
-        public string Name => Text;
-        [Realms.Ignored]
-        public string DisplayedText => Text;
-        public string ImageUrl { get; set; }
     }
 }

@@ -23,8 +23,6 @@ namespace POSCrossApp.Models.RealmModels
         /// </summary>
         [Ignored, JsonIgnore]
         public string UserName => Username;
-        public bool IsLoggedOut { get; set; }
-        public string LastLoginDate { get; set; }
         public string Email { get; set; }
         public string DisplayName { get; set; }
         public string FirstName { get; set; }
@@ -33,7 +31,6 @@ namespace POSCrossApp.Models.RealmModels
         public bool IsMainUser { get; set; }
         public UserType UserType { get; set; }
         public bool IsBusinessSetup { get; set; }
-        public string TokenKey { get; set; }
         public IList<string> UserLocations { get; }
         public IList<string> UserRights { get; }
         public IList<string> Role { get; }

@@ -1,8 +1,0 @@
-namespace POSCrossApp.Enums
-{
-    public enum FunctionButtonType
-    {
-        Space,
-        Link
-    }
-}

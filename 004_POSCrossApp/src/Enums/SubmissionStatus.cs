@@ -1,7 +1,0 @@
-namespace POSCrossApp.Enums
-{
-    public enum SubmissionStatus
-    {
-        Pending
-    }
-}
