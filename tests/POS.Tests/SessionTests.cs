@@ -174,10 +174,17 @@ namespace POS.Tests
         {
             using var app = AppHost.Start();
             Steps.ToHome(app);
-            var button = app.Run(() => app.CurrentPage.Find<Button>(b => Equals(b.CommandParameter, HomePageActions.CheckInCheckOut)));
+            Assert.NotNull(app.Run(() => app.CurrentPage.Find<Label>(l => l.Text == "Olivia Owner")));
+            Button TimeButton() => app.Run(() => app.CurrentPage.Find<Button>(b => Equals(b.CommandParameter, HomePageActions.CheckInCheckOut)));
+            var button = TimeButton();
             Assert.Equal("Check In", app.Run(() => button.Text));
             app.Run(() => button.Press());
             Assert.True(app.WaitFor(() => button.Text == "Check Out"));
+            LogOutFromHome(app);
+            Steps.LogInAs(app, Steps.OwnerEmail, Steps.OwnerPassword);
+            Assert.True(app.WaitFor(() => app.CurrentPage is HomePage));
+            button = TimeButton();
+            Assert.True(app.WaitFor(() => button.Text == "Check Out"), button.Text);
             app.Run(() => button.Press());
             Assert.True(app.WaitFor(() => button.Text == "Check In"));
             lock (app.Server.Store)

@@ -62,7 +62,8 @@ namespace POS.Tests
             using var app = AppHost.Start();
             var vm = OpenSettings(app);
             Assert.True(vm.Tabs.Tab1);
-            Assert.Equal("Demo Store", app.Run(() => app.CurrentPage.Find<SettBusinessInfoView>().Find<Entry>().Text));
+            Assert.Equal(new[] { "Demo Store", "hello@demostore.example", "2125550100", "100 Main Street, 10001, New York, NY, US" },
+                app.Run(() => app.CurrentPage.Find<SettBusinessInfoView>().Descendants().OfType<Entry>().Select(e => e.Text).ToArray()));
             var location = Tab<SettLocationInfoView>(app, "Location");
             Assert.True(vm.Tabs.Tab2 && !vm.Tabs.Tab1);
             Assert.Equal("Main Street", app.Run(() => location.Entry("Name...").Text));

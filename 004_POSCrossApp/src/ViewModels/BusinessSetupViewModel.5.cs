@@ -42,6 +42,8 @@ namespace POSCrossApp.ViewModels
 
                 POSCrossApp.Utilities.GlobalVariables.Instance.LocationId = BusinessSetup.Location.LocationId.ToString();
                 await Xamarin.Forms.DependencyService.Get<POSCrossApp.Interfaces.ISettingService>().SaveSetting(POSCrossApp.Enums.SettingKey.LocationId, POSCrossApp.Utilities.GlobalVariables.Instance.LocationId);
+                // The location entry keys the user's cached time attendance (UserService.GetTimeAttendance).
+                _realmDb.Write(() => _realmDb.Add(new POSCrossApp.Models.RealmModels.SQLConfig { Key = MagicStrings.LocationId, Value = GlobalVariables.Instance.LocationId, PartitionKey = GlobalVariables.Instance.LocationId, Modified = DateTime.UtcNow }, true));
 
 
                 POSCrossApp.Utilities.GlobalVariables.Instance.RegisterId = BusinessSetup.Register.RegisterId.ToString();

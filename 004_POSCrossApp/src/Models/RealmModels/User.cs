@@ -27,6 +27,8 @@ namespace POSCrossApp.Models.RealmModels
         public string DisplayName { get; set; }
         public string FirstName { get; set; }
         public string LastName { get; set; }
+        [Ignored, JsonIgnore]
+        public string FullName => FirstName + " " + LastName;
         public string CompanyName { get; set; }
         public bool IsMainUser { get; set; }
         public UserType UserType { get; set; }
