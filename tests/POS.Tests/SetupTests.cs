@@ -175,7 +175,31 @@ namespace POS.Tests
             Steps.ToHome(app);
             Steps.FromFlyout(app, ActionEnum.BusinessSetupModal);
             Assert.True(app.WaitFor(() => app.CurrentPage is SetupPage));
-            Assert.True(app.Run(() => DependencyService.Get<BusinessSetupViewModel>().IsShowCloseButton));
+            app.WaitForIdle();
+            Assert.Equal(0, Tab(app));
+            Assert.Equal(new[] { "Demo Store", "Main Street", "Register 1" },
+                app.Run(() => new[] { "Select Business", "Select Location", "Select Register" }.Select(p => app.CurrentPage.Entry(p).Text).ToArray()));
+            app.Run(() => Steps.NextButton(app.CurrentPage).Press());
+            Assert.True(app.WaitFor(() => Tab(app) == 1));
+            app.WaitForIdle();
+            app.Run(() => CurrentTab(app).Button("Back").Press());
+            Assert.True(app.WaitFor(() => Tab(app) == 0));
+            app.WaitForIdle();
+            app.Run(() => app.CurrentPage.Find<Button>(b => b.IsVisible && b.ImageSource is FontImageSource).Press());
+            Assert.True(app.WaitFor(() => app.CurrentPage is DashboardPage));
+            app.WaitForIdle();
+
+            Steps.FromFlyout(app, ActionEnum.BusinessSetupModal);
+            Assert.True(app.WaitFor(() => app.CurrentPage is SetupPage));
+            app.WaitForIdle();
+            Steps.NextThrough(app, tab =>
+            {
+                if (tab == 1)
+                    app.Run(() => CurrentTab(app).Tappable(CurrentTab(app).Find<CheckBox>()).Tap());
+            });
+            lock (app.Server.Store)
+                Assert.False((bool)app.Server.Store.Register("101")["CashHandlingConfig"]["AllowItemDiscount"]);
+            Assert.False(Realm.GetInstance().All<BusinessInfo>().Single().Register.CashHandlingConfig.AllowItemDiscount);
         }
     }
 }

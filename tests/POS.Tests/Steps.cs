@@ -60,6 +60,12 @@ namespace POS.Tests
             Require(app.WaitFor(() => !string.IsNullOrEmpty(app.CurrentPage.Entry("Select Location").Text)), app, "location chosen");
             Choose(app, BusinessSetupPageActions.OpenRegisterList, 0);
             Require(app.WaitFor(() => !string.IsNullOrEmpty(app.CurrentPage.Entry("Select Register").Text)), app, "register chosen");
+            NextThrough(app, onTab);
+        }
+
+        /// <summary>Presses Next through every tab of SetupPage; ends on HomePage. onTab as in SetUp.</summary>
+        public static void NextThrough(AppHost app, Action<int> onTab = null)
+        {
             for (int i = 0; i < 12 && app.CurrentPage is SetupPage; i++)
             {
                 var tab = app.Run(() => app.CurrentPage.Find<TabView>().SelectedIndex);

@@ -305,6 +305,7 @@ namespace POSCrossApp.ViewModels
 
                 case HomePageActions.GoToBusinessSetupModel:
                     DependencyService.Get<BusinessSetupViewModel>().IsShowCloseButton = true;
+                    DependencyService.Get<BusinessSetupViewModel>().SelectedTab = 0;
                     await _navigationService.NavigateModal(AppPages.BusinessSetupModel);
                     break;
 

@@ -296,6 +296,7 @@ namespace POSCrossApp.ViewModels
                             // Set before navigating so the business setup modal opens with a close
                             // button when reached from the menu.
                             DependencyService.Get<BusinessSetupViewModel>().IsShowCloseButton = true;
+                            DependencyService.Get<BusinessSetupViewModel>().SelectedTab = 0;
                             await _navigationService.NavigateModal(AppPages.BusinessSetupModel);
                         }
                         break;

@@ -7,6 +7,7 @@ using Xamarin.Forms.Xaml;
 using POSCrossApp.CustomControls;
 using POSCrossApp.Models.RealmModels;
 using POSCrossApp.Models;
+using POSCrossApp.Interfaces;
 
 namespace POSCrossApp.Views
 {
@@ -53,6 +54,11 @@ namespace POSCrossApp.Views
 
             // Only the first tab is loaded here; the others wait for their messages.
             await lazyView1.LoadViewAsync();
+        }
+
+        private async void Button_Close(object sender, EventArgs e)
+        {
+            await DependencyService.Get<INavigationService>().GoBackModal();
         }
 
         protected override void OnDisappearing()
