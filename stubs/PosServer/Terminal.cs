@@ -1,8 +1,9 @@
 // The card terminal part of the back-end stand-in (see Server.cs): answers the TStream XML that
 // QUANENO's EMVRequest builds, POSTed to /ProcessEMVTransaction/, with the RStream reply its
 // processors flatten (CmdStatus, TextResponse, DSIXReturnCode, the TranResponse fields and the
-// PrintData receipt lines). The seed's Terminal.DeclineAmount is declined; approved sales and
-// returns are kept so voids by RecordNo and the batch report find them.
+// PrintData receipt lines). The seed's Terminal.DeclineAmount is declined; a sale at or above
+// Terminal.SignatureAmount asks for a signature (CVM SIGN); approved sales and returns are kept so
+// voids by RecordNo and the batch report find them.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -38,6 +39,13 @@ namespace PosServer
                 {
                     case "EMVPadReset":
                         return Reply("Success", "Reset", "000000").ToString();
+                    case "EMVParamDownload":
+                        // The parameters are the merchant's: a merchant ID that no register has gets none.
+                        if (!_store.Registers.Any(r => Str(r["CCProcessConfig"]?["MerchantId"]) == V("MerchantID")))
+                            return Reply("Error", "INVALID MERCHANT ID", "003011").ToString();
+                        return Reply("Success", "Param download complete", "000000").ToString();
+                    case "ServerVersion":
+                        return Reply("Success", Str(terminal["Version"]), "000000").ToString();
                     case "EMVSale":
                     case "EMVReturn":
                         if (amount <= 0 || amount == Dec(terminal["DeclineAmount"]))
@@ -45,7 +53,8 @@ namespace PosServer
                         var record = Guid.NewGuid().ToString("N").Substring(0, 16).ToUpperInvariant();
                         var auth = (payments.Count + 100001).ToString();
                         payments.Add(new JsonObject { ["RecordNo"] = record, ["TranCode"] = tranCode, ["InvoiceNo"] = V("InvoiceNo"), ["Amount"] = amount, ["Voided"] = false, ["BatchNo"] = batch });
-                        var approved = Reply("Approved", "AP", "000000", Tran(tranCode, V("InvoiceNo"), V("RefNo"), amount, record, auth));
+                        var cvm = tranCode == "EMVSale" && amount >= Dec(terminal["SignatureAmount"]) ? "SIGN" : "PIN VERIFIED";
+                        var approved = Reply("Approved", "AP", "000000", Tran(tranCode, V("InvoiceNo"), V("RefNo"), amount, record, auth, cvm));
                         approved.Add(Receipt(tranCode == "EMVSale" ? "SALE" : "RETURN", V("InvoiceNo"), amount, auth));
                         return approved.ToString();
                     case "EMVVoidSaleByRecordNo":
@@ -95,7 +104,7 @@ namespace PosServer
                 tran);
         }
 
-        private static XElement Tran(string tranCode, string invoiceNo, string refNo, decimal amount, string recordNo, string authCode = null)
+        private static XElement Tran(string tranCode, string invoiceNo, string refNo, decimal amount, string recordNo, string authCode = null, string cvm = "PIN VERIFIED")
         {
             var a = amount.ToString("0.00", CultureInfo.InvariantCulture);
             var tran = new XElement("TranResponse",
@@ -107,7 +116,7 @@ namespace PosServer
             {
                 tran.Add(new XElement("AcctNo", "XXXXXXXXXXXX1111"), new XElement("CardType", "VISA"), new XElement("AuthCode", authCode),
                     new XElement("AcqRefData", "K" + recordNo.Substring(0, 8)), new XElement("RecordNo", recordNo),
-                    new XElement("CVM", "PIN VERIFIED"), new XElement("Date", DateTime.Now.ToString("MM/dd/yy", CultureInfo.InvariantCulture)));
+                    new XElement("CVM", cvm), new XElement("Date", DateTime.Now.ToString("MM/dd/yy", CultureInfo.InvariantCulture)));
             }
             return tran;
         }

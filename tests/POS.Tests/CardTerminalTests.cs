@@ -68,9 +68,10 @@ namespace POS.Tests
             Assert.Equal("Yes", Run(EMVTransactionType.GetAnswer).ResponseDictionary["Answer"]);
             Assert.Equal("2125550199", Run(EMVTransactionType.GetPhoneNumber).ResponseDictionary["PhoneNumber"]);
 
-            // Parameter download and server version send nothing: their Process bodies are empty.
-            Assert.Null(Run(EMVTransactionType.EMVParamDownload).Response);
-            Assert.Null(Run(EMVTransactionType.ServerVersion).Response);
+            Assert.True(((EMVParamDownloadProcessor)Run(EMVTransactionType.EMVParamDownload)).Sucess);
+            var version = (ServerVersionProcessor)Run(EMVTransactionType.ServerVersion);
+            Assert.True(version.Sucess);
+            Assert.Equal(PosServer.Store.Str(server.Store.Db["Terminal"]["Version"]), version.ResponseDictionary["TextResponse"]);
         }
     }
 }

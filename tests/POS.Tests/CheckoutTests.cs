@@ -34,6 +34,9 @@ namespace POS.Tests
         public void CardSaleThroughTheTerminal() => Sandbox.Run(typeof(CheckoutTests), nameof(CardSale));
 
         [Fact]
+        public void CardSaleAtTheSignatureAmountTakesTheSignature() => Sandbox.Run(typeof(CheckoutTests), nameof(SignedCardSale));
+
+        [Fact]
         public void DeclinedCardLeavesTheInvoiceUnpaid() => Sandbox.Run(typeof(CheckoutTests), nameof(DeclinedCard));
 
         [Fact]
@@ -157,6 +160,24 @@ namespace POS.Tests
             Assert.Contains("-----CardHolder Copy-----", printed);
             Assert.Contains("-----Merchant Copy-----", printed);
             Assert.NotEqual(number, app.Run(() => cart.CurrentInvoice.InvoiceNumber));
+        }
+
+        static void SignedCardSale()
+        {
+            using var app = AppHost.Start();
+            var cart = ToCheckout(app, Juice, Juice, Juice, Juice, Juice, Juice, Juice);
+            var number = app.Run(() => cart.CurrentInvoice.InvoiceNumber);
+
+            PayByCard(app, "Exact");
+            Assert.True(app.WaitFor(() => app.CurrentPage is SignaturePopUpModal), app.Describe());
+            app.Run(() => app.CurrentPage.Button("Accept").Press());
+
+            Assert.True(app.WaitFor(() => app.CurrentPage is DashboardPage), app.Describe() + string.Join(" | ", app.Dialogs.Shown));
+            app.WaitForIdle();
+            var tender = SaleSteps.Invoice(app, number)["ElectronicTenders"].AsArray().Single();
+            Assert.Equal(30.41m, Dec(tender["Authorize"]));
+            Assert.Equal("SIGN", Str(tender["CVM"]));
+            Assert.Equal("10,40 30,20 50,40 60,30 90,30", Str(tender["Signature"]));
         }
 
         static void DeclinedCard()

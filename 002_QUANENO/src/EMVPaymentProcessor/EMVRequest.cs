@@ -14,6 +14,16 @@ namespace EMVPaymentProcessor
             return Build(configData, "EMVPadReset", new Dictionary<string, object>());
         }
 
+        public static string GetEMVParamDownloadRequest(ConfigurationData configData, TransactionData transData)
+        {
+            return Build(configData, "EMVParamDownload", new Dictionary<string, object>());
+        }
+
+        public static string GetServerVersionRequest(ConfigurationData configData, TransactionData transData)
+        {
+            return Build(configData, "ServerVersion", new Dictionary<string, object>());
+        }
+
         public static string GetEMVSaleRequest(ConfigurationData configData, TransactionData transData)
         {
             return Build(configData, "EMVSale", AmountFields(configData, transData));

@@ -13,10 +13,7 @@ namespace QUANENO
         {
             try
             {
-                TerminalCall.Post(this, configData, EMVRequest.GetBatchCloseRequest(configData, transData));
-                Sucess = ResponseDictionary["CmdStatus"].ToLower() == "success";
-                ResponseCode = ResponseDictionary["DSIXReturnCode"];
-                if (!Sucess) ErrorMessage = ResponseDictionary["TextResponse"];
+                (Sucess, ResponseCode, ErrorMessage) = TerminalCall.Outcome(this, configData, EMVRequest.GetBatchCloseRequest(configData, transData));
             }
             catch (Exception ex)
             {
@@ -31,10 +28,7 @@ namespace QUANENO
         {
             try
             {
-                TerminalCall.Post(this, configData, EMVRequest.GetBatchSummaryRequest(configData, transData));
-                Sucess = ResponseDictionary["CmdStatus"].ToLower() == "success";
-                ResponseCode = ResponseDictionary["DSIXReturnCode"];
-                if (!Sucess) ErrorMessage = ResponseDictionary["TextResponse"];
+                (Sucess, ResponseCode, ErrorMessage) = TerminalCall.Outcome(this, configData, EMVRequest.GetBatchSummaryRequest(configData, transData));
             }
             catch (Exception ex)
             {
@@ -81,6 +75,15 @@ namespace QUANENO
             processor.Request = request;
             processor.Response = new CustomHTTPClient(configData.CompleteHTTPEndPoint).PostRequest(request).Result;
             processor.ResponseDictionary = XMLHelper.ParseXMLResponse(processor.Response);
+        }
+
+        /// <summary>Posts the request and gives the outcome: success when CmdStatus is "success", the return code, and the text of a failure.</summary>
+        public static (bool, string, string) Outcome(IEMVTransactionProcessor processor, ConfigurationData configData, string request)
+        {
+            Post(processor, configData, request);
+            var reply = processor.ResponseDictionary;
+            var success = reply["CmdStatus"].ToLower() == "success";
+            return (success, reply["DSIXReturnCode"], success ? null : reply["TextResponse"]);
         }
     }
 }

@@ -1,4 +1,5 @@
 using EMVPaymentProcessor;
+using System;
 using System.Collections.Generic;
 
 namespace QUANENO
@@ -16,8 +17,15 @@ namespace QUANENO
 
         public void Process(object dsiEMVX, ConfigurationData configData, TransactionData transData)
         {
-           
-        }     
+            try
+            {
+                (Sucess, ResponseCode, ErrorMessage) = TerminalCall.Outcome(this, configData, EMVRequest.GetEMVParamDownloadRequest(configData, transData));
+            }
+            catch (Exception ex)
+            {
+                XMLHelper.Log(ex?.Message);
+            }
+        }
 
         public string Request { get => _request;set => _request=value; }
         public string Response { get => _response; set => _response=value; }

@@ -1,9 +1,10 @@
+using System;
 using System.Collections.Generic;
 
 namespace QUANENO
 {
     /// <summary>
-    /// Process does nothing, so Request, Response and ResponseDictionary stay null.
+    /// Asks the terminal for its version: the reply's TextResponse carries it.
     /// </summary>
     public class ServerVersionProcessor : IEMVTransactionProcessor
     {
@@ -29,7 +30,20 @@ namespace QUANENO
             set => _responseDictionary = value;
         }
 
+        public bool Sucess { get; private set; }
+        public string ErrorMessage { get; private set; }
+        public string ResponseCode { get; private set; }
+
         public void Process(object dsiEMVX, ConfigurationData configData, TransactionData transData)
-        { }
+        {
+            try
+            {
+                (Sucess, ResponseCode, ErrorMessage) = TerminalCall.Outcome(this, configData, EMVPaymentProcessor.EMVRequest.GetServerVersionRequest(configData, transData));
+            }
+            catch (Exception ex)
+            {
+                XMLHelper.Log(ex?.Message);
+            }
+        }
     }
 }
