@@ -105,7 +105,7 @@ namespace POS.Tests
             Assert.Equal("INV1003", app.Run(() => vm.SelectedCustomer.LastTransaction.InvoiceNumber));
         }
 
-        static CustomersPage OpenCustomers(AppHost app)
+        internal static CustomersPage OpenCustomers(AppHost app)
         {
             Steps.ToHome(app);
             Steps.Tile(app, ResourceKey.CUSTOMERSTXTHOME);
@@ -133,7 +133,7 @@ namespace POS.Tests
 
         static bool Shows(AppHost app, CollectionView list, params string[] names) => app.WaitFor(() => Names(list).SequenceEqual(names));
 
-        static JsonNode Stored(AppHost app, string phone)
+        internal static JsonNode Stored(AppHost app, string phone)
         {
             lock (app.Server.Store)
                 return app.Server.Store.List("Customers").FirstOrDefault(c => (string)c["Phone"] == phone)?.DeepClone();

@@ -161,29 +161,56 @@ namespace POS.Tests
 
         static void AttachCustomerThenCashCustomerJob()
         {
-            using var app = Dashboard();
+            // The customers page's "Create Invoice" opens the sale with the row's customer.
+            using var app = AppHost.Start();
+            var customers = (CustomerViewModel)CustomerTests.OpenCustomers(app).BindingContext;
+            app.Run(() => customers.CreateInvoiceCommand.Execute(customers.Customers.First(c => c.FirstName == "Ann")));
+            Assert.True(app.WaitFor(() => app.CurrentPage is DashboardPage && app.CurrentPage.Descendants().OfType<CartView>().Any()), app.Describe());
+            app.WaitForIdle();
             SaleSteps.AddProduct(app, Coffee);
-            app.Run(() => app.CurrentPage.Find<CartView>().Button("Change Customer").Press());
-            Assert.True(app.WaitFor(() => app.CurrentPage is SelectCustomerModel && ((CustomerViewModel)app.CurrentPage.BindingContext).Customers.Any()));
+            var cart = app.Run(() => app.CurrentPage.Find<CartView>());
+            Assert.True(app.WaitFor(() => cart.Descendants().OfType<Label>().Any(l => l.Text == "Ann Lee")));
+
+            // Tapping the sale's customer shows them; "Change Customer" there opens the list, where a row picks the customer.
+            var info = app.Run(() => app.CurrentPage.Find<CustomerInfoPopUp>());
+            app.Run(() => cart.Tappable(DashboardPageActions.ShowCustomerInfoPopUp).Tap());
+            Assert.True(app.Run(() => info.IsVisible && info.Descendants().OfType<Label>().Any(l => l.Text == "Ann Lee")));
+            app.Run(() => info.Button("Change Customer").Press());
+            Assert.True(app.WaitFor(() => app.CurrentPage is SelectCustomerModel && customers.Customers.Any()));
+            Assert.False(app.Run(() => info.IsVisible));
+            app.Run(() => app.CurrentPage.Find<CollectionView>().SelectedItem = customers.Customers.First(c => c.FirstName == "Ben"));
+            Assert.True(app.WaitFor(() => app.CurrentPage is DashboardPage));
+            Assert.True(app.WaitFor(() => cart.Descendants().OfType<Label>().Any(l => l.Text == "Ben Ortiz")));
+
+            app.Run(() => cart.Button("Cash Customer").Press());
+            Assert.True(app.WaitFor(() => cart.Descendants().OfType<Label>().Any(l => l.Text == "Cash Customer")));
+
+            // The cart's "Add Customer": an empty first name is refused; a saved customer is on the server and on the sale.
+            app.Run(() => cart.Button("Add Customer").Press());
+            var form = app.Run(() => app.CurrentPage.Find<EditAddCustomerPopUp>());
+            Assert.True(app.Run(() => form.IsVisible));
             app.Run(() =>
             {
-                var customers = (CustomerViewModel)app.CurrentPage.BindingContext;
-                customers.SelCustomerCommand.Execute(customers.Customers.First(c => c.FirstName == "Ann"));
+                foreach (var (entry, text) in new[] { ("Last Name", "Diaz"), ("Phone", "(415) 555-0133"), ("Email", "cara@mail.example"), ("Zip Code", "94105"), ("City", "San Francisco"), ("State", "California") })
+                    form.Entry(entry).Type(text);
+                form.Button("Save").Press();
             });
-            Assert.True(app.WaitFor(() => app.CurrentPage is DashboardPage));
-            Assert.True(app.WaitFor(() => app.CurrentPage.Find<CartView>().Descendants().OfType<Label>().Any(l => l.Text == "Ann Lee")));
+            app.WaitForIdle();
+            Assert.True(app.Run(() => form.IsVisible));
+            Assert.Null(CustomerTests.Stored(app, "4155550133"));
+            app.Run(() => form.Entry("First Name").Type("Cara"));
+            app.Run(() => form.Button("Save").Press());
+            Assert.True(app.WaitFor(() => !form.IsVisible && CustomerTests.Stored(app, "4155550133") != null));
+            Assert.True(app.WaitFor(() => cart.Descendants().OfType<Label>().Any(l => l.Text == "Cara Diaz")));
 
-            app.Run(() => app.CurrentPage.Find<CartView>().Find<Button>(b => Equals(b.CommandParameter, CartActions.Charge)).Press());
+            // Checkout posts the invoice with the sale's customer.
+            app.Run(() => cart.Find<Button>(b => Equals(b.CommandParameter, CartActions.Charge)).Press());
             Assert.True(app.WaitFor(() => app.CurrentPage is CheckOutModel));
-            Assert.Equal("C1", app.Run(() => SaleSteps.Cart(app).CurrentInvoice.CustomerId));
-            app.Run(() => app.CurrentPage.Button("Cancel").Press());
-            Assert.True(app.WaitFor(() => app.CurrentPage is DashboardPage));
-
-            app.Run(() => app.CurrentPage.Find<CartView>().Button("Cash Customer").Press());
-            Assert.True(app.WaitFor(() => app.CurrentPage.Find<CartView>().Descendants().OfType<Label>().Any(l => l.Text == "Cash Customer")));
-            app.Run(() => app.CurrentPage.Find<CartView>().Find<Button>(b => Equals(b.CommandParameter, CartActions.Charge)).Press());
-            Assert.True(app.WaitFor(() => app.CurrentPage is CheckOutModel));
-            Assert.Equal("00000", app.Run(() => SaleSteps.Cart(app).CurrentInvoice.CustomerId));
+            var number = app.Run(() => SaleSteps.Cart(app).CurrentInvoice.InvoiceNumber);
+            SaleSteps.Keys(app, "$10", "Process");
+            Assert.True(app.WaitFor(() => (int?)SaleSteps.Invoice(app, number)?["PostedStatus"] == (int)CommonModel.Enums.PostedStatus.Posted), app.Describe());
+            var invoice = SaleSteps.Invoice(app, number);
+            Assert.Equal(((string)CustomerTests.Stored(app, "4155550133")["CustID"], "Cara Diaz"), ((string)invoice["CustomerId"], (string)invoice["CustomerName"]));
         }
 
         [Fact]

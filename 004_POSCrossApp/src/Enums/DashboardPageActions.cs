@@ -7,6 +7,7 @@ namespace POSCrossApp.Enums
         ShowAddCustomerPopUp,
         ShowSearchPopUp,
         HideSearchPopUp,
-        SignUpCustomer
+        SignUpCustomer,
+        ShowCustomerInfoPopUp
     }
 }

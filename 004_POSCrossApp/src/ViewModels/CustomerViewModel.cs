@@ -120,6 +120,7 @@ namespace POSCrossApp.ViewModels
                     await LoadMoreCustomers();
                     break;
                 case CustomerPageActions.OpenCustomerModal:
+                    MessagingCenter.Send(this, "CloseCustomerInfoPopUp");
                     await _navigationService.NavigateModal(AppPages.SelectCustomerModel);
                     break;
                 case CustomerPageActions.Close:
@@ -130,6 +131,9 @@ namespace POSCrossApp.ViewModels
                     break;
                 case CustomerPageActions.GetZipInfoService:
                     await GetZipInfo();
+                    break;
+                case CustomerPageActions.SelectCustomer:
+                    SelectCustomer(SelectedCustomer);
                     break;
             }
         }
@@ -384,7 +388,7 @@ namespace POSCrossApp.ViewModels
                 if (AddEditCustomerPopUp != null && _dialogService.IsPopUpExist())
                     _dialogService.HidePopup(AddEditCustomerPopUp);
                 var dashboardPopUp = DependencyService.Get<DashboardViewModel>().EditAddCustomerPopUp;
-                if (dashboardPopUp != null && _dialogService.IsPopUpExist())
+                if (dashboardPopUp != null)
                     _dialogService.HidePopup(dashboardPopUp);
                 if (!IsCustomerEdit)
                     Customer = customer;

@@ -263,6 +263,9 @@ public class DashboardViewModel : CrudVMBase
                 break;
             case DashboardPageActions.SignUpCustomer:
                 break;
+            case DashboardPageActions.ShowCustomerInfoPopUp:
+                DependencyService.Get<IDialogService>().ShowPopUp(CustomerInfoPopUp);
+                break;
         }
     }
 

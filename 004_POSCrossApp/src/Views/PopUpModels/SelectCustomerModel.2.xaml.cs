@@ -50,6 +50,7 @@ namespace POSCrossApp.Views.PopUpModels
 			};
 			CustomersList.SetBinding(SelectableItemsView.SelectionChangedCommandProperty, nameof(CustomerViewModel.ActionCommand));
 			CustomersList.SetBinding(ItemsView.ItemsSourceProperty, nameof(CustomerViewModel.Customers));
+			CustomersList.SetBinding(SelectableItemsView.SelectedItemProperty, nameof(CustomerViewModel.SelectedCustomer), BindingMode.OneWayToSource);
 
 			var loadingIndicator = new ActivityIndicator();
 			loadingIndicator.SetBinding(ActivityIndicator.IsRunningProperty, nameof(CustomerViewModel.IsLoading));
