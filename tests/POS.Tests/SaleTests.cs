@@ -184,6 +184,11 @@ namespace POS.Tests
 
             app.Run(() => cart.Button("Cash Customer").Press());
             Assert.True(app.WaitFor(() => cart.Descendants().OfType<Label>().Any(l => l.Text == "Cash Customer")));
+            app.Run(() => cart.Find<Button>(b => Equals(b.CommandParameter, CartActions.Charge)).Press());
+            Assert.True(app.WaitFor(() => app.CurrentPage is CheckOutModel));
+            Assert.Equal("00000", app.Run(() => SaleSteps.Cart(app).CurrentInvoice.CustomerId));
+            app.Run(() => app.CurrentPage.Button("Cancel").Press());
+            Assert.True(app.WaitFor(() => app.CurrentPage is DashboardPage));
 
             // The cart's "Add Customer": an empty first name is refused; a saved customer is on the server and on the sale.
             app.Run(() => cart.Button("Add Customer").Press());
