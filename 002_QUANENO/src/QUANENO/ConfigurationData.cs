@@ -41,11 +41,14 @@ namespace QUANENO
         public void SetEndPoint()
             {
 
-            // Only the non-SSL case assigns the endpoint; otherwise CompleteHTTPEndPoint keeps its
-            // earlier value.
+            // Uses https when USE_SSL is set, http otherwise.
             if (USE_SSL == false)
             {
                 CompleteHTTPEndPoint = "http://" + IpAddress + ":" + IpPort + "/ProcessEMVTransaction/";
+            }
+            else
+            {
+                CompleteHTTPEndPoint = "https://" + IpAddress + ":" + IpPort + "/ProcessEMVTransaction/";
             }
         }
     }
