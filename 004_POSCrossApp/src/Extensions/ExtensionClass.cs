@@ -24,7 +24,7 @@ namespace POSCrossApp.Extensions
             bw.Write('\x1B');
             bw.Write((byte)0x21);
             bw.Write((byte)0x20);    // double width
-            bw.Write(text ?? "");
+            bw.Write((text ?? "").ToCharArray());
             bw.Write('\x0A');          // line feed
         }
         public static void High(this BinaryWriter bw, string text)
@@ -34,14 +34,14 @@ namespace POSCrossApp.Extensions
             // Unlike Enlarged, no line feed follows, and the mode stays on for text written after
             // this.
             bw.Write((byte)8);    // emphasized
-            bw.Write(text ?? "");
+            bw.Write((text ?? "").ToCharArray());
         }
         public static void LargeText(this BinaryWriter bw, string text)
         {
             bw.Write('\x1B');
             bw.Write((byte)0x21);
             bw.Write((byte)(0x10 + 0x20)); // double height + double width
-            bw.Write(text ?? "");
+            bw.Write((text ?? "").ToCharArray());
             bw.Write('\x0A');          // line feed
         }
 
@@ -50,7 +50,7 @@ namespace POSCrossApp.Extensions
             bw.Write('\x1B');
             bw.Write((byte)0x21);
             bw.Write((byte)8);    // emphasized
-            bw.Write(text ?? "");
+            bw.Write((text ?? "").ToCharArray());
         }
 
         /// <summary>
@@ -117,20 +117,20 @@ namespace POSCrossApp.Extensions
             bw.Write('\x1B');
             bw.Write((byte)0x21);
             bw.Write((byte)(0x01)); // select font B
-            bw.Write(text ?? "");
+            bw.Write((text ?? "").ToCharArray());
         }
         public static void LargeFontBold(this BinaryWriter bw, string text, bool line = true)
         {
             bw.Write('\x1B');
             bw.Write((byte)0x21);
             bw.Write((byte)(8)); // emphasized
-            bw.Write(text ?? "");
+            bw.Write((text ?? "").ToCharArray());
         }
         public static void NormalFontBold(this BinaryWriter bw, string text, bool line = true)
         {
             // ESC E toggles emphasis alone and keeps the font and size bits set by ESC !.
             bw.EmphasizeOn();
-            bw.Write(text ?? "");
+            bw.Write((text ?? "").ToCharArray());
             bw.EmphasizeOff();
         }
 
@@ -187,11 +187,11 @@ namespace POSCrossApp.Extensions
         }
         public static void PrintArea(this BinaryWriter bw)
         {
-            byte[] command = new byte[3];
+            byte[] command = new byte[4];
             command[0] = 29;
             command[1] = 87;
-            command[1] = 0;
-            command[1] = 0;
+            command[2] = 0;
+            command[3] = 0;
             bw.Write(command);
         }
         public static void EmphasizeOff(this BinaryWriter bw)
