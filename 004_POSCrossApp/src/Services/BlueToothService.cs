@@ -317,6 +317,7 @@ namespace POSCrossApp.Services
                                     _perifDisposable.Dispose();
                                 }
                             });
+                            await Task.Delay(TimeSpan.FromMilliseconds(50));
                         }
                     }
                     else
