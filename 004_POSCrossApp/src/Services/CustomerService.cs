@@ -55,10 +55,8 @@ namespace POSCrossApp.Services
                     {
                         if (customResponse.Success)
                         {
-                            // Data is read without a null check, so a success body with no Data
-                            // throws here and the call ends as PA0006 with an empty list, even
-                            // though the server reported success.
-                            customers = !string.IsNullOrEmpty(customResponse.Data.ToString()) ? JsonConvert.DeserializeObject<List<CRSCustomer>>(customResponse.Data.ToString()) : new List<CRSCustomer>();
+                            // A success body with no Data yields an empty list with success.
+                            customers = customResponse.Data != null && !string.IsNullOrEmpty(customResponse.Data.ToString()) ? JsonConvert.DeserializeObject<List<CRSCustomer>>(customResponse.Data.ToString()) : new List<CRSCustomer>();
                             return Tuple.Create(customers, new CustomResponse { ErrorCode = "PA0004", ResponseCode = ResponseCode.Success, Message = customResponse.Code });
                         }
                         return Tuple.Create(customers, new CustomResponse { ErrorCode = "PA0007", ResponseCode = ResponseCode.ServerError, Message = customResponse.Code });
@@ -242,7 +240,7 @@ namespace POSCrossApp.Services
                     {
                         if (customResponse.Success)
                         {
-                            // Unlike GetCustomers, a null Data here yields an empty list with
+                            // As in GetCustomers, a null Data here yields an empty list with
                             // success, so "no matches" is not reported as an error.
                             if (customResponse.Data != null)
                             {
