@@ -10,6 +10,7 @@ using POSCrossApp.Models.ResponseModels;
 using POSCrossApp.Utilities;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Net;
 using System.Net.Http;
 using System.Text;
@@ -310,9 +311,9 @@ namespace POSCrossApp.Services
         {
             var request = new CustomRequest {Code = ""};
             
-            // The quantity is formatted with the current culture when the URI is built. Under a
-            // culture that uses a decimal comma, a value such as 1.5 is sent as "1,5".
-            var uri = $"{GlobalVariables.Instance.GetHost(Hosts.InventoryHost)}/DeductQuantity?productId={itemId}&skucode={itemBarCode}&warehouseId={wareHoueId}&quantity={quantity}&invoiceNumber={invoiceNumber}&type={(int) type}";
+            // The quantity is formatted with the invariant culture when the URI is built, so a
+            // value such as 1.5 is always sent as "1.5".
+            var uri = $"{GlobalVariables.Instance.GetHost(Hosts.InventoryHost)}/DeductQuantity?productId={itemId}&skucode={itemBarCode}&warehouseId={wareHoueId}&quantity={quantity.ToString(CultureInfo.InvariantCulture)}&invoiceNumber={invoiceNumber}&type={(int) type}";
 
             // ItemId is filled from id, not from itemId, and the result is returned whatever the
             // outcome, so callers can tell which line item a failure belongs to.
@@ -388,7 +389,7 @@ namespace POSCrossApp.Services
             var request = new CustomRequest {Code = ""};
             // Same query layout as MinusQuantity but against AddedQuantity, and it is sent the
             // same way with CancellationToken.None.
-            var uri = $"{GlobalVariables.Instance.GetHost(Hosts.InventoryHost)}/AddedQuantity?productId={itemId}&skucode={itemBarCode}&warehouseId={wareHoueId}&quantity={quantity}&invoiceNumber={invoiceNumber}&type={(int) type}";
+            var uri = $"{GlobalVariables.Instance.GetHost(Hosts.InventoryHost)}/AddedQuantity?productId={itemId}&skucode={itemBarCode}&warehouseId={wareHoueId}&quantity={quantity.ToString(CultureInfo.InvariantCulture)}&invoiceNumber={invoiceNumber}&type={(int) type}";
 
             var res = new QuantityRes();
             res.ItemId = id;
