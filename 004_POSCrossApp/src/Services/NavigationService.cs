@@ -52,8 +52,10 @@ namespace POSCrossApp.Services
         public async Task<T> NavigateToActionSheetPopUpModal<T>(string[] items)
         {
             var taskCompletionSource = new TaskCompletionSource<T>();
-            // With an empty array nothing is shown and the task is never completed, so the
-            // returned task never finishes.
+            // With an empty array nothing is shown and the task completes at once with -1, the
+            // result of a pop-up closed without a pick.
+            if (!items.Any())
+                taskCompletionSource.SetResult((T)Convert.ChangeType(-1, typeof(T)));
             if (items.Any())
             {
                 var modal = new ActionSheetPopUpModal(items);
@@ -86,8 +88,9 @@ namespace POSCrossApp.Services
         {
             var taskCompletionSource = new TaskCompletionSource<T>();
 
-            // Same as the action sheet: an empty array leaves the caller awaiting a task that
-            // never completes.
+            // Same as the action sheet: an empty array completes the task at once with -1.
+            if (!items.Any())
+                taskCompletionSource.SetResult((T)Convert.ChangeType(-1, typeof(T)));
             if (items.Any())
             {
                 var modal = new SelectPopUpModal(items);
@@ -153,8 +156,8 @@ namespace POSCrossApp.Services
                 {
                     return Task.CompletedTask;
                 }
-                // The page built here is only used as a null check for a mapped value; a new
-                // MainShellPage is always installed, whatever pages asks for.
+                // The page built here is installed as the new main page when pages has a
+                // mapped value.
                 var newMainPage = GetPage(pages, null);
 
                 if (newMainPage != null)
@@ -165,7 +168,7 @@ namespace POSCrossApp.Services
                         Application.Current.MainPage.Navigation.PopToRootAsync();
                     }
 
-                    Application.Current.MainPage = new MainShellPage();
+                    Application.Current.MainPage = newMainPage;
                 }
             }
             catch (Exception ex)
