@@ -705,7 +705,7 @@ namespace POSCrossApp.Services
                         // Bluetooth printing falls back to system HTML printing when the send
                         // reports failure. Network and USB sends return no status, so they have no
                         // fallback.
-                        if (printerType == PrinterType.Default)
+                        if (printerType == PrinterType.Bluetooth)
                         {
                             var success = await DependencyService.Get<IBlueToothService>().ConnectAndPrintAsync(bytes, true);
                             if (!success)
@@ -795,7 +795,7 @@ namespace POSCrossApp.Services
                         ms.Position = 0;
                         string str = new StreamReader(ms).ReadToEnd();
                         byte[] bytes = Encoding.ASCII.GetBytes(str).ToArray();
-                        if (printerType == PrinterType.Default)
+                        if (printerType == PrinterType.Default || printerType == PrinterType.Bluetooth)
                         {
                             await DependencyService.Get<IBlueToothService>().ConnectAndPrintAsync(bytes, true);
                         }
@@ -871,7 +871,7 @@ namespace POSCrossApp.Services
                         ms.Position = 0;
                         string str = new StreamReader(ms).ReadToEnd();
                         byte[] bytes = Encoding.ASCII.GetBytes(str).ToArray();
-                        if (printerType == PrinterType.Default)
+                        if (printerType == PrinterType.Default || printerType == PrinterType.Bluetooth)
                         {
                             await DependencyService.Get<IBlueToothService>().ConnectAndPrintAsync(bytes, true);
                         }
@@ -934,7 +934,7 @@ namespace POSCrossApp.Services
                         ms.Position = 0;
                         string str = new StreamReader(ms).ReadToEnd();
                         byte[] bytes = Encoding.ASCII.GetBytes(str).ToArray();
-                        if (printerType == PrinterType.Default)
+                        if (printerType == PrinterType.Default || printerType == PrinterType.Bluetooth)
                         {
                             isOpen = await DependencyService.Get<IBlueToothService>().ConnectAndPrintAsync(bytes, true);
                         }
