@@ -174,10 +174,10 @@ namespace POSCrossApp.Services
         public async Task<Tuple<List<ProductItem>, CustomResponse>> GetFilteredProducts(string searchString, string warehouseId, string pageNo, string pageSize, CancellationToken cancellationToken)
 		{
             CustomRequest response = new CustomRequest { Code = "" };
-			// Parameter order in the query has no meaning; the values are inserted as given, with
-			// no encoding step in this method.
+			// Parameter order in the query has no meaning; the values are inserted as given,
+			// except the search text, which is escaped as a query value.
 			var url = GlobalVariables.Instance.GetHost(Hosts.InventoryHost) + "/InventoryItem/GetByFilterValue?warehouseId=" + warehouseId + "&filterValue=" +
-					  searchString+ "&pageNo=" + pageNo + "&pageSize=" + pageSize;
+					  Uri.EscapeDataString(searchString ?? "") + "&pageNo=" + pageNo + "&pageSize=" + pageSize;
 
 			List<ProductItem> listItems = new List<ProductItem>();
 			try
@@ -397,7 +397,7 @@ namespace POSCrossApp.Services
         	CustomRequest response = new CustomRequest{ Code = ""};
             // The URL is built with string.Format; the int arguments are written out with their
             // default formatting.
-            var url = string.Format("{0}/GetStockStatusReport?locationId={1}&minRange={2}&maxRange={3}&pageNo={4}&pageSize=200", GlobalVariables.Instance.GetHost(Hosts.InventoryHost), locationId, minRange, maxRange, pageNo);
+            var url = string.Format("{0}/GetStockStatusReport?locationId={1}&minRange={2}&maxRange={3}&pageNo={4}&pageSize={5}", GlobalVariables.Instance.GetHost(Hosts.InventoryHost), locationId, minRange, maxRange, pageNo, pageSize);
 
             List<StockStatus> listStatus = new List<StockStatus>();
             try
