@@ -124,7 +124,7 @@ namespace POSCrossApp.Services
             {
 
             }
-            return null;
+            return Task.FromResult(default(T));
         }
     }
 }
