@@ -69,6 +69,10 @@ namespace POSCrossApp.Services
             {
                 return new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = request.Code };
             }
+            catch (TaskCanceledException) when (!cancellationToken.IsCancellationRequested)
+            {
+                return new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = request.Code };
+            }
             catch (Exception ex)
             {
             }
