@@ -82,9 +82,9 @@ namespace POSCrossApp.Services
                     return Tuple.Create(data, new CustomResponse { ErrorCode = "PA0005", ResponseCode = ResponseCode.NoInternet, Message = res.Code });
                 }
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
-                // Only TimeoutException maps here; a cancelled token raises a different exception
+                // A TimeoutException or a client timeout maps here; a cancelled token raises a different exception
                 // and falls through to InternalError.
                 return Tuple.Create(data, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = res.Code });
 
@@ -153,7 +153,7 @@ namespace POSCrossApp.Services
                     return Tuple.Create(data, new CustomResponse { ErrorCode = "PA0005", ResponseCode = ResponseCode.NoInternet, Message = res.Code });
                 }
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(data, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = res.Code });
 
@@ -218,7 +218,7 @@ namespace POSCrossApp.Services
                     return Tuple.Create(data, new CustomResponse { ErrorCode = "PA0005", ResponseCode = ResponseCode.NoInternet, Message = res.Code });
                 }
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(data, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = res.Code });
 
@@ -282,7 +282,7 @@ namespace POSCrossApp.Services
                     return Tuple.Create(data, new CustomResponse { ErrorCode = "PA0005", ResponseCode = ResponseCode.NoInternet, Message = res.Code });
                 }
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(data, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = res.Code });
 
