@@ -30,10 +30,11 @@ namespace POSCrossApp.Utilities.Validators
             {
                 _value = value;
 
-                // A new value resets IsValid but leaves the previous Errors list in place. No
-                // PropertyChanged is raised here.
+                // A new value resets IsValid but leaves the previous Errors list in place.
                 if (CleanOnChange)
                     IsValid = true;
+
+                OnPropertyChanged(nameof(IsValid));
             }
         }
 
@@ -66,6 +67,11 @@ namespace POSCrossApp.Utilities.Validators
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged;
 
+        private void OnPropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
         /// <summary>
         /// Executes all validations and return true if all rules required are applied.
         /// </summary>
@@ -84,6 +90,8 @@ namespace POSCrossApp.Utilities.Validators
                 Errors = validator.ToList();
                 IsValid = !Errors.Any();
                 result = IsValid;
+                OnPropertyChanged(nameof(Errors));
+                OnPropertyChanged(nameof(IsValid));
             }
             catch (Exception ex)
             {
