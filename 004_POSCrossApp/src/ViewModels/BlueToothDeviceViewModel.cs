@@ -130,7 +130,7 @@ namespace POSCrossApp.ViewModels
                     {
                         if (!String.IsNullOrEmpty(item.Name))
                         {
-                            Peripherals.Add(item);
+                            Device.BeginInvokeOnMainThread(() => Peripherals.Add(item));
                         }
                     });
                 _connectedDisposable?.Dispose();
@@ -187,10 +187,13 @@ namespace POSCrossApp.ViewModels
                 {
                     // Unnamed results are dropped because printers are matched by Name. Contains
                     // guards against adding the same peripheral twice.
-                    if ((!string.IsNullOrEmpty(scanResult.Name)) && (!Peripherals.Contains(scanResult)))
+                    Device.BeginInvokeOnMainThread(() =>
                     {
-                        Peripherals.Add(scanResult);
-                    }
+                        if ((!string.IsNullOrEmpty(scanResult.Name)) && (!Peripherals.Contains(scanResult)))
+                        {
+                            Peripherals.Add(scanResult);
+                        }
+                    });
                 });
             }
             IsScanning = _centralManager.IsScanning;
