@@ -193,7 +193,7 @@ namespace POSCrossApp.ViewModels
                                 AddValidations(1);
 
                                 //SAVE ISFINGERPRINT FLAG
-                                await DependencyService.Get<ISettingService>().SaveSetting(SettingKey.IsFingerPrint, BusinessSetup.Register.SecurityConfig.EnableLogInByFingerPrint);
+                                await DependencyService.Get<ISettingService>().SaveSetting(SettingKey.IsFingerPrint, location.SecurityConfig.EnableLogInByFingerPrint);
 
                                 // From here on, every step sends this location's LocationId and
                                 // LocationName.
@@ -1192,7 +1192,7 @@ namespace POSCrossApp.ViewModels
                                 };
 
                                 //SAVE ISFINGERPRINT FLAG
-                                await DependencyService.Get<ISettingService>().SaveSetting(SettingKey.IsFingerPrint, BusinessSetup.Location.SecurityConfig.EnableLogInByFingerPrint);
+                                await DependencyService.Get<ISettingService>().SaveSetting(SettingKey.IsFingerPrint, this.AddEditLocation.SecurityConfig.EnableLogInByFingerPrint);
 
                                 //NEXT STEP
                                 SelectedTab = 7;
