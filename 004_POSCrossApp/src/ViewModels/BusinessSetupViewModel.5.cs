@@ -91,6 +91,8 @@ namespace POSCrossApp.ViewModels
                 }
                 catch (Exception e)
                 {
+                    Debug.WriteLine(e.Message);
+                    await DependencyService.Get<IDialogService>().DisplayAlert("Alert", e.Message, "Ok");
 
                 }
                 finally
