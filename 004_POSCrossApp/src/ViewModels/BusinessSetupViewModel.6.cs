@@ -366,6 +366,8 @@ namespace POSCrossApp.ViewModels
                         {
                             // Bindings are refreshed on every path, including a cancelled pick and
                             // an early return.
+                            IsSpinner = false;
+
                             RaiseAllMembers();
 
                             OnPropertyChanged(nameof(TaxEntry));
@@ -571,6 +573,8 @@ namespace POSCrossApp.ViewModels
                         }
                         finally
                         {
+                            IsSpinner = false;
+
                             RaiseAllMembers();
 
                             OnPropertyChanged(nameof(AddEditRegister));
