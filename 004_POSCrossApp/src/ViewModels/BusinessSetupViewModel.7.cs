@@ -46,7 +46,7 @@ namespace POSCrossApp.ViewModels
 			}
 			catch (Exception e)
 			{
-				
+				await DependencyService.Get<IDialogService>().DisplayAlert("Alert", e.Message, "Ok");
 			}
 			finally
 			{
