@@ -117,6 +117,7 @@ namespace POSCrossApp.ViewModels
                                     }
                                     catch (Exception)
                                     {
+                                        DependencyService.Get<IToastService>().Show(item.ItemId + " not removed. Please try again!");
                                     }
                                 });
 
@@ -226,7 +227,7 @@ namespace POSCrossApp.ViewModels
             try
             {
                 IsBusy = true;
-                var qty = decimal.One;
+                var qty = default(decimal);
                 var sku = Int64.Parse(p.ToString());
                 var item = CartItems.Where(x => x.Id == sku).FirstOrDefault();
                 if (item != null)
@@ -250,7 +251,7 @@ namespace POSCrossApp.ViewModels
                     if (item.SoldUnit == SellAs.Unit)
                     {
                         // Quantities below one, such as fractional weights, are never incremented.
-                        // In that case qty stays at one, but nothing changes locally.
+                        // In that case qty stays at zero and no stock change is made.
                         if (item.Qty >= decimal.One)
                         {
                             item.Qty += decimal.One;
@@ -270,7 +271,7 @@ namespace POSCrossApp.ViewModels
                     Calculation();
                     var loc = GlobalVariables.Instance.Business.Location.LocationId.ToString();
                     VTIClient.SendDataOnComPort(String.Format("Updated: {2} QTY {1}  {0}  ", item.LinePrice.ToString("C"), item.Qty, item.ItemName));
-                    if (CurrentInvoice.InvoiceType == TransactionType.Sale)
+                    if (CurrentInvoice.InvoiceType == TransactionType.Sale && qty > decimal.Zero)
                     {
                         // Adding a unit takes stock away locally ("minus"), and the matching
                         // server call is MinusQuantity.
@@ -653,17 +654,20 @@ namespace POSCrossApp.ViewModels
                     CurrentInvoice.Discount = response.Item1.Discount;
                     if (response.Item1.Discounts != null)
                     {
+                        CurrentInvoice.Discounts.Clear();
                         response.Item1.Discounts.ForEach(x => CurrentInvoice.Discounts.Add(x));
                     }
                     if (response.Item1.ElectronicTenders != null)
                     {
+                        CurrentInvoice.ElectronicTenders.Clear();
                         response.Item1.ElectronicTenders.ForEach(x => CurrentInvoice.ElectronicTenders.Add(x));
                     }
                     CurrentInvoice.GrandTotal = response.Item1.GrandTotal;
                     if (response.Item1.InvoiceItems != null)
                     {
-                        // Server items are appended to whatever invoice items already exist. The
+                        // Server items replace any invoice items that already exist. The
                         // cart list is reset separately below.
+                        CurrentInvoice.InvoiceItems.Clear();
                         response.Item1.InvoiceItems.ForEach(x => CurrentInvoice.InvoiceItems.Add(x));
                     }
                     CurrentInvoice.InvoiceType = response.Item1.InvoiceType;
@@ -692,10 +696,11 @@ namespace POSCrossApp.ViewModels
                     DependencyService.Get<CartViewModel>().CartItems = new ObservableCollection<CartItem>();
                     if (response.Item1.Tenders != null)
                     {
+                        CurrentInvoice.Tenders.Clear();
                         response.Item1.Tenders.ForEach(x => CurrentInvoice.Tenders.Add(x));
                     }
-                    // Tenders are iterated without the null check used above, so a null Tenders
-                    // list throws and ends in the empty catch.
+                    // Tenders are iterated under the same null check used above.
+                    if (response.Item1.Tenders != null)
                     foreach (var tender in response.Item1.Tenders)
                     {
                         DependencyService.Get<CheckOutViewModel>().SetTender(tender);
@@ -1155,20 +1160,19 @@ namespace POSCrossApp.ViewModels
                     switch (disc.DiscountType)
                     {
                         case DiscountType.InvoiceDollar:
-                            // A dollar invoice discount larger than the net sale amount replaces
-                            // TotalDiscounts with that amount. The grand total then comes to tax
+                            // A dollar invoice discount larger than the net sale amount adds
+                            // that net amount to TotalDiscounts. The grand total then comes to tax
                             // only, and billDiscount stays at zero, so tax is not recomputed.
                             if (disc.Value > totalSaleDiscount)
                             {
-                                TotalDiscounts = totalSaleDiscount;
+                                TotalDiscounts += totalSaleDiscount;
                             }
                             else
                             {
                                 TotalDiscounts += disc.Value;
-                                // billDiscount here is the net sale amount left after the dollar
-                                // discount, not the discount itself. It feeds the proportional tax
-                                // recalculation below.
-                                billDiscount = (SubTotal - totalBillDiscount) - disc.Value;
+                                // billDiscount here is the dollar discount itself. It feeds the
+                                // proportional tax recalculation below.
+                                billDiscount = disc.Value;
                             }
                             InvDiscount = disc.Value.ToString("C");
                             break;
