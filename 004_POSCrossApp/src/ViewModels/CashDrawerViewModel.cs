@@ -118,15 +118,23 @@ namespace POSCrossApp.ViewModels
                 {
                     // Preset notes replace the current amount rather than adding to it.
                     case "10":
+                        isDot = false;
+                        dotCount = 0;
                         valueString = value;
                         break;
                     case "20":
+                        isDot = false;
+                        dotCount = 0;
                         valueString = value;
                         break;
                     case "50":
+                        isDot = false;
+                        dotCount = 0;
                         valueString = value;
                         break;
                     case "100":
+                        isDot = false;
+                        dotCount = 0;
                         valueString = value;
                         break;
                     case "clear":
@@ -285,6 +293,8 @@ namespace POSCrossApp.ViewModels
                                         // must run after each replacement or the next submission
                                         // would pass unchecked.
                                         CashAmount = new ValidatableObject<decimal>();
+                                        isDot = false;
+                                        dotCount = 0;
                                         // AddValidations(0) adds rules to Reason and CashAmount1
                                         // too, even though those objects were not replaced here,
                                         // so their rule lists grow by one on each drop.
