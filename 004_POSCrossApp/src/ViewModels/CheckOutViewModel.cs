@@ -276,9 +276,9 @@ namespace POSCrossApp.ViewModels
 
                                 break;
                         }
-                        // The save runs without being awaited and without cancellation. A card
-                        // approval is persisted even if the user leaves before finalizing, and any
-                        // failure inside it is not observed here.
+                        // The save runs without cancellation and is awaited, so it finishes before
+                        // the invoice can be finalized. A card approval is persisted even if the
+                        // user leaves before finalizing, and any failure inside it is swallowed.
                         var invoiceResult = Task.Factory.StartNew(async () =>
                         {
                             var invoiceInfo = await DependencyService.Get<IInvoiceService>().SaveInvoice(this.Invoice, CancellationToken.None);
@@ -288,6 +288,7 @@ namespace POSCrossApp.ViewModels
                                 DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(true);
                             }
                         });
+                        await invoiceResult.Unwrap();
                     }
                     else
                         await DependencyService.Get<IDialogService>().DisplayAlert("Alert", "Transaction not approved.", "Ok");
@@ -689,19 +690,27 @@ namespace POSCrossApp.ViewModels
                         // A quick-amount key on a card row is capped at the remaining balance. For
                         // example, 7.50 left and "10" pressed enters 7.50. Cash and check take the
                         // full note value so change can be given.
-                        if (this.Invoice.GrandTotal - focusedTendersTotalAmount < 10 && focusedTender.TenderType == 1) { currentPrice = (Invoice.GrandTotal - focusedTendersTotalAmount).ToString(); }
+                        isDot = false;
+                        dotCount = 0;
+                        if (this.Invoice.GrandTotal - focusedTendersTotalAmount < 10 && focusedTender?.TenderType == 1) { currentPrice = (Invoice.GrandTotal - focusedTendersTotalAmount).ToString(); }
                         else { currentPrice = received; }
                         break;
                     case "20":
-                        if (this.Invoice.GrandTotal - focusedTendersTotalAmount < 20 && focusedTender.TenderType == 1) { currentPrice = (Invoice.GrandTotal - focusedTendersTotalAmount).ToString(); }
+                        isDot = false;
+                        dotCount = 0;
+                        if (this.Invoice.GrandTotal - focusedTendersTotalAmount < 20 && focusedTender?.TenderType == 1) { currentPrice = (Invoice.GrandTotal - focusedTendersTotalAmount).ToString(); }
                         else { currentPrice = received; }
                         break;
                     case "50":
-                        if (this.Invoice.GrandTotal - focusedTendersTotalAmount < 50 && focusedTender.TenderType == 1) { currentPrice = (Invoice.GrandTotal - focusedTendersTotalAmount).ToString(); }
+                        isDot = false;
+                        dotCount = 0;
+                        if (this.Invoice.GrandTotal - focusedTendersTotalAmount < 50 && focusedTender?.TenderType == 1) { currentPrice = (Invoice.GrandTotal - focusedTendersTotalAmount).ToString(); }
                         else { currentPrice = received; }
                         break;
                     case "100":
-                        if (this.Invoice.GrandTotal - focusedTendersTotalAmount < 100 && focusedTender.TenderType == 1) { currentPrice = (Invoice.GrandTotal - focusedTendersTotalAmount).ToString(); }
+                        isDot = false;
+                        dotCount = 0;
+                        if (this.Invoice.GrandTotal - focusedTendersTotalAmount < 100 && focusedTender?.TenderType == 1) { currentPrice = (Invoice.GrandTotal - focusedTendersTotalAmount).ToString(); }
                         else { currentPrice = received; }
                         break;
                     case "clear":
@@ -793,8 +802,8 @@ namespace POSCrossApp.ViewModels
 
                 // Second cap for card rows. If the other tenders already exceed the total, the
                 // card row keeps its previous amount. Clear is exempt, so a card row can always be
-                // zeroed. With no focused row this line throws before CashPrice is set.
-                if (focusedTender.TenderType == 1 && !isClear)
+                // zeroed. With no focused row the cap is skipped.
+                if (focusedTender != null && focusedTender.TenderType == 1 && !isClear)
                 {
                     if (result > (this.Invoice.GrandTotal - focusedTendersTotalAmount) && focusedTendersTotalAmount < this.Invoice.GrandTotal) { result = (this.Invoice.GrandTotal - focusedTendersTotalAmount); }
                     else if (focusedTendersTotalAmount > this.Invoice.GrandTotal) { result = focusedTender.Amount; }
@@ -1024,6 +1033,7 @@ namespace POSCrossApp.ViewModels
                     case TenderType.CashReturn:
                         Tenders[0].Amount = item.Amount;
                         break;
+                    case TenderType.DebitCard:
                     case TenderType.CreditCard:
 
                         if (!Tenders[1].IsDone)
@@ -1058,6 +1068,7 @@ namespace POSCrossApp.ViewModels
                         }
 
                         break;
+                    case TenderType.DebitCardReturn:
                     case TenderType.CreditCardReturn:
 
                         if (!Tenders[1].IsDone)
