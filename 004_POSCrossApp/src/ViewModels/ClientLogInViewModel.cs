@@ -167,6 +167,7 @@ namespace POSCrossApp.ViewModels
                                                 using (var write = _realmDb.BeginWrite())
                                                 {
                                                     DependencyService.Get<BusinessSetupViewModel>().BusinessSetup.UniqueIdentificationCode = DependencyService.Get<Interfaces.IGetDeviceIdService>().GetDeviceId();
+                                                    write.Commit();
                                                 }
                                                 Email = "";
                                                 Password = "";
@@ -202,7 +203,11 @@ namespace POSCrossApp.ViewModels
                     await DependencyService.Get<Interfaces.IDialogService>().DisplayAlert(Enums.ResourceKey.INFOALERT, Enums.ResourceKey.ENTEREMAILPASSWORDALERT, Enums.ResourceKey.OKALERT);
                 }
             }
-            catch(Exception e) { }
+            catch(Exception e)
+            {
+                IsGettingUserInfo = false;
+                await DependencyService.Get<Interfaces.IDialogService>().DisplayAlert("Alert", e.Message, "Ok");
+            }
             finally
             {
                 IsSpinner = false;
