@@ -211,17 +211,20 @@ namespace POSCrossApp.ViewModels
                     Device.BeginInvokeOnMainThread(() =>
                     {
                         // The server list fully replaces the local store, including discounts
-                        // added on this device. Clearing and adding are two separate transactions,
-                        // so if the add fails the store is left empty.
-                        using (var trans = _realmDb.BeginWrite())
+                        // added on this device. Clearing and adding share one transaction,
+                        // so if the add fails the store keeps its previous rows.
+                        try
                         {
-                            _realmDb.RemoveAll<Discount>();
-                            trans.Commit();
-                        }
-                        _realmDb.Write(() =>
+                            using (var trans = _realmDb.BeginWrite())
                             {
+                                _realmDb.RemoveAll<Discount>();
                                 _realmDb.Add(discounts.Item1, update: false);
-                            });
+                                trans.Commit();
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                        }
                     });
                 }
                 else if (isError)
@@ -366,11 +369,11 @@ namespace POSCrossApp.ViewModels
                 Discount discount = p as Discount;
                 if (discount != null)
                 {
-                    // p must be an object read from _realmDb, because Realm's Remove rejects
+                    // The stored object is looked up by Id, because Realm's Remove rejects
                     // unmanaged copies. Any exception from it is absorbed by the catch below.
                     using (var trans = _realmDb.BeginWrite())
                     {
-                        _realmDb.Remove(discount);
+                        _realmDb.Remove(_realmDb.All<Discount>().First(x => x.Id == discount.Id));
                         trans.Commit();
                     }
                 }
@@ -581,6 +584,7 @@ namespace POSCrossApp.ViewModels
                             break;
                         // A new add always starts from key 0, "Flat On Specific Item", with the
                         // flat icon. Only users with the AddDiscount right reach the form.
+                        this.IsDiscountEdit = false;
                         this.AddEditDiscount = new DiscountForm()
                         {
                             DiscountTypeKey = 0,
@@ -742,6 +746,7 @@ namespace POSCrossApp.ViewModels
                             // Results are detached copies, not the stored objects.
                             this.Discounts.Add(new Discount()
                             {
+                                ValueString = discount.ValueString,
                                 DiscountTypeString = discount.DiscountTypeString,
                                 DiscountType = discount.DiscountType,
                                 DiscountTypeKey = discount.DiscountTypeKey,
