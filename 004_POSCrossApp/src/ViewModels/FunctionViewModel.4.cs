@@ -739,15 +739,15 @@ namespace POSCrossApp.ViewModels
         }
 
         /// <summary>
-        /// Removes every Discount entry from the line and then recalculates its total; entries of
+        /// Removes every Tax entry from the line and then recalculates its total; entries of
         /// other types stay on the line.
         /// </summary>
         [Time]
         public void RemoveTaxCalculateLinePrice(CartItem q)
         {
-            // Discounts must be removed before CalculateLineTotal, otherwise the removed discounts
+            // Tax entries must be removed before CalculateLineTotal, otherwise the removed tax
             // would still be counted in the total.
-            q.DiscountTax.RemoveAll(x => x.DiscountTaxType == DiscountTaxType.Discount);
+            q.DiscountTax.RemoveAll(x => x.DiscountTaxType == DiscountTaxType.Tax);
             DependencyService.Get<CartViewModel>().CalculateLineTotal(q);
         }
 
