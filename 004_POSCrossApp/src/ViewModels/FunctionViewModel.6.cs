@@ -275,7 +275,7 @@ namespace POSCrossApp.ViewModels
                             var discountadd = new CommonModel.Entities.SaleProcessing.Discount
                             {
                                 Id = discount.Id,
-                                DiscountAmount = (double)discount.DiscountAmount,
+                                DiscountAmount = Convert.ToDouble(discount.DiscountAmount),
                                 DiscountType = discount.DiscountType,
                                 InvoiceRefNumber = inv.InvoiceNumber,
                                 InvoiceType = "CRSInvoiceNumber",
@@ -289,7 +289,7 @@ namespace POSCrossApp.ViewModels
                                 PartitionKey = inv.PartitionKey,
                                 SKU = "",
                                 TotalAmount = inv.TotalAmount,
-                                Total = functionButton.Parameter,
+                                Total = decimal.Parse(functionButton.Parameter),
                                 SubTotal = inv.SubTotal,
                                 StoreNumber = inv.StoreNumber,
                                 StoreName = inv.StoreName,
@@ -360,7 +360,7 @@ namespace POSCrossApp.ViewModels
                             var discountadd = new CommonModel.Entities.SaleProcessing.Discount
                             {
                                 Id = discountPercent.Id,
-                                DiscountAmount = (double)discountPercent.DiscountAmount,
+                                DiscountAmount = Convert.ToDouble(discountPercent.DiscountAmount),
                                 DiscountType = discountPercent.DiscountType,
                                 InvoiceRefNumber = inv.InvoiceNumber,
                                 InvoiceType = "CRSInvoiceNumber",
@@ -580,6 +580,7 @@ namespace POSCrossApp.ViewModels
                             var tnd = new CommonModel.Entities.SaleProcessing.Tender()
                             {
                                 CreditCardTender = response,
+                                Amount = (decimal)response.Amount,
                                 AuthorizationCode = response.RetrivalReferenceNumber,
                                 AccountType = response.AccountType,
                                 AccountNumber = response.AccountNumber,
@@ -1421,8 +1422,7 @@ namespace POSCrossApp.ViewModels
 
                             _realmDb.Write(async () =>
                             {
-                                // The quantity is reduced again inside the write, before the save.
-                                invItem.Qty -= functionButton.Counter;
+                                // The line is dropped inside the write once its quantity reached zero, before the save.
                                 if (invItem.Qty <= 0)
                                 {
                                     cvm.CurrentInvoice.Items.Remove(invItem);
