@@ -440,6 +440,12 @@ namespace POSCrossApp.ViewModels
                             _realmDb.RemoveAll<TodayMoney>();
                             trans.Commit();
                         }
+
+                        TodayMoney = new TodayMoney()
+                        {
+                            Money = 0,
+                            LastUpdateDate = DateTime.Now
+                        };
                     }
                     else
                     {
