@@ -47,7 +47,7 @@ namespace POSCrossApp.ViewModels
                     resLang = _realmDb.All<AppLangResource>().ToList();
                     if (!resLang.Any())
                     {
-                        PerformAction(LanguagePageActions.GetDataFromFile);
+                        await GetDataFromFile(false);
                         resLang = _realmDb.All<AppLangResource>().ToList();
                     }
                     // If reading throws, Resources keeps its earlier value, and that value is
@@ -69,7 +69,8 @@ namespace POSCrossApp.ViewModels
             }
             catch (Exception e)
             {
-                //ignored
+                if (isSpinner) IsSpinnerLoading = false;
+                OnLoadingCompleted(false);
             }
         }
 
@@ -123,7 +124,7 @@ namespace POSCrossApp.ViewModels
             }
         }
 
-        async void GetDataFromFile(bool isSpinner = true, bool isError = true)
+        async Task GetDataFromFile(bool isSpinner = true, bool isError = true)
         {
             try
             {
