@@ -361,7 +361,7 @@ namespace POSCrossApp.ViewModels
             }
             catch (System.Exception)
             {
-
+                await DependencyService.Get<IDialogService>().DisplayAlert("Alert", "Unable to log in. Please try again.", "Ok");
             }
             finally
             {
