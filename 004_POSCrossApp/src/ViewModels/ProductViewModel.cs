@@ -896,7 +896,7 @@ namespace POSCrossApp.ViewModels
             {
 
                 IsLoading = true;
-                // The index moves forward before the request.
+                // The index moves forward before the request and moves back if the request fails.
                 currentIndex += 1;
                 Tuple<List<ProductItem>, CustomResponse> res;
                 switch (CurrentList)
@@ -924,6 +924,12 @@ namespace POSCrossApp.ViewModels
                 if (res.Item2.ResponseCode == ResponseCode.UnAuthorized)
                 {
                     DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(true);
+                    return;
+                }
+                if (res.Item2.ResponseCode != ResponseCode.Success)
+                {
+                    currentIndex -= 1;
+                    await DependencyService.Get<IErrorReportingService>().GetError(res.Item2);
                     return;
                 }
                 if (res.Item2.ResponseCode == ResponseCode.Success)
@@ -958,6 +964,7 @@ namespace POSCrossApp.ViewModels
             }
             catch (Exception ex)
             {
+                currentIndex -= 1;
             }
             finally
             {
@@ -973,6 +980,7 @@ namespace POSCrossApp.ViewModels
         {
             // Searches started while another search or an add is running are ignored.
             if (IsBusy) { return; }
+            bool addingToCart = false;
 
             try
             {
@@ -1164,6 +1172,7 @@ namespace POSCrossApp.ViewModels
                                         // AddToCart is not awaited. With fromBarcode it works from
                                         // SelectedItem, not from the argument.
                                         AddToCart(res.Item1.FirstOrDefault(), fromBarcode: true);
+                                        addingToCart = true;
                                     }
                                     PerformAction(ProductActions.ShowFunctionButtons);
                                     SearchString = "";
@@ -1238,6 +1247,7 @@ namespace POSCrossApp.ViewModels
                                 if (isAddToCart)
                                 {
                                     AddToCart(res.Item1, fromBarcode: true);
+                                    addingToCart = true;
                                 }
                                 SearchString = "";
                                 return;
@@ -1264,12 +1274,15 @@ namespace POSCrossApp.ViewModels
             finally
             {
                 // Clears both spinners, republishes the search text and bound members, then
-                // releases IsBusy on every exit path.
+                // releases IsBusy unless a started AddToCart now holds it.
                 IsSpinnerLoading = false;
                 DependencyService.Get<DashboardViewModel>().IsSpinnerLoading = false;
                 OnPropertyChanged(nameof(SearchString));
                 RaiseAllMembers();
-                IsBusy = false;
+                if (!addingToCart)
+                {
+                    IsBusy = false;
+                }
             }
 
         }
