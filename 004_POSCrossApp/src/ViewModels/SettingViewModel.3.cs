@@ -45,6 +45,7 @@ namespace POSCrossApp.ViewModels
         {
             if (isSpinner)
                 IsSpinnerLoading = true;
+            var loadSucceeded = true;
             try
             {
                 var configs = _realmDb.All<POSCrossApp.Models.RealmModels.CCProcessConfig>().ToList();
@@ -383,7 +384,8 @@ namespace POSCrossApp.ViewModels
             }
             catch (Exception exc)
             {
-
+                loadSucceeded = false;
+                System.Diagnostics.Debug.WriteLine(exc);
             }
             finally
             {
@@ -421,7 +423,7 @@ namespace POSCrossApp.ViewModels
                 GetRegisters(false);
                 if (isSpinner)
                     IsSpinnerLoading = false;
-                OnLoadingCompleted(true);
+                OnLoadingCompleted(loadSucceeded);
                 // Discovery starts at the end of every load, including a failed one, because this
                 // runs in finally.
                 Discover(true);
