@@ -238,6 +238,12 @@ namespace POSCrossApp.ViewModels
                             // until something else fills it.
                             BusinessInfo.Register = new Models.RealmModels.Register
                             {
+                                VTISetting = new Models.RealmModels.VTISetting
+                                {
+                                    Id = AddEditRegister.VTISetting.Id,
+                                    IpAddress = AddEditRegister.VTISetting.IpAddress,
+                                    Port = AddEditRegister.VTISetting.Port
+                                },
                                 AddedBy = GlobalVariables.Instance.User.Username,
                                 ApiKey = AddEditRegister.ApiKey,
                                 ApiSignature = AddEditRegister.ApiSignature,
@@ -269,6 +275,12 @@ namespace POSCrossApp.ViewModels
                         {
                             Registers.Add(new Models.RealmModels.Register
                             {
+                                VTISetting = new Models.RealmModels.VTISetting
+                                {
+                                    Id = AddEditRegister.VTISetting.Id,
+                                    IpAddress = AddEditRegister.VTISetting.IpAddress,
+                                    Port = AddEditRegister.VTISetting.Port
+                                },
                                 AddedBy = GlobalVariables.Instance.User.Username,
                                 ApiKey = AddEditRegister.ApiKey,
                                 ApiSignature = AddEditRegister.ApiSignature,
