@@ -91,8 +91,10 @@ namespace POSCrossApp.ViewModels
 					await DependencyService.Get<IErrorReportingService>().GetError(response);
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				if (!(ex is OperationCanceledException))
+					await _dialogService.DisplayAlert("Alert", ex.Message, "Ok");
 			}
 			finally
 			{
@@ -155,8 +157,10 @@ namespace POSCrossApp.ViewModels
 					await DependencyService.Get<IErrorReportingService>().GetError(response);
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				if (!(ex is OperationCanceledException))
+					await _dialogService.DisplayAlert("Alert", ex.Message, "Ok");
 			}
 			finally
 			{
@@ -216,8 +220,10 @@ namespace POSCrossApp.ViewModels
 					await DependencyService.Get<IErrorReportingService>().GetError(response);
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				if (!(ex is OperationCanceledException))
+					await _dialogService.DisplayAlert("Alert", ex.Message, "Ok");
 			}
 			finally
 			{
@@ -283,8 +289,10 @@ namespace POSCrossApp.ViewModels
 						await DependencyService.Get<IErrorReportingService>().GetError(response);
 					}
 				}
-				catch (Exception)
+				catch (Exception ex)
 				{
+					if (!(ex is OperationCanceledException))
+						await _dialogService.DisplayAlert("Alert", ex.Message, "Ok");
 				}
 				finally
 				{
