@@ -147,8 +147,8 @@ namespace POSCrossApp.ViewModels
                     if (!string.IsNullOrWhiteSpace(GlobalVariables.Instance.Business.Register.CCProcessConfig.SecureDevice))
                     {
                         // FirstOrDefault gives null when no device matches the configured name,
-                        // and reading SignatureCapture on it throws out of this method.
-                        if (EVMHelper.ElectronicSecureDevices.Where(x => x.Name == GlobalVariables.Instance.Business.Register.CCProcessConfig.SecureDevice).FirstOrDefault().SignatureCapture)
+                        // and such a device is treated as not supporting capture.
+                        if (EVMHelper.ElectronicSecureDevices.Where(x => x.Name == GlobalVariables.Instance.Business.Register.CCProcessConfig.SecureDevice).FirstOrDefault()?.SignatureCapture == true)
                         {
                             var SignatureTuple = await GetSignature(tender);
                             // An empty result (failure, limit reached or a rejected review) leaves
@@ -229,6 +229,7 @@ namespace POSCrossApp.ViewModels
                     // by single spaces. For example "1,2:3,4" yields the points (1,2) and (3,4).
                     Signature = Signature.Replace(":", " ");
                     Signature = Signature.Replace(" #,# ", " ");
+                    Points.Clear();
                     foreach (var point in Signature.Split(' '))
                     {
                         // Tokens without a comma are skipped; a token with a comma must have
@@ -236,27 +237,25 @@ namespace POSCrossApp.ViewModels
                         if (point.Contains(','))
                         {
                             var xAndyPoint = point.Split(',');
-                            // Points keeps growing across retries, because nothing here clears it
-                            // before adding.
+                            // Points is cleared before parsing, so only this signature is drawn.
                             Points.Add(new Point(Convert.ToDouble(xAndyPoint[0]), Convert.ToDouble(xAndyPoint[1])));
                         }
 
                     }
                     var returnCode = await DependencyService.Get<INavigationService>().NavigateToSignaturePopUpModal<int>();
-                    // A return code of -1 asks for another signature. The recursive call's result
-                    // is discarded, so the values that follow come from the popup's registered
-                    // view model, not from the retry.
+                    // A return code of -1 asks for another signature, and the retry's values
+                    // become the result.
                     if (returnCode == -1)
                     {
                         proceedSignature = false;
                         Signature = string.Empty;
                         SignMaximumX = string.Empty;
                         SignMaximumY = string.Empty;
-                        await GetSignature(tender);
+                        (Signature, SignMaximumX, SignMaximumY) = await GetSignature(tender);
                     }
-                    // Bytes stored on the registered popup view model replace the terminal string
-                    // with their Base64 form.
-                    if (DependencyService.Get<SignaturePopUpViewModel>().Signature != null)
+                    // Otherwise, bytes stored on the registered popup view model replace the
+                    // terminal string with their Base64 form.
+                    else if (DependencyService.Get<SignaturePopUpViewModel>().Signature != null)
                     {
                         Signature = Convert.ToBase64String(DependencyService.Get<SignaturePopUpViewModel>().Signature);
 
