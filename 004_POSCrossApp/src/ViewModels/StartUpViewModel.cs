@@ -174,8 +174,8 @@ namespace POSCrossApp.ViewModels
                         DependencyService.Get<IPrintingService>().InitPrinters();
                     }
 
-                    // Navigation is inside the inner try, so an exception thrown earlier in this
-                    // block skips it and the app stays on the start-up screen.
+                    // Navigation is inside the inner try; an exception thrown earlier in this
+                    // block skips it here and the catch below navigates instead.
                     if (GlobalVariables.Instance.IsLoggedIn)
                         await _navigationService.NavigateShell(AppPages.HomePage);
                     else
@@ -183,7 +183,17 @@ namespace POSCrossApp.ViewModels
                 }
                 catch (Exception ex)
                 {
+                    try
+                    {
+                        if (GlobalVariables.Instance.IsLoggedIn)
+                            await _navigationService.NavigateShell(AppPages.HomePage);
+                        else
+                            await _navigationService.NavigateShell(AppPages.LogInPage);
+                    }
+                    catch (Exception)
+                    {
 
+                    }
                 }
                 // Outside the inner try so the spinner is always hidden, even when the loading or
                 // navigation steps throw.
