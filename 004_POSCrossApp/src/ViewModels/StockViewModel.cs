@@ -61,6 +61,8 @@ namespace POSCrossApp.ViewModels
         private int batchSize = 20;
 
         private bool _isEndedPagination = false;
+
+        private StatusRange _currentRange;
         public int MinRange
         {
             get => _minRange;
@@ -228,7 +230,7 @@ namespace POSCrossApp.ViewModels
         {
               // Once an empty page has arrived, no further requests are made until the flag is
               // reset.
-              if (IsEndedPagination)
+              if (IsEndedPagination || IsLoading || IsBusy)
             {
                 return;
             }
@@ -237,8 +239,8 @@ namespace POSCrossApp.ViewModels
             {
 
                 IsLoading = true;
-                // The index is advanced before the request and is not rolled back on failure or an
-                // unauthorized response, so a failed page is skipped on the next attempt.
+                // The index is advanced before the request and is rolled back when the request fails
+                // or throws; a page refused by an unauthorized response signs the user out.
                 currentIndex++;
                 Tuple<List<StockStatus>, CustomResponse>
                  response;
@@ -252,10 +254,8 @@ namespace POSCrossApp.ViewModels
                         response = await DependencyService.Get<IProductService>().GetStockStatusReport( POSCrossApp.Utilities.GlobalVariables.Instance.Business.Location.LocationId.ToString(), 0, 0, currentIndex, batchSize, _cancellationTokenSource.Token);
                         break;
                     case StockList.Range:
-                        // Range paging uses MinRange and MaxRange, not the StatusRange passed to
-                        // GetStocks for the first page, so later pages follow these properties
-                        // (defaults -500 and 500).
-                        response = await DependencyService.Get<IProductService>().GetStockStatusReport( POSCrossApp.Utilities.GlobalVariables.Instance.Business.Location.LocationId.ToString(), MinRange, MaxRange, currentIndex, batchSize, _cancellationTokenSource.Token);
+                        // Range paging repeats the StatusRange passed to GetStocks for the first page.
+                        response = await DependencyService.Get<IProductService>().GetStockStatusReport( POSCrossApp.Utilities.GlobalVariables.Instance.Business.Location.LocationId.ToString(), _currentRange.Min, _currentRange.Max, currentIndex, batchSize, _cancellationTokenSource.Token);
                         break;
                     case StockList.All:
                     default:
@@ -280,11 +280,17 @@ namespace POSCrossApp.ViewModels
                         }
                         Stocks.AddRange(response.Item1);
                     }
+                    else
+                    {
+                        currentIndex--;
+                        await DependencyService.Get<IErrorReportingService>().GetError(response.Item2);
+                    }
                 }
 
             }
             catch (Exception)
             {
+                currentIndex--;
             }
             finally
             {
@@ -296,7 +302,7 @@ namespace POSCrossApp.ViewModels
         public async Task GetStocks(int type, StatusRange range = null, bool isError = true)
         {
             // Re-entrant calls are dropped rather than queued, so a second tap while a request is
-            // running does nothing. LoadMoreStocks does not check or set IsBusy.
+            // running does nothing. LoadMoreStocks checks IsBusy but does not set it.
             if (IsBusy)
             {
                 return;
@@ -305,6 +311,7 @@ namespace POSCrossApp.ViewModels
             // A new filter always restarts at page index 0; LoadMoreStocks increments from here,
             // so the first "load more" request asks for index 1.
             currentIndex = 0;          
+            IsEndedPagination = false;
             IsBusy = true;
             try
             {
@@ -326,6 +333,7 @@ namespace POSCrossApp.ViewModels
                         break;
                     case 3:
                         CurrentStockList = StockList.Range;
+                        _currentRange = range;
                         // range must be non-null for type 3; a null range throws here, and the
                         // empty catch below swallows it, leaving Stocks unchanged.
                         response = await DependencyService.Get<IProductService>().GetStockStatusReport( POSCrossApp.Utilities.GlobalVariables.Instance.Business.Location.LocationId.ToString(), range.Min, range.Max, currentIndex, batchSize, _cancellationTokenSource.Token);
