@@ -278,6 +278,10 @@ namespace POSCrossApp.Views
 
                             var currentView = args.Current.Location.ToString().Remove(0, 9);
 
+                            // Navigation inside the same flyout item keeps the page that is shown.
+                            if (currentView.Split('/')[0] == previousView.Split('/')[0])
+                                return;
+
                             // Finds the first section whose route contains the page name and takes
                             // its first ShellContent. If nothing matches, FirstOrDefault returns
                             // null, and the exception thrown here goes to the catch below, so no
