@@ -25,12 +25,17 @@ namespace POSCrossApp.Views.PopUpModels
         {
             Byte[] bytes = null;
             var value = await signature.CaptureImageAsync();
+            using (var memory = new MemoryStream())
+            {
+                value.CopyTo(memory);
+                bytes = memory.ToArray();
+            }
             string path = DependencyService.Get<IExternalStorage>().GetPath().Result + "img.png";
             // FileMode.Create overwrites img.png, so each accepted signature replaces the previous
             // one.
             using (System.IO.Stream stream = System.IO.File.Open(path, FileMode.Create))
             {
-                value.CopyTo(stream);
+                stream.Write(bytes, 0, bytes.Length);
                 stream.Close();
                 stream.Dispose();
             }
