@@ -33,7 +33,7 @@ namespace POSCrossApp.Views.PopUps
 
         private void TimerOnElapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
-            HidePopUp();
+            Device.BeginInvokeOnMainThread(HidePopUp);
         }
 
         public SpinnerPopUp(string message) : this()
