@@ -54,8 +54,8 @@ namespace POSCrossApp.Droid.Renderers
                     // Any failure, including a null manager from the cast, is caught and ignored,
                     // so a keyboard request never throws into shared code.
                     InputMethodManager imm = Control.Context.GetSystemService(Android.Content.Context.InputMethodService) as InputMethodManager;
-                    imm.ShowSoftInput(Control, Android.Views.InputMethods.ShowFlags.Forced);
-                    imm.ToggleSoftInput(Android.Views.InputMethods.ShowFlags.Forced, Android.Views.InputMethods.HideSoftInputFlags.NotAlways);
+                    if (!imm.ShowSoftInput(Control, Android.Views.InputMethods.ShowFlags.Forced))
+                        imm.ToggleSoftInput(Android.Views.InputMethods.ShowFlags.Forced, Android.Views.InputMethods.HideSoftInputFlags.NotAlways);
 
                 }
                 catch (System.Exception)
