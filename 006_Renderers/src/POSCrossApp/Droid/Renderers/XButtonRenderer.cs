@@ -46,9 +46,9 @@ namespace POSCrossApp.Droid.Renderers
                     // button.
                     if (Android.OS.Build.VERSION.SdkInt > Android.OS.BuildVersionCodes.O)
                     {
-                        // Replaces the control the base renderer created with the auto-fitting
-                        // button.
-                        SetNativeControl(new AutoFitButton(Context));
+                        // Applies uniform text auto-sizing to the control the base renderer
+                        // created.
+                        Control.SetAutoSizeTextTypeWithDefaults(Android.Widget.AutoSizeTextType.Uniform);
                     }
                 }
 
