@@ -152,7 +152,7 @@ namespace POSCrossApp.Models.RealmModels
             }
 
             [global::Realms.PreserveAttribute]
-            public bool TryGetPrimaryKeyValue(RealmObject instance, out object value)
+            public bool TryGetPrimaryKeyValue(RealmObjectBase instance, out object value)
             {
                 // No primary key: Id and UniqueIdentificationCode are ordinary columns, and the
                 // database keeps neither unique.

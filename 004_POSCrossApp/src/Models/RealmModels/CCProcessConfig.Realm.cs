@@ -211,7 +211,7 @@ namespace POSCrossApp.Models.RealmModels
             }
 
             [global::Realms.PreserveAttribute]
-            public bool TryGetPrimaryKeyValue(RealmObject instance, out object value)
+            public bool TryGetPrimaryKeyValue(RealmObjectBase instance, out object value)
             {
                 // Returns false because no primary key is declared for this type.
                 value = null;

@@ -476,7 +476,7 @@ namespace POSCrossApp.Models.RealmModels
             /// stored as an ordinary column, so Realm cannot use it to match an existing record.
             /// </summary>
             [Preserve]
-            public bool TryGetPrimaryKeyValue(RealmObject instance, out object value)
+            public bool TryGetPrimaryKeyValue(RealmObjectBase instance, out object value)
             {
                 // The out value is set to null so it always has a value when false is returned.
                 value = null;

@@ -100,7 +100,7 @@ namespace POSCrossApp.Models.RealmModels
             }
 
             [global::Realms.PreserveAttribute]
-            public bool TryGetPrimaryKeyValue(RealmObject instance, out object value)
+            public bool TryGetPrimaryKeyValue(RealmObjectBase instance, out object value)
             {
                 // Returns false because this type declares no primary key.
                 value = null;
