@@ -210,6 +210,11 @@ namespace POSCrossApp.ViewModels
                     }
                     Customers.AddRange(result.Item1);
                 }
+                else
+                {
+                    currentIndex -= 1;
+                    await DependencyService.Get<IErrorReportingService>().GetError(result.Item2);
+                }
             }
             catch (Exception ex)
             {

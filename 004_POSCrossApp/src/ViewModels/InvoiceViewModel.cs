@@ -793,8 +793,8 @@ namespace POSCrossApp.ViewModels
         }
         /// <summary>
         /// Does nothing once the end has been reached or while showing an invoice-id search. The
-        /// index is raised before the request and is not lowered if the request fails, so the next
-        /// call asks for the following page. An empty successful page marks the end. Results are
+        /// index is raised before the request and is lowered again if the request fails, so the next
+        /// call asks for the same page. An empty successful page marks the end. Results are
         /// appended, not replaced.
         /// </summary>
         private async Task LoadMoreInvoices()
@@ -842,6 +842,11 @@ namespace POSCrossApp.ViewModels
                         return;
                     }
                     Invoices.AddRange(result.Item1);
+                }
+                else
+                {
+                    currentIndex -= 1;
+                    await DependencyService.Get<IErrorReportingService>().GetError(result.Item2);
                 }
             }
             catch (Exception E)
@@ -904,6 +909,11 @@ namespace POSCrossApp.ViewModels
                         return;
                     }
                     DraftInvoices.AddRange(result.Item1);
+                }
+                else
+                {
+                    currentIndex1 -= 1;
+                    await DependencyService.Get<IErrorReportingService>().GetError(result.Item2);
                 }
             }
             catch (Exception E)
