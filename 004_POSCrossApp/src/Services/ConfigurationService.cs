@@ -164,7 +164,7 @@ namespace POSCrossApp.Services
                             {
                                 // Data is read back as text and deserialized a second time,
                                 // because the envelope holds it untyped.
-                                zipInfo = !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<ZipInfo>(response.Data.ToString()) : new ZipInfo();
+                                zipInfo = response.Data != null && !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<ZipInfo>(response.Data.ToString()) : new ZipInfo();
 
                                 return Tuple.Create(zipInfo, new CustomResponse { ErrorCode = "PA0004", ResponseCode = ResponseCode.Success, Message = response.Code });      
                             }
@@ -182,7 +182,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException ex)
+            catch (Exception ex) when (ex is TimeoutException || (ex is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(zipInfo, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = response.Code });
             }
@@ -237,7 +237,7 @@ namespace POSCrossApp.Services
                             {
                                 // A Data value whose text is empty yields an empty list that is
                                 // still reported as success (PA0004).
-                                functionButtons = !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<List<FunctionCategory>>(response.Data.ToString()) : new List<FunctionCategory>();
+                                functionButtons = response.Data != null && !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<List<FunctionCategory>>(response.Data.ToString()) : new List<FunctionCategory>();
 
                                 return Tuple.Create(functionButtons, new CustomResponse { ErrorCode = "PA0004", ResponseCode = ResponseCode.Success, Message = response.Code });
                             }
@@ -255,7 +255,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException ex)
+            catch (Exception ex) when (ex is TimeoutException || (ex is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(functionButtons, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = response.Code });
             }
@@ -314,7 +314,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException ex)
+            catch (Exception ex) when (ex is TimeoutException || (ex is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = response.Code };
             }
@@ -509,7 +509,7 @@ namespace POSCrossApp.Services
 
                 return Tuple.Create(mainMenuConfiguration, ResponseCode.Success);
             }
-            catch (TimeoutException ex)
+            catch (Exception ex) when (ex is TimeoutException || (ex is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(mainMenuConfiguration, ResponseCode.TimeOut);
             }

@@ -64,7 +64,7 @@ namespace POSCrossApp.Services
                     return Tuple.Create(customers, new CustomResponse { ErrorCode = "PA0002", ResponseCode = ResponseCode.ServerError, Message = customResponse.Code });
                 }
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(customers, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = customResponse.Code });
             }
@@ -103,7 +103,7 @@ namespace POSCrossApp.Services
                     return new CustomResponse { ErrorCode = "PA0002", ResponseCode = ResponseCode.ServerError, Message = customResponse.Code };
                 }
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = customResponse.Code };
             }
@@ -147,7 +147,7 @@ namespace POSCrossApp.Services
                             // string yields a blank CRSCustomer alongside a success code, so
                             // callers cannot tell it apart from a populated record by the code
                             // alone.
-                            cusResult = !string.IsNullOrEmpty(customResponse.Data.ToString()) ? JsonConvert.DeserializeObject<CRSCustomer>(customResponse.Data.ToString()) : new CRSCustomer();
+                            cusResult = customResponse.Data != null && !string.IsNullOrEmpty(customResponse.Data.ToString()) ? JsonConvert.DeserializeObject<CRSCustomer>(customResponse.Data.ToString()) : new CRSCustomer();
                             return Tuple.Create(cusResult, new CustomResponse { ErrorCode = "PA0004", ResponseCode = ResponseCode.Success, Message = customResponse.Code });
                         }
                         return Tuple.Create(cusResult, new CustomResponse { ErrorCode = "PA0007", ResponseCode = ResponseCode.ServerError, Message = customResponse.Code });
@@ -155,7 +155,7 @@ namespace POSCrossApp.Services
                     return Tuple.Create(cusResult, new CustomResponse { ErrorCode = "PA0002", ResponseCode = ResponseCode.ServerError, Message = customResponse.Code });
                 }
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(cusResult, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = customResponse.Code });
             }
@@ -199,7 +199,7 @@ namespace POSCrossApp.Services
                     return new CustomResponse { ErrorCode = "PA0002", ResponseCode = ResponseCode.ServerError, Message = customResponse.Code };
                 }
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = customResponse.Code };
             }
@@ -216,11 +216,10 @@ namespace POSCrossApp.Services
             // AddCustomer and UpdateCustomer. Other search types are sent exactly as typed.
             if (searchCustomerType == SearchCustomerType.Phone)
                 searchString = searchString.ToUnFormattedPhone();
-            // searchString is placed in the path without escaping, so a value containing '/', '?'
-            // or '#' changes the route or query. A null searchString produces a path ending at
-            // "/SearchCustomer/", and for Phone searches it throws before the try block.
+            // searchString is escaped as a path segment. A null searchString produces a path
+            // ending at "/SearchCustomer/", and for Phone searches it throws before the try block.
             string requestURL = $"{GlobalVariables.Instance.GetHost(Hosts.CustomerHost)}/SearchCustomer/" +
-                $"{searchString}?inclusiveSales={isInclusiveSales}&searchType={searchCustomerType}&statusType={cusType}";
+                $"{Uri.EscapeDataString(searchString ?? "")}?inclusiveSales={isInclusiveSales}&searchType={searchCustomerType}&statusType={cusType}";
             var customers = new List<CRSCustomer>();
             try
             {
@@ -244,7 +243,7 @@ namespace POSCrossApp.Services
                             // success, so "no matches" is not reported as an error.
                             if (customResponse.Data != null)
                             {
-                                customers = !string.IsNullOrEmpty(customResponse.Data.ToString()) ? JsonConvert.DeserializeObject<List<CRSCustomer>>(customResponse.Data.ToString()) : new List<CRSCustomer>();
+                                customers = customResponse.Data != null && !string.IsNullOrEmpty(customResponse.Data.ToString()) ? JsonConvert.DeserializeObject<List<CRSCustomer>>(customResponse.Data.ToString()) : new List<CRSCustomer>();
                             }
                             return Tuple.Create(customers, new CustomResponse { ErrorCode = "PA0004", ResponseCode = ResponseCode.Success, Message = customResponse.Code });
                         }
@@ -256,7 +255,7 @@ namespace POSCrossApp.Services
                     return Tuple.Create(customers, new CustomResponse { ErrorCode = "PA0002", ResponseCode = ResponseCode.ServerError, Message = customResponse.Code });
                 }
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(customers, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = customResponse.Code });
             }

@@ -59,8 +59,8 @@ namespace POSCrossApp.Services
                             if (response.Success)
                             {
                                 // Data is re-serialized text that is parsed a second time into
-                                // discounts; a null Data throws here and ends up as PA0006.
-                                _discounts = !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<List<Discount>>(response.Data.ToString()) : new List<Discount>();
+                                // discounts; a null Data gives an empty list.
+                                _discounts = response.Data != null && !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<List<Discount>>(response.Data.ToString()) : new List<Discount>();
                                 return Tuple.Create(_discounts, new CustomResponse { ErrorCode = "PA0004", ResponseCode = ResponseCode.Success, Message = response.Code });
                             }
                             else
@@ -88,7 +88,7 @@ namespace POSCrossApp.Services
                 }
 
             }
-            catch (TimeoutException ex)
+            catch (Exception ex) when (ex is TimeoutException || (ex is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(_discounts, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = response.Code });
             }

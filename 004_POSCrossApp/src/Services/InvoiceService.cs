@@ -83,8 +83,8 @@ namespace POSCrossApp.Services
                         if (request.Success)
                         {
                             // A successful reply with null Data means the invoice does not exist,
-                            // reported as PA0008 NotFound. The list methods have no such branch,
-                            // so null Data there throws and ends as PA0006.
+                            // reported as PA0008 NotFound. The list methods give an empty list
+                            // with success instead.
                             if (request.Data != null)
                             {
                                 var getInvoice = !string.IsNullOrEmpty(request.Data.ToString())
@@ -127,7 +127,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException ex)
+            catch (Exception ex) when (ex is TimeoutException || (ex is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create<CRSInvoices, CustomResponse>(cRSInvoice, new CustomResponse()
                 {ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = request.Code});
@@ -177,9 +177,8 @@ namespace POSCrossApp.Services
                     {
                         if (request.Success)
                         {
-                            // request.Data.ToString() is called without a null check. A successful
-                            // reply without Data throws here and is reported as PA0006.
-                            var getInvoice = !string.IsNullOrEmpty(request.Data.ToString())
+                            // A successful reply without Data gives an empty list with success.
+                            var getInvoice = request.Data != null && !string.IsNullOrEmpty(request.Data.ToString())
                                 ? JsonConvert.DeserializeObject<List<PurchaseHistory>>(request.Data.ToString())
                                 : new List<PurchaseHistory>();
                             po = getInvoice;
@@ -210,7 +209,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException ex)
+            catch (Exception ex) when (ex is TimeoutException || (ex is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create<List<PurchaseHistory>, CustomResponse>(po, new CustomResponse()
                 {ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = request.Code});
@@ -230,13 +229,13 @@ namespace POSCrossApp.Services
             var po = new List<PurchaseHistory>();
             
             // Phone searches drop the formatting so the server compares digits only. Other search
-            // types send searchString exactly as given, with no escaping.
+            // types send searchString as given, escaped as a path segment.
             if (searchInvoiceType == SearchInvoiceType.CustomerPhone)
                 searchString = searchString.ToUnFormattedPhone();
 
             // searchType goes out as the enum's name, while postedStatus and invoiceType go out as
             // integers.
-            var uri = $"{GlobalVariables.Instance.GetHost(Hosts.OrderProcessingHost)}/Invoice/SearchInvoice/{searchString}?searchType={searchInvoiceType}&pageNo={pageNo}&pageSize={pageSize}&postedStatus={(int)postedStatus}&invoiceType={(int)invoiceType}";
+            var uri = $"{GlobalVariables.Instance.GetHost(Hosts.OrderProcessingHost)}/Invoice/SearchInvoice/{Uri.EscapeDataString(searchString ?? "")}?searchType={searchInvoiceType}&pageNo={pageNo}&pageSize={pageSize}&postedStatus={(int)postedStatus}&invoiceType={(int)invoiceType}";
             try
             {
                 if (!GlobalVariables.Instance.IsConnected)
@@ -262,7 +261,7 @@ namespace POSCrossApp.Services
                     {
                         if (request.Success)
                         {
-                            var getInvoice = !string.IsNullOrEmpty(request.Data.ToString())
+                            var getInvoice = request.Data != null && !string.IsNullOrEmpty(request.Data.ToString())
                                 ? JsonConvert.DeserializeObject<List<PurchaseHistory>>(request.Data.ToString())
                                 : new List<PurchaseHistory>();
                             po = getInvoice;
@@ -292,7 +291,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException ex)
+            catch (Exception ex) when (ex is TimeoutException || (ex is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create<List<PurchaseHistory>, CustomResponse>(po, new CustomResponse()
                 {ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = request.Code});
@@ -369,7 +368,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException ex)
+            catch (Exception ex) when (ex is TimeoutException || (ex is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create<QuantityRes, CustomResponse>(res, new CustomResponse()
                 {ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = request.Code});
@@ -440,7 +439,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException ex)
+            catch (Exception ex) when (ex is TimeoutException || (ex is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create<QuantityRes, CustomResponse>(res, new CustomResponse()
                 {ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = request.Code});
@@ -525,7 +524,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException ex)
+            catch (Exception ex) when (ex is TimeoutException || (ex is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create<decimal, CustomResponse>(cashInHand, new CustomResponse()
                     {ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = request.Code});
@@ -580,7 +579,7 @@ namespace POSCrossApp.Services
                         {
                             // An empty Data string gives a default CashDrawerReponse, whose
                             // TotalCashDrops is then saved to TodayMoney.
-                            var getDrawer = !string.IsNullOrEmpty(request.Data.ToString())
+                            var getDrawer = request.Data != null && !string.IsNullOrEmpty(request.Data.ToString())
                                 ? JsonConvert.DeserializeObject<CashDrawerReponse>(request.Data.ToString())
                                 : new CashDrawerReponse();
 
@@ -617,7 +616,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException ex)
+            catch (Exception ex) when (ex is TimeoutException || (ex is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create<CashDrawerReponse, CustomResponse>(cashDrawer, new CustomResponse()
                     {ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = request.Code});
@@ -686,7 +685,7 @@ namespace POSCrossApp.Services
                     {
                         if (request.Success)
                         {
-                            var getDrawer = !string.IsNullOrEmpty(request.Data.ToString())
+                            var getDrawer = request.Data != null && !string.IsNullOrEmpty(request.Data.ToString())
                                 ? JsonConvert.DeserializeObject<List<CommonModel.Entities.SaleProcessing.CashDrawer>>(request.Data.ToString())
                                 : new List<CommonModel.Entities.SaleProcessing.CashDrawer>();
 
@@ -719,7 +718,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException ex)
+            catch (Exception ex) when (ex is TimeoutException || (ex is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create<List<CommonModel.Entities.SaleProcessing.CashDrawer>, CustomResponse>(cashDrawer, new CustomResponse()
                     {ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = request.Code});

@@ -491,7 +491,7 @@ namespace POSCrossApp.Services
                 // entry's key suffix in step if either changes.
                 return Tuple.Create(appLangList, new CustomResponse { ErrorCode = "PA0004", ResponseCode = ResponseCode.Success, Message = cReq.Code });
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || te is TaskCanceledException)
             {
                 // The timeout result carries "PA0003", matching the ERRORPA0003 entry ("Time
                 // out"). It still returns appLangList, so the caller gets every entry added before

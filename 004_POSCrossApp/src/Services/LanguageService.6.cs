@@ -123,7 +123,7 @@ namespace POSCrossApp.Services
                     Message = customRequest.Code
                 });
             }
-            catch (TimeoutException ex)
+            catch (Exception ex) when (ex is TimeoutException || ex is TaskCanceledException)
             {
                 return Tuple.Create(resources, new CustomResponse
                 {

@@ -78,7 +78,7 @@ namespace POSCrossApp.Services
                             // Data is read back through its string form and deserialized again as
                             // the list type. An empty string gives an empty list, which is still
                             // reported as success.
-                            listItems = !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<List<ProductItem>>(response.Data.ToString()) : new List<ProductItem>();
+                            listItems = response.Data != null && !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<List<ProductItem>>(response.Data.ToString()) : new List<ProductItem>();
                             return Tuple.Create(listItems,new CustomResponse { ErrorCode = "PA0004", ResponseCode = ResponseCode.Success, Message = response.Code });
                         }
                         return Tuple.Create(listItems,new CustomResponse { ErrorCode = "PA0007", ResponseCode = ResponseCode.ServerError, Message = response.Code });
@@ -87,7 +87,7 @@ namespace POSCrossApp.Services
                 }
                 return Tuple.Create(listItems, new CustomResponse { ErrorCode = "PA0005", ResponseCode = ResponseCode.NoInternet, Message = response.Code });
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 // A TimeoutException from the request or from reading the body maps to PA0003.
                 // Message holds whatever Code had been parsed by that point.
@@ -113,7 +113,7 @@ namespace POSCrossApp.Services
             // The empty starting Code gives the 401, offline and early-exception results an empty
             // Message, as in the other methods.
             CustomRequest response = new CustomRequest { Code = "" };
-            var url = GlobalVariables.Instance.GetHost(Hosts.InventoryHost) + "/InventoryItem/GetByBarcode?warehouseId=" + warehouseId + "&barcode=" + barcode;
+            var url = GlobalVariables.Instance.GetHost(Hosts.InventoryHost) + "/InventoryItem/GetByBarcode?warehouseId=" + warehouseId + "&barcode=" + Uri.EscapeDataString(barcode ?? "");
             
             ProductItem product = new ProductItem();
             try
@@ -145,7 +145,7 @@ namespace POSCrossApp.Services
                             // string form yields a blank ProductItem that is still reported as
                             // PA0004, so a blank product with success does not by itself mean a
                             // match.
-                            product = !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<ProductItem>(response.Data.ToString()) : new ProductItem();
+                            product = response.Data != null && !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<ProductItem>(response.Data.ToString()) : new ProductItem();
                             return Tuple.Create(product, new CustomResponse { ErrorCode = "PA0004", ResponseCode = ResponseCode.Success, Message = response.Code });
                         }
                         return Tuple.Create(product, new CustomResponse{ ErrorCode = "PA0007", ResponseCode = ResponseCode.ServerError, Message = response.Code });
@@ -154,10 +154,10 @@ namespace POSCrossApp.Services
                 }
                 return Tuple.Create(product, new CustomResponse {ErrorCode = "PA0005", ResponseCode = ResponseCode.NoInternet, Message = response.Code});
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
-                // Only TimeoutException maps to PA0003; other exceptions fall through to PA0006
-                // below.
+                // A TimeoutException or the client's timeout maps to PA0003; other exceptions
+                // fall through to PA0006 below.
                 return Tuple.Create(product, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = response.Code  });
             }
             catch (Exception ex)
@@ -209,7 +209,7 @@ namespace POSCrossApp.Services
                             {
                                 // A non-null Data whose string form is empty still counts as
                                 // success with an empty list, not as NotFound.
-                                listItems = !string.IsNullOrEmpty(response.Data.ToString())
+                                listItems = response.Data != null && !string.IsNullOrEmpty(response.Data.ToString())
                                     ? JsonConvert.DeserializeObject<List<ProductItem>>(response.Data.ToString())
                                     : new List<ProductItem>();
                                 return Tuple.Create(listItems,
@@ -248,7 +248,7 @@ namespace POSCrossApp.Services
                 return Tuple.Create(listItems,
                     new CustomResponse {ErrorCode = "PA0005", ResponseCode = ResponseCode.NoInternet, Message = response.Code});
 			}
-			catch (TimeoutException ex)
+			catch (Exception ex) when (ex is TimeoutException || (ex is TaskCanceledException && !cancellationToken.IsCancellationRequested))
 			{
                 return Tuple.Create(listItems,
                     new CustomResponse
@@ -308,7 +308,7 @@ namespace POSCrossApp.Services
                         {
                             // Data's string form is deserialized again as a list of Department; an
                             // empty string gives an empty list.
-                            listItems = !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<List<Department>>(response.Data.ToString()) : new List<Department>();
+                            listItems = response.Data != null && !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<List<Department>>(response.Data.ToString()) : new List<Department>();
                             return Tuple.Create(listItems, new CustomResponse { ErrorCode = "PA0004", ResponseCode = ResponseCode.Success, Message = response.Code });
                         }
                         return Tuple.Create(listItems, new CustomResponse {ErrorCode = "PA0007", ResponseCode = ResponseCode.ServerError, Message = response.Code});
@@ -317,7 +317,7 @@ namespace POSCrossApp.Services
                 }
                 return Tuple.Create(listItems, new CustomResponse {ErrorCode = "PA0005", ResponseCode = ResponseCode.NoInternet, Message = response.Code});
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(listItems, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = response.Code});
             }
@@ -365,7 +365,7 @@ namespace POSCrossApp.Services
                             // while an empty string form is PA0004 with an empty list.
                             if (response.Data != null)
                             {
-                                listItems = !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<List<ProductItem>>(response.Data.ToString()) : new List<ProductItem>();
+                                listItems = response.Data != null && !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<List<ProductItem>>(response.Data.ToString()) : new List<ProductItem>();
                                 return Tuple.Create(listItems, new CustomResponse { ErrorCode = "PA0004", ResponseCode = ResponseCode.Success, Message = response.Code });
                             }
                             // Only reached with Success true and Data null.
@@ -378,7 +378,7 @@ namespace POSCrossApp.Services
                 }
                 return Tuple.Create(listItems, new CustomResponse {ErrorCode = "PA0005", ResponseCode = ResponseCode.NoInternet, Message = response.Code});
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(listItems, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = response.Code});
             }
@@ -423,7 +423,7 @@ namespace POSCrossApp.Services
                         {
                             // Data's string form is deserialized again as a list of StockStatus;
                             // an empty string gives an empty list.
-                            listStatus = !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<List<StockStatus>>(response.Data.ToString()) : new List<StockStatus>();
+                            listStatus = response.Data != null && !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<List<StockStatus>>(response.Data.ToString()) : new List<StockStatus>();
                             return Tuple.Create(listStatus, new CustomResponse { ErrorCode = "PA0004", ResponseCode = ResponseCode.Success, Message = response.Code });
                         }
                         return Tuple.Create(listStatus, new CustomResponse {ErrorCode = "PA0007", ResponseCode = ResponseCode.ServerError, Message = response.Code});
@@ -432,7 +432,7 @@ namespace POSCrossApp.Services
                 }
                 return Tuple.Create(listStatus, new CustomResponse {ErrorCode = "PA0005", ResponseCode = ResponseCode.NoInternet, Message = response.Code});
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(listStatus, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = response.Code});
             }
@@ -492,7 +492,7 @@ namespace POSCrossApp.Services
                         {
                             // The result is a list of StockResponse even though the query names a
                             // single item.
-                            listStatus = !string.IsNullOrEmpty(response.Data.ToString())
+                            listStatus = response.Data != null && !string.IsNullOrEmpty(response.Data.ToString())
                                 ? JsonConvert.DeserializeObject<List<StockResponse>>(response.Data.ToString())
                                 : new List<StockResponse>();
                             return Tuple.Create(listStatus, new CustomResponse
@@ -522,7 +522,7 @@ namespace POSCrossApp.Services
                 return Tuple.Create(listStatus,
                     new CustomResponse {ErrorCode = "PA0005", ResponseCode = ResponseCode.NoInternet, Message = response.Code});
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(listStatus, new CustomResponse
                 {
@@ -579,7 +579,7 @@ namespace POSCrossApp.Services
                         {
                             // An empty string form of Data gives an empty list reported as
                             // success.
-                            listUnits = !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<List<Unit>>(response.Data.ToString()) : new List<Unit>();
+                            listUnits = response.Data != null && !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<List<Unit>>(response.Data.ToString()) : new List<Unit>();
                             return Tuple.Create(listUnits, new CustomResponse { ErrorCode = "PA0004", ResponseCode = ResponseCode.Success, Message = response.Code });
                         }
                         return Tuple.Create(listUnits, new CustomResponse {ErrorCode = "PA0007", ResponseCode = ResponseCode.ServerError, Message = response.Code});
@@ -588,7 +588,7 @@ namespace POSCrossApp.Services
                 }
                 return Tuple.Create(listUnits, new CustomResponse {ErrorCode = "PA0005", ResponseCode = ResponseCode.NoInternet, Message = response.Code});
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(listUnits, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = response.Code});
             }
@@ -637,7 +637,7 @@ namespace POSCrossApp.Services
                         {
                             // Data's string form is deserialized as a list of UnitClass; an empty
                             // string gives an empty list.
-                            listUnits = !string.IsNullOrEmpty(response.Data.ToString())
+                            listUnits = response.Data != null && !string.IsNullOrEmpty(response.Data.ToString())
                                 ? JsonConvert.DeserializeObject<List<UnitClass>>(response.Data.ToString())
                                 : new List<UnitClass>();
                             return Tuple.Create(listUnits, new CustomResponse
@@ -667,7 +667,7 @@ namespace POSCrossApp.Services
                 return Tuple.Create(listUnits,
                     new CustomResponse {ErrorCode = "PA0005", ResponseCode = ResponseCode.NoInternet, Message = response.Code});
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(listUnits, new CustomResponse
                 {
@@ -735,7 +735,7 @@ namespace POSCrossApp.Services
                         if (response.Success)
                         {
                             // An empty string form of Data gives an empty list reported as PA0004.
-                            listItems = !string.IsNullOrEmpty(response.Data.ToString())
+                            listItems = response.Data != null && !string.IsNullOrEmpty(response.Data.ToString())
                                 ? JsonConvert.DeserializeObject<List<ProductItem>>(response.Data.ToString())
                                 : new List<ProductItem>();
                             return Tuple.Create(listItems, new CustomResponse
@@ -765,7 +765,7 @@ namespace POSCrossApp.Services
                 return Tuple.Create(listItems,
                     new CustomResponse {ErrorCode = "PA0005", ResponseCode = ResponseCode.NoInternet, Message = response.Code});
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(listItems, new CustomResponse
                 {
@@ -843,7 +843,7 @@ namespace POSCrossApp.Services
                         {
                             // Data's string form is deserialized as a list of ProductItem; an
                             // empty string gives an empty list.
-                            listItems = !string.IsNullOrEmpty(response.Data.ToString())
+                            listItems = response.Data != null && !string.IsNullOrEmpty(response.Data.ToString())
                                 ? JsonConvert.DeserializeObject<List<ProductItem>>(response.Data.ToString())
                                 : new List<ProductItem>();
                             return Tuple.Create(listItems, new CustomResponse
@@ -873,7 +873,7 @@ namespace POSCrossApp.Services
                 return Tuple.Create(listItems,
                     new CustomResponse { ErrorCode = "PA0005", ResponseCode = ResponseCode.NoInternet, Message = response.Code });
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(listItems, new CustomResponse
                 {
@@ -904,7 +904,7 @@ namespace POSCrossApp.Services
         public async Task<Tuple<List<Department>, CustomResponse>> SearchDepartment(string searchString, CancellationToken cancellationToken)
         {
             CustomRequest response = new CustomRequest { Code = "" };
-            var url = GlobalVariables.Instance.GetHost(Hosts.InventoryHost) + "/Department/Search/" + searchString;
+            var url = GlobalVariables.Instance.GetHost(Hosts.InventoryHost) + "/Department/Search/" + Uri.EscapeDataString(searchString ?? "");
 
             List<Department> listItems = new List<Department>();
             try
@@ -930,7 +930,7 @@ namespace POSCrossApp.Services
                         {
                             // Matches come back as a list of Department; an empty string form of
                             // Data gives an empty list with PA0004.
-                            listItems = !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<List<Department>>(response.Data.ToString()) : new List<Department>();
+                            listItems = response.Data != null && !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<List<Department>>(response.Data.ToString()) : new List<Department>();
                             return Tuple.Create(listItems, new CustomResponse { ErrorCode = "PA0004", ResponseCode = ResponseCode.Success, Message = response.Code});
                         }
                         return Tuple.Create(listItems, new CustomResponse {ErrorCode = "PA0007", ResponseCode = ResponseCode.ServerError, Message = response.Code});
@@ -939,7 +939,7 @@ namespace POSCrossApp.Services
                 }
                 return Tuple.Create(listItems, new CustomResponse {ErrorCode = "PA0005", ResponseCode = ResponseCode.NoInternet, Message = response.Code});
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(listItems, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = response.Code});
             }
@@ -985,7 +985,7 @@ namespace POSCrossApp.Services
                             // PA0004 with an empty list.
                             if (response.Data != null)
                             {
-                                listItems = !string.IsNullOrEmpty(response.Data.ToString())
+                                listItems = response.Data != null && !string.IsNullOrEmpty(response.Data.ToString())
                                     ? JsonConvert.DeserializeObject<List<ProductItem>>(response.Data.ToString())
                                     : new List<ProductItem>();
                                 return Tuple.Create(listItems,
@@ -1022,7 +1022,7 @@ namespace POSCrossApp.Services
                 return Tuple.Create(listItems,
                     new CustomResponse {ErrorCode = "PA0005", ResponseCode = ResponseCode.NoInternet, Message = response.Code});
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(listItems, new CustomResponse
                 {
@@ -1079,7 +1079,7 @@ namespace POSCrossApp.Services
                             // empty string form gives PA0004 with an empty list.
                             if (response.Data != null)
                             {
-                                listItems = !string.IsNullOrEmpty(response.Data.ToString())
+                                listItems = response.Data != null && !string.IsNullOrEmpty(response.Data.ToString())
                                     ? JsonConvert.DeserializeObject<List<ProductItem>>(response.Data.ToString())
                                     : new List<ProductItem>();
                                 return Tuple.Create(listItems,
@@ -1103,7 +1103,7 @@ namespace POSCrossApp.Services
                 return Tuple.Create(listItems,
                     new CustomResponse {ErrorCode = "PA0005", ResponseCode = ResponseCode.NoInternet, Message = response.Code});
 			}
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(listItems, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = response.Code});
             }
@@ -1146,7 +1146,7 @@ namespace POSCrossApp.Services
                         {
                             // An empty string form of Data gives an empty list reported as
                             // success.
-                            listItems = !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<List<Manufacturer>>(response.Data.ToString()) : new List<Manufacturer>();
+                            listItems = response.Data != null && !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<List<Manufacturer>>(response.Data.ToString()) : new List<Manufacturer>();
                             return Tuple.Create(listItems, new CustomResponse { ErrorCode = "PA0004", ResponseCode = ResponseCode.Success, Message = response.Code});
                         }
                         return Tuple.Create(listItems, new CustomResponse {ErrorCode = "PA0007", ResponseCode = ResponseCode.ServerError, Message = response.Code});
@@ -1155,7 +1155,7 @@ namespace POSCrossApp.Services
                 }
                 return Tuple.Create(listItems, new CustomResponse {ErrorCode = "PA0005", ResponseCode = ResponseCode.NoInternet, Message = response.Code});
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(listItems, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = response.Code  });
             }
@@ -1200,7 +1200,7 @@ namespace POSCrossApp.Services
                         {
                             // Data's string form is deserialized as a list of Vendor; an empty
                             // string gives an empty list.
-                            listItems = !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<List<Vendor>>(response.Data.ToString()) : new List<Vendor>();
+                            listItems = response.Data != null && !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<List<Vendor>>(response.Data.ToString()) : new List<Vendor>();
                             return Tuple.Create(listItems, new CustomResponse { ErrorCode = "PA0004", ResponseCode = ResponseCode.Success, Message = response.Code});
                         }
                         return Tuple.Create(listItems, new CustomResponse { ErrorCode = "PA0007", ResponseCode = ResponseCode.ServerError, Message = response.Code});
@@ -1209,7 +1209,7 @@ namespace POSCrossApp.Services
                 }
                 return Tuple.Create(listItems, new CustomResponse { ErrorCode = "PA0005", ResponseCode = ResponseCode.NoInternet, Message = response.Code});
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(listItems, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = response.Code});
             }
@@ -1227,7 +1227,7 @@ namespace POSCrossApp.Services
         public async Task<Tuple<List<Manufacturer>, CustomResponse>> SearchManufacturer(string searchString, CancellationToken cancellationToken)
         {
             CustomRequest response = new CustomRequest { Code = ""};
-            var url = GlobalVariables.Instance.GetHost(Hosts.InventoryHost) + "/Manufacturer/Search/" + searchString;
+            var url = GlobalVariables.Instance.GetHost(Hosts.InventoryHost) + "/Manufacturer/Search/" + Uri.EscapeDataString(searchString ?? "");
 
             List<Manufacturer> listItems = new List<Manufacturer>();
             try
@@ -1252,7 +1252,7 @@ namespace POSCrossApp.Services
                         {
                             // Matches come back as a list of Manufacturer; an empty string form of
                             // Data gives an empty list with PA0004.
-                            listItems = !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<List<Manufacturer>>(response.Data.ToString()) : new List<Manufacturer>();
+                            listItems = response.Data != null && !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<List<Manufacturer>>(response.Data.ToString()) : new List<Manufacturer>();
                             return Tuple.Create(listItems, new CustomResponse { ErrorCode = "PA0004", ResponseCode = ResponseCode.Success, Message = response.Code});
                         }
                         return Tuple.Create(listItems, new CustomResponse { ErrorCode = "PA0007", ResponseCode = ResponseCode.ServerError, Message = response.Code});
@@ -1261,7 +1261,7 @@ namespace POSCrossApp.Services
                 }
                 return Tuple.Create(listItems, new CustomResponse {ErrorCode = "PA0005", ResponseCode = ResponseCode.NoInternet, Message = response.Code});
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(listItems, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = response.Code});
             }
@@ -1279,7 +1279,7 @@ namespace POSCrossApp.Services
         public async Task<Tuple<List<Vendor>, CustomResponse>> SearchVendor(string searchString, CancellationToken cancellationToken)
         {
             CustomRequest response = new CustomRequest { Code = ""};
-            var url = GlobalVariables.Instance.GetHost(Hosts.InventoryHost) + "/Vendor/Search/" + searchString;
+            var url = GlobalVariables.Instance.GetHost(Hosts.InventoryHost) + "/Vendor/Search/" + Uri.EscapeDataString(searchString ?? "");
 
             List<Vendor> listItems = new List<Vendor>();
             try
@@ -1304,7 +1304,7 @@ namespace POSCrossApp.Services
                         {
                             // Matches come back as a list of Vendor; an empty string form of Data
                             // gives an empty list with PA0004.
-                            listItems = !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<List<Vendor>>(response.Data.ToString()) : new List<Vendor>();
+                            listItems = response.Data != null && !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<List<Vendor>>(response.Data.ToString()) : new List<Vendor>();
                             return Tuple.Create(listItems, new CustomResponse { ErrorCode = "PA0004", ResponseCode = ResponseCode.Success, Message = response.Code});
                         }
                         return Tuple.Create(listItems, new CustomResponse { ErrorCode = "PA0007", ResponseCode = ResponseCode.ServerError, Message = response.Code});
@@ -1313,7 +1313,7 @@ namespace POSCrossApp.Services
                 }
                 return Tuple.Create(listItems, new CustomResponse {ErrorCode = "PA0005", ResponseCode = ResponseCode.NoInternet, Message = response.Code});
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(listItems, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = response.Code});
             }

@@ -60,9 +60,9 @@ namespace POSCrossApp.Services
                     {
                         if (customRequest.Success)
                         {
-                            // Data is parsed a second time as a register list; if it is null,
-                            // ToString throws and the call ends in the generic PA0006 branch.
-                            registers = !string.IsNullOrEmpty(customRequest.Data.ToString()) ? JsonConvert.DeserializeObject<List<Register>>(customRequest.Data.ToString()) : new List<Register>();
+                            // Data is parsed a second time as a register list; a null Data gives
+                            // an empty list.
+                            registers = customRequest.Data != null && !string.IsNullOrEmpty(customRequest.Data.ToString()) ? JsonConvert.DeserializeObject<List<Register>>(customRequest.Data.ToString()) : new List<Register>();
 
                             return Tuple.Create(registers, new CustomResponse { ErrorCode = "PA0004", ResponseCode = ResponseCode.Success, Message = customRequest.Code });
                         }
@@ -73,10 +73,10 @@ namespace POSCrossApp.Services
                         return Tuple.Create(registers, new CustomResponse { ErrorCode = "PA0002", ResponseCode = ResponseCode.ServerError, Message = customRequest.Code });
                 }
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
-                // Only TimeoutException maps to PA0003. A cancelled token raises
-                // OperationCanceledException, which lands in the catch-all below as PA0006.
+                // A TimeoutException or the client's timeout maps to PA0003. A cancelled token
+                // lands in the catch-all below as PA0006.
                 return Tuple.Create(registers, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = customRequest.Code });
             }
             catch (Exception)
@@ -131,7 +131,7 @@ namespace POSCrossApp.Services
                         return Tuple.Create(registered, new CustomResponse { ErrorCode = "PA0002", ResponseCode = ResponseCode.ServerError, Message = customRequest.Code });
                 }
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(registered, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = customRequest.Code });
             }
@@ -188,7 +188,7 @@ namespace POSCrossApp.Services
                         return Tuple.Create(registered, new CustomResponse { ErrorCode = "PA0002", ResponseCode = ResponseCode.ServerError, Message = customRequest.Code });
                 }
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(registered, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = customRequest.Code });
             }
@@ -237,7 +237,7 @@ namespace POSCrossApp.Services
                         return new CustomResponse { ErrorCode = "PA0002", ResponseCode = ResponseCode.ServerError, Message = customRequest.Code };
                 }
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = customRequest.Code };
             }

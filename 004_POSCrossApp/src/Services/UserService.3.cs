@@ -60,7 +60,7 @@ namespace POSCrossApp.Services
                         {
                             // An empty Data string yields an empty list rather than null; a Data
                             // that does not parse as a list throws and ends as PA0006.
-                            listOfLocations = !string.IsNullOrEmpty(customRequest.Data.ToString())
+                            listOfLocations = customRequest.Data != null && !string.IsNullOrEmpty(customRequest.Data.ToString())
                                 ? JsonConvert.DeserializeObject<List<LocationSetup>>(customRequest.Data.ToString())
                                 : new List<LocationSetup>();
 
@@ -73,7 +73,7 @@ namespace POSCrossApp.Services
                     return Tuple.Create(listOfLocations, new CustomResponse { ErrorCode = "PA0002", ResponseCode = ResponseCode.ServerError, Message = customRequest.Code });
                 }
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(listOfLocations, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = customRequest.Code });
             }
@@ -115,7 +115,7 @@ namespace POSCrossApp.Services
                     {
                         if (customRequest.Success)
                         {
-                            userRensponse = !string.IsNullOrEmpty(customRequest.Data.ToString())
+                            userRensponse = customRequest.Data != null && !string.IsNullOrEmpty(customRequest.Data.ToString())
                                 ? JsonConvert.DeserializeObject<UserRensponse>(customRequest.Data.ToString())
                                 : new UserRensponse();
 
@@ -128,7 +128,7 @@ namespace POSCrossApp.Services
                     return Tuple.Create(userRensponse, new CustomResponse { ErrorCode = "PA0002", ResponseCode = ResponseCode.ServerError, Message = customRequest.Code });
                 }
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(userRensponse, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = customRequest.Code });
             }
@@ -179,7 +179,7 @@ namespace POSCrossApp.Services
                         {
                             // An empty Data string gives a blank User, so callers cannot tell "no
                             // data" from a default user by null checks alone.
-                            user = !string.IsNullOrEmpty(customRequest.Data.ToString())
+                            user = customRequest.Data != null && !string.IsNullOrEmpty(customRequest.Data.ToString())
                                 ? JsonConvert.DeserializeObject<User>(customRequest.Data.ToString())
                                 : new User();
 
@@ -192,7 +192,7 @@ namespace POSCrossApp.Services
                     return Tuple.Create(user, new CustomResponse { ErrorCode = "PA0002", ResponseCode = ResponseCode.ServerError, Message = customRequest.Code });
                 }
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(user, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = customRequest.Code });
             }

@@ -83,9 +83,8 @@ namespace POSCrossApp.Services
                     if (request.Success)
                     {
                         // Data is passed on as a JSON string and parsed a second time into
-                        // LocationSetup. If Data is missing, this line throws and the call falls
-                        // through to PA0006, not to the empty-string branch.
-                        response = (!string.IsNullOrEmpty(request.Data.ToString())) 
+                        // LocationSetup. Missing Data takes the empty-string branch.
+                        response = (request.Data != null && !string.IsNullOrEmpty(request.Data.ToString())) 
                             ? Newtonsoft.Json.JsonConvert.DeserializeObject<POSCrossApp.Models.RealmModels.LocationSetup>(request.Data.ToString())
                             : new POSCrossApp.Models.RealmModels.LocationSetup();
 
@@ -112,7 +111,7 @@ namespace POSCrossApp.Services
                     Message = request.Code
                 });
             }
-            catch (TimeoutException eTimeOut)
+            catch (Exception eTimeOut) when (eTimeOut is TimeoutException || eTimeOut is TaskCanceledException)
             {
                 return Tuple.Create(response, new CustomResponse
                 {
@@ -214,7 +213,7 @@ namespace POSCrossApp.Services
                     Message = request.Code
                 };
             }
-            catch (TimeoutException eTimeOut)
+            catch (Exception eTimeOut) when (eTimeOut is TimeoutException || eTimeOut is TaskCanceledException)
             {
                 return new CustomResponse
                 {
@@ -310,7 +309,7 @@ namespace POSCrossApp.Services
                     Message = request.Code
                 };
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || te is TaskCanceledException)
             {
                 return new CustomResponse
                 {
@@ -406,7 +405,7 @@ namespace POSCrossApp.Services
                     Message = request.Code
                 };
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || te is TaskCanceledException)
             {
                 return new CustomResponse
                 {

@@ -63,11 +63,10 @@ namespace POSCrossApp.Services
                         return new CustomResponse() { ErrorCode = "PA0002", ResponseCode = ResponseCode.ServerError, Message = fRequest.Code };
                 }
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
-                // Only TimeoutException reaches this branch. Cancellation through
-                // cancellationToken raises an OperationCanceledException, which falls through to
-                // the general catch and ends as PA0006.
+                // A TimeoutException or the client's timeout reaches this branch. Cancellation
+                // through cancellationToken falls through to the general catch and ends as PA0006.
                 return new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = fRequest.Code };
             }
             catch (Exception ex)
@@ -121,7 +120,7 @@ namespace POSCrossApp.Services
                         return new CustomResponse() { ErrorCode = "PA0002", ResponseCode = ResponseCode.ServerError, Message = fRequest.Code };
                 }
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 // Cancellation is not caught here; it ends in the PA0006 return below.
                 return new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = fRequest.Code };
@@ -175,7 +174,7 @@ namespace POSCrossApp.Services
                         return new CustomResponse() { ErrorCode = "PA0002", ResponseCode = ResponseCode.ServerError, Message = fRequest.Code };
                 }
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 // Cancellation is not caught here; it ends in the PA0006 return below.
                 return new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = fRequest.Code };
@@ -229,7 +228,7 @@ namespace POSCrossApp.Services
                         return new CustomResponse() { ErrorCode = "PA0002", ResponseCode = ResponseCode.ServerError, Message = fRequest.Code };
                 }
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 // Cancellation is not caught here; it ends in the PA0006 return below.
                 return new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = fRequest.Code };
@@ -284,7 +283,7 @@ namespace POSCrossApp.Services
                         return new CustomResponse { ErrorCode = "PA0002", ResponseCode = ResponseCode.ServerError, Message = fRequest.Code };
                 }
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 // Cancellation is not caught here; it ends in the PA0006 return below.
                 return new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = fRequest.Code };

@@ -113,9 +113,8 @@ namespace POSCrossApp.Services
                         if (request.Success)
                         {
                             // Data is re-serialized text of the payload; an empty string gives an
-                            // empty list. A null Data throws here and the call returns PA0006 with
-                            // the empty list.
-                            response = !string.IsNullOrEmpty(request.Data.ToString()) ? JsonConvert.DeserializeObject<List<BusinessSetup>>(request.Data.ToString()) : new List<BusinessSetup>();
+                            // empty list, and so does a null Data.
+                            response = request.Data != null && !string.IsNullOrEmpty(request.Data.ToString()) ? JsonConvert.DeserializeObject<List<BusinessSetup>>(request.Data.ToString()) : new List<BusinessSetup>();
                             return Tuple.Create(response, new CustomResponse { ErrorCode = "PA0004", ResponseCode = ResponseCode.Success, Message = request.Code });
                         }
                         return Tuple.Create(response, new CustomResponse { ErrorCode = "PA0007", ResponseCode = ResponseCode.ServerError, Message = request.Code });
@@ -123,7 +122,7 @@ namespace POSCrossApp.Services
                     return Tuple.Create(response, new CustomResponse { ErrorCode = "PA0002", ResponseCode = ResponseCode.ServerError, Message = request.Code });
                 }
             }
-            catch (TimeoutException e)
+            catch (Exception e) when (e is TimeoutException || (e is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(response, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = request.Code });
             }
@@ -175,7 +174,7 @@ namespace POSCrossApp.Services
 
                 }
             }
-            catch (TimeoutException e)
+            catch (Exception e) when (e is TimeoutException || (e is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = request.Code };
             }
@@ -228,7 +227,7 @@ namespace POSCrossApp.Services
                     return Tuple.Create(response, new CustomResponse { ErrorCode = "PA0002", ResponseCode = ResponseCode.ServerError, Message = request.Code });
                 }
             }
-            catch (TimeoutException e)
+            catch (Exception e) when (e is TimeoutException || (e is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(response, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = request.Code });
             }

@@ -48,8 +48,7 @@ namespace POSCrossApp.Services
 
                     var resData = await response.Content.ReadAsStringAsync();
                     // An empty body yields a default CustomRequest, so Success is left at its
-                    // default and Data is unset; if Data is null, the ToString call below throws
-                    // and the call ends as InternalError.
+                    // default and Data is unset; a null Data gives the empty result.
                     CustomRequest result = string.IsNullOrEmpty(resData) ? new() : JsonConvert.DeserializeObject<CustomRequest>(resData.ToString());
                     res = result;
                     if (response.IsSuccessStatusCode)
@@ -58,7 +57,7 @@ namespace POSCrossApp.Services
                         {
                             // Data is read back through ToString and parsed a second time, so it
                             // must hold JSON text for a list; an empty string gives an empty list.
-                            var bs = string.IsNullOrEmpty(res.Data.ToString()) ? new List<BusinessSetup>() : JsonConvert.DeserializeObject<List<BusinessSetup>>(res.Data.ToString());
+                            var bs = res.Data == null || string.IsNullOrEmpty(res.Data.ToString()) ? new List<BusinessSetup>() : JsonConvert.DeserializeObject<List<BusinessSetup>>(res.Data.ToString());
                             data = bs;
                             return Tuple.Create(data, new CustomResponse { ErrorCode = "PA0004", ResponseCode = ResponseCode.Success, Message = res.Code });
                         }
@@ -84,8 +83,8 @@ namespace POSCrossApp.Services
             }
             catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
-                // A TimeoutException or a client timeout maps here; a cancelled token raises a different exception
-                // and falls through to InternalError.
+                // A TimeoutException or a client timeout maps here; a cancellation through the
+                // caller's token is left out and falls through to InternalError.
                 return Tuple.Create(data, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = res.Code });
 
             }
@@ -133,7 +132,7 @@ namespace POSCrossApp.Services
                     {
                         if (res.Success)
                         {
-                            var bs = string.IsNullOrEmpty(res.Data.ToString()) ? new LocationSetup() : JsonConvert.DeserializeObject<LocationSetup>(res.Data.ToString());
+                            var bs = res.Data == null || string.IsNullOrEmpty(res.Data.ToString()) ? new LocationSetup() : JsonConvert.DeserializeObject<LocationSetup>(res.Data.ToString());
                             data = bs;
                             return Tuple.Create(data, new CustomResponse { ErrorCode = "PA0004", ResponseCode = ResponseCode.Success, Message = res.Code });
                         }
@@ -198,7 +197,7 @@ namespace POSCrossApp.Services
                         if (res.Success)
                         {
                             // An empty Data gives a new Register rather than null.
-                            var bs = string.IsNullOrEmpty(res.Data.ToString()) ? new Models.RealmModels.Register() : JsonConvert.DeserializeObject<Models.RealmModels.Register>(res.Data.ToString());
+                            var bs = res.Data == null || string.IsNullOrEmpty(res.Data.ToString()) ? new Models.RealmModels.Register() : JsonConvert.DeserializeObject<Models.RealmModels.Register>(res.Data.ToString());
                             data = bs;
                             return Tuple.Create(data, new CustomResponse { ErrorCode = "PA0004", ResponseCode = ResponseCode.Success, Message = res.Code });
                         }
@@ -262,7 +261,7 @@ namespace POSCrossApp.Services
                         {
                             // An empty Data gives a default CCProcessConfig, which a caller cannot
                             // tell apart from a failed call except through ResponseCode.
-                            var bs = string.IsNullOrEmpty(res.Data.ToString()) ? new CCProcessConfig() : JsonConvert.DeserializeObject<CCProcessConfig>(res.Data.ToString());
+                            var bs = res.Data == null || string.IsNullOrEmpty(res.Data.ToString()) ? new CCProcessConfig() : JsonConvert.DeserializeObject<CCProcessConfig>(res.Data.ToString());
                             data = bs;
                             return Tuple.Create(data, new CustomResponse { ErrorCode = "PA0004", ResponseCode = ResponseCode.Success, Message = res.Code });
                         }

@@ -86,7 +86,7 @@ namespace POSCrossApp.Services
                     {
                         // Data holds a nested payload, so it is turned back into text and parsed a
                         // second time into the typed model.
-                        var cc = !string.IsNullOrEmpty(customRequest.Data.ToString()) ? JsonConvert.DeserializeObject<CCProcessConfig>(customRequest.Data.ToString()) : new CCProcessConfig();
+                        var cc = customRequest.Data != null && !string.IsNullOrEmpty(customRequest.Data.ToString()) ? JsonConvert.DeserializeObject<CCProcessConfig>(customRequest.Data.ToString()) : new CCProcessConfig();
                         ardd = cc;
 
                         return Tuple.Create(ardd, new CustomResponse
@@ -112,7 +112,7 @@ namespace POSCrossApp.Services
                     Message = customRequest.Code
                 });
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(ardd, new CustomResponse
                 {
@@ -185,7 +185,7 @@ namespace POSCrossApp.Services
                     {
                         // Only the Role member of the parsed wrapper is returned. Whatever it
                         // holds replaces the empty default list.
-                        var brr = !string.IsNullOrEmpty(customRequest.Data.ToString()) ? JsonConvert.DeserializeObject<RoleReq>(customRequest.Data.ToString()) : new RoleReq();
+                        var brr = customRequest.Data != null && !string.IsNullOrEmpty(customRequest.Data.ToString()) ? JsonConvert.DeserializeObject<RoleReq>(customRequest.Data.ToString()) : new RoleReq();
                         roles = brr.Role;
 
                         return Tuple.Create(roles, new CustomResponse
@@ -211,7 +211,7 @@ namespace POSCrossApp.Services
                     Message = customRequest.Code
                 });
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(roles, new CustomResponse
                 {
@@ -282,7 +282,7 @@ namespace POSCrossApp.Services
                     {
                         // Only the Right member of the parsed wrapper is returned. Whatever it
                         // holds replaces the empty default list.
-                        var brr = !string.IsNullOrEmpty(customRequest.Data.ToString()) ? JsonConvert.DeserializeObject<RightReq>(customRequest.Data.ToString()) : new RightReq();
+                        var brr = customRequest.Data != null && !string.IsNullOrEmpty(customRequest.Data.ToString()) ? JsonConvert.DeserializeObject<RightReq>(customRequest.Data.ToString()) : new RightReq();
                         rights = brr.Right;
 
                         return Tuple.Create(rights, new CustomResponse
@@ -308,7 +308,7 @@ namespace POSCrossApp.Services
                     Message = customRequest.Code
                 });
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(rights, new CustomResponse
                 {

@@ -59,10 +59,8 @@ namespace POSCrossApp.Services
                         {
                             if (response.Success)
                             {
-                                // response.Data.ToString() throws if Data is null; that exception
-                                // lands in the general catch and comes back as PA0006
-                                // InternalError.
-                                timeAttendances = !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<List<TimeAttendance>>(response.Data.ToString()) : new List<TimeAttendance>();
+                                // A null Data gives an empty list.
+                                timeAttendances = response.Data != null && !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<List<TimeAttendance>>(response.Data.ToString()) : new List<TimeAttendance>();
                                 if (timeAttendances != null && timeAttendances.Any())
                                 {
                                     // The first row is treated as the latest entry, so this relies
@@ -113,7 +111,7 @@ namespace POSCrossApp.Services
                     return Tuple.Create(false, new CustomResponse { ErrorCode = "PA0005", ResponseCode = ResponseCode.NoInternet, Message = response.Code });
                 }
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(false, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = response.Code });
             }
@@ -176,7 +174,7 @@ namespace POSCrossApp.Services
                     return Tuple.Create(false, new CustomResponse { ErrorCode = "PA0005", ResponseCode = ResponseCode.NoInternet, Message = response.Code });
                 }
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 return Tuple.Create(false, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = response.Code });
             }

@@ -91,10 +91,10 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException te)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
-                // Only TimeoutException maps to PA0003. Cancelling through cancellationToken
-                // raises a different exception type and lands in the general catch as PA0006.
+                // A TimeoutException or the client's timeout maps to PA0003. Cancelling through
+                // cancellationToken lands in the general catch as PA0006.
                 LogService.LogException(te);
                 return new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = message.Code };
             }
@@ -160,7 +160,7 @@ namespace POSCrossApp.Services
                 }
 
             }
-            catch (TimeoutException te)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 LogService.LogException(te);
                 return new Tuple<List<Register>, CustomResponse>(null, new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = message.Code });
@@ -222,7 +222,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException te)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 LogService.LogException(te);
                 return new Tuple<long, CustomResponse>(0, new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = message.Code });
@@ -283,7 +283,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException te)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 LogService.LogException(te);
                 return new Tuple<long, CustomResponse>(0, new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = message.Code });
@@ -349,7 +349,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException te)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 LogService.LogException(te);
                 return new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = message.Code };
@@ -408,7 +408,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException te)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 LogService.LogException(te);
                 return new Tuple<User, CustomResponse>(null, new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = message.Code });
@@ -555,7 +555,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException te)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 LogService.LogException(te);
                 return new Tuple<UserRensponse, CustomResponse>(null, new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = message.Code });
@@ -617,7 +617,7 @@ namespace POSCrossApp.Services
                 }
 
             }
-            catch (TimeoutException te)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 LogService.LogException(te);
                 return new Tuple<List<POSCrossApp.Models.RealmModels.LocationSetup>, CustomResponse>(null, new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = message.Code });
@@ -680,7 +680,7 @@ namespace POSCrossApp.Services
                 }
 
             }
-            catch (TimeoutException te)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 LogService.LogException(te);
                 return new Tuple<POSCrossApp.Models.RealmModels.LocationSetup, CustomResponse>(null, new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = message.Code });
@@ -732,7 +732,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException te)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 LogService.LogException(te);
                 return new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = message.Code };
@@ -784,7 +784,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException te)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 LogService.LogException(te);
                 return new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = message.Code };
@@ -837,7 +837,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException te)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 LogService.LogException(te);
                 return new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = message.Code };
@@ -888,7 +888,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException te)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 LogService.LogException(te);
                 return new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = message.Code };
@@ -939,7 +939,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException te)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 LogService.LogException(te);
                 return new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = message.Code };
@@ -991,7 +991,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException te)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 LogService.LogException(te);
                 return new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = message.Code };
@@ -1042,7 +1042,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException te)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 LogService.LogException(te);
                 return new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = message.Code };
@@ -1094,7 +1094,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException te)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 LogService.LogException(te);
                 return new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = message.Code };
@@ -1155,7 +1155,7 @@ namespace POSCrossApp.Services
                 }
 
             }
-            catch (TimeoutException te)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 LogService.LogException(te);
                 return new Tuple<List<BusinessSetup>, CustomResponse>(null, new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = message.Code });
@@ -1207,7 +1207,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException te)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 LogService.LogException(te);
                 return new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = message.Code };
@@ -1262,7 +1262,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException te)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 LogService.LogException(te);
                 return new Tuple<bool, CustomResponse>(false, new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = message.Code });
@@ -1321,7 +1321,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException te)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 LogService.LogException(te);
                 return new Tuple<List<BusinessSetup>, CustomResponse>(null, new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = message.Code });
@@ -1379,7 +1379,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException te)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 LogService.LogException(te);
                 return new Tuple<POSCrossApp.Models.RealmModels.LocationSetup, CustomResponse>(null, new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = message.Code });
@@ -1437,7 +1437,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException te)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 LogService.LogException(te);
                 return new Tuple<Register, CustomResponse>(null, new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = message.Code });
@@ -1495,7 +1495,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException te)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 LogService.LogException(te);
                 return new Tuple<POSCrossApp.Models.RealmModels.CCProcessConfig, CustomResponse>(null, new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = message.Code });
@@ -1554,7 +1554,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException te)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 LogService.LogException(te);
                 return new Tuple<List<Roles>, CustomResponse>(null, new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = message.Code });
@@ -1613,7 +1613,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException te)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 LogService.LogException(te);
                 return new Tuple<List<Rights>, CustomResponse>(null, new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = message.Code });
@@ -1694,7 +1694,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException te)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 LogService.LogException(te);
                 return new Tuple<bool, CustomResponse>(false, new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = message.Code });
@@ -1750,7 +1750,7 @@ namespace POSCrossApp.Services
                     }
                 }
             }
-            catch (TimeoutException te)
+            catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
                 LogService.LogException(te);
                 return new Tuple<bool, CustomResponse>(false, new CustomResponse() { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = message.Code });

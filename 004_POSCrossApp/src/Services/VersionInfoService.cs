@@ -43,10 +43,10 @@ namespace POSCrossApp.Services
                         {
                             if (response.Success)
                             {
-                                // A null Data throws here and is reported as PA0006; a JSON null
-                                // deserialises to a null list, and the OrderBy on the next line
-                                // then throws into the same catch.
-                                objRes = !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<List<VersionInfo>>(response.Data.ToString()) : new List<VersionInfo>();
+                                // A null Data gives an empty list; a JSON null deserialises to a
+                                // null list, and the OrderBy on the next line then throws into the
+                                // catch.
+                                objRes = response.Data != null && !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<List<VersionInfo>>(response.Data.ToString()) : new List<VersionInfo>();
                                 // OrderBy is a stable sort, so entries with equal OrderNo keep the
                                 // order the server sent them in.
                                 objRes = objRes.OrderBy(x => x.OrderNo).ToList();
@@ -70,7 +70,7 @@ namespace POSCrossApp.Services
                     return Tuple.Create(objRes, new CustomResponse { ErrorCode = "PA0005", ResponseCode = ResponseCode.NoInternet, Message = response.Code });
                 }
             }
-            catch (TimeoutException)
+            catch (Exception te) when (te is TimeoutException || te is TaskCanceledException)
             {
                 return Tuple.Create(objRes, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = response.Code });
             }
