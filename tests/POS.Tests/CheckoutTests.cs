@@ -55,6 +55,9 @@ namespace POS.Tests
         public void ReprintWithTheDefaultPrinterPrintsTheReceiptHtml() => Sandbox.Run(typeof(CheckoutTests), nameof(ReprintDefault));
 
         [Fact]
+        public void ReprintWithNoBluetoothPrinterConnectedPrintsTheReceiptHtml() => Sandbox.Run(typeof(CheckoutTests), nameof(ReprintBluetooth));
+
+        [Fact]
         public void PreviewFromTheInvoiceListShowsTheReceipt() => Sandbox.Run(typeof(CheckoutTests), nameof(Preview));
 
         /// <summary>Signs in, puts the products in the cart and presses its Charge button; ends on CheckOutModel.</summary>
@@ -170,6 +173,12 @@ namespace POS.Tests
 
             PayByCard(app, "Exact");
             Assert.True(app.WaitFor(() => app.CurrentPage is SignaturePopUpModal), app.Describe());
+            var first = app.CurrentPage;
+            app.Run(() => first.Button("Sign Again").Press());
+            Assert.True(app.WaitFor(() => app.CurrentPage is SignaturePopUpModal && app.CurrentPage != first), app.Describe());
+            // The second signature is drawn alone: the terminal's five points.
+            var signature = app.Run(() => DependencyService.Get<SignaturePopUpViewModel>());
+            Assert.Equal(5, app.Run(() => signature.Points.Count));
             app.Run(() => app.CurrentPage.Button("Accept").Press());
 
             Assert.True(app.WaitFor(() => app.CurrentPage is DashboardPage), app.Describe() + string.Join(" | ", app.Dialogs.Shown));
@@ -177,7 +186,8 @@ namespace POS.Tests
             var tender = SaleSteps.Invoice(app, number)["ElectronicTenders"].AsArray().Single();
             Assert.Equal(30.41m, Dec(tender["Authorize"]));
             Assert.Equal("SIGN", Str(tender["CVM"]));
-            Assert.Equal("10,40 30,20 50,40 60,30 90,30", Str(tender["Signature"]));
+            // The tender keeps the accepted image of the signature, in Base64.
+            Assert.Equal(Convert.ToBase64String(app.Run(() => signature.Signature)), Str(tender["Signature"]) ?? "");
         }
 
         static void DeclinedCard()
@@ -319,12 +329,16 @@ namespace POS.Tests
             Assert.EndsWith("\u001dVB\u0003", printed);
         }
 
-        static void ReprintDefault()
+        static void ReprintDefault() => ReprintAsHtml(CommonModel.Entities.Account.PrinterType.Default);
+
+        static void ReprintBluetooth() => ReprintAsHtml(CommonModel.Entities.Account.PrinterType.Bluetooth);
+
+        static void ReprintAsHtml(CommonModel.Entities.Account.PrinterType printerType)
         {
             using var app = AppHost.Start();
             lock (app.Server.Store)
                 foreach (var register in app.Server.Store.Registers)
-                    register["DefaultPrinter"]["PrinterTypeKey"] = (int)CommonModel.Entities.Account.PrinterType.Default;
+                    register["DefaultPrinter"]["PrinterTypeKey"] = (int)printerType;
             var console = Console.Out;
             var output = new StringWriter();
             Console.SetOut(TextWriter.Synchronized(output));

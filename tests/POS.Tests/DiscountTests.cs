@@ -87,6 +87,12 @@ namespace POS.Tests
             app.Run(() => app.CurrentPage.Tappable(DiscountPageActions.SearchDiscount).Tap());
             Assert.True(app.WaitFor(() => Names(app, list).Length == 2));
             Assert.Equal(new[] { "$5 off sale", "10% off sale" }, Names(app, list));
+
+            // A row of the search results is deleted from the store too.
+            app.Dialogs.AlertAnswer = true;
+            RowAction(app, list, "$5 off sale", 2);
+            Assert.True(app.WaitFor(() => Stored(app).Length == 3));
+            Assert.DoesNotContain(Stored(app), d => d.Name == "$5 off sale");
         }
 
         static void Add()

@@ -154,6 +154,7 @@ namespace POS.Tests
 
             MenuTab(app, "Negative Stock");
             Assert.True(app.WaitFor(() => Rows().SequenceEqual(new[] { "Potato Chips -3" })), string.Join(",", Rows()));
+            Assert.False(app.Run(() => ((StockViewModel)stock.BindingContext).IsEndedPagination));
 
             MenuTab(app, "Zero Stock");
             Assert.True(app.WaitFor(() => Rows().SequenceEqual(new[] { "Paper Bag 0" })), string.Join(",", Rows()));

@@ -240,6 +240,8 @@ namespace POS.Tests
 
             SaleSteps.Tap(app, "$5 off sale");
             app.Run(() => Assert.Equal(5m, cart.TotalDiscounts));
+            // Tax is charged on what is left after the dollar discount: 6.49 - 5.
+            app.Run(() => Assert.Equal(Math.Round(1.49m * 8.875m / 100, 2), cart.TotalTax));
             SaleSteps.Tap(app, "Reset Discount");
             SaleSteps.Tap(app, "10% off sale");
             app.Run(() => Assert.Equal(0.65m, cart.TotalDiscounts));
