@@ -147,6 +147,8 @@ namespace POSCrossApp.ViewModels {
                 await DependencyService.Get<IErrorReportingService>().GetError(res01);
             }
             catch (Exception ex) {
+                if (!(ex is OperationCanceledException))
+                    await _dialogService.DisplayAlert("Alert", ex.Message, "Ok");
             }
             finally {
                 IsSpinner = false;
@@ -201,6 +203,8 @@ namespace POSCrossApp.ViewModels {
                 await DependencyService.Get<IErrorReportingService>().GetError(res01);
             }
             catch (Exception ex) {
+                if (!(ex is OperationCanceledException))
+                    await _dialogService.DisplayAlert("Alert", ex.Message, "Ok");
             }
             finally {
                 IsSpinner = false;
@@ -261,6 +265,8 @@ namespace POSCrossApp.ViewModels {
                 await DependencyService.Get<IErrorReportingService>().GetError(res01);
             }
             catch (Exception ex) {
+                if (!(ex is OperationCanceledException))
+                    await _dialogService.DisplayAlert("Alert", ex.Message, "Ok");
             }
             finally {
                 IsSpinner = false;
