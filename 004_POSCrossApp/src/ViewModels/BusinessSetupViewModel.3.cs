@@ -43,17 +43,17 @@ namespace POSCrossApp.ViewModels
                     // response BusinessSetup.Location stays empty rather than holding stale data.
                     BusinessSetup.Location = new POSCrossApp.Models.RealmModels.LocationSetup();
 
-                    var __tuple3 = await DependencyService.Get<IUserService>().GetBusinessConfig(BusinessSetup.Business.BusinessName, _cancellationTokenSource.Token);
+                    var businessConfigResult = await DependencyService.Get<IUserService>().GetBusinessConfig(BusinessSetup.Business.BusinessName, _cancellationTokenSource.Token);
 
                     // An unauthorized response ends the flow here. The early return still runs the
                     // finally, so busy flags are cleared, but the tab switch below does not
                     // happen.
-                    if (__tuple3.Item2.ResponseCode == ResponseCode.UnAuthorized)
+                    if (businessConfigResult.Item2.ResponseCode == ResponseCode.UnAuthorized)
                     {
                         DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(true);
                         return;
                     }
-                    else if (__tuple3.Item2.ResponseCode == ResponseCode.Success)
+                    else if (businessConfigResult.Item2.ResponseCode == ResponseCode.Success)
                     {
                         // Builds a fresh form and copies each field from the server model. Every
                         // nested config on the response must be non-null, or a
@@ -63,73 +63,73 @@ namespace POSCrossApp.ViewModels
                         {
                             CashDrawerConfig = new CashDrawerConfig
                             {
-                                OpenCashDrawerCashDrop = __tuple3.Item1.CashDrawerConfig.OpenCashDrawerCashDrop,
-                                OpenCashDrawerOnCashTransaction = __tuple3.Item1.CashDrawerConfig.OpenCashDrawerOnCashTransaction,
-                                OpenCashDrawerOnPayOut = __tuple3.Item1.CashDrawerConfig.OpenCashDrawerOnPayOut,
-                                UseCashDrawer = __tuple3.Item1.CashDrawerConfig.UseCashDrawer
+                                OpenCashDrawerCashDrop = businessConfigResult.Item1.CashDrawerConfig.OpenCashDrawerCashDrop,
+                                OpenCashDrawerOnCashTransaction = businessConfigResult.Item1.CashDrawerConfig.OpenCashDrawerOnCashTransaction,
+                                OpenCashDrawerOnPayOut = businessConfigResult.Item1.CashDrawerConfig.OpenCashDrawerOnPayOut,
+                                UseCashDrawer = businessConfigResult.Item1.CashDrawerConfig.UseCashDrawer
                             },
                             CashDropConfig = new CashDropConfig
                             {
-                                UseCashDropWarningLimit = __tuple3.Item1.CashDropConfig.UseCashDropWarningLimit,
-                                CashDropThreshhold = __tuple3.Item1.CashDropConfig.CashDropThreshhold,
-                                CashDropWarningLimit = __tuple3.Item1.CashDropConfig.CashDropWarningLimit,
-                                LockInvoiceCreationAt = __tuple3.Item1.CashDropConfig.LockInvoiceCreationAt,
-                                TodayCashDrawerMoney = __tuple3.Item1.CashDropConfig.TodayCashDrawerMoney
+                                UseCashDropWarningLimit = businessConfigResult.Item1.CashDropConfig.UseCashDropWarningLimit,
+                                CashDropThreshhold = businessConfigResult.Item1.CashDropConfig.CashDropThreshhold,
+                                CashDropWarningLimit = businessConfigResult.Item1.CashDropConfig.CashDropWarningLimit,
+                                LockInvoiceCreationAt = businessConfigResult.Item1.CashDropConfig.LockInvoiceCreationAt,
+                                TodayCashDrawerMoney = businessConfigResult.Item1.CashDropConfig.TodayCashDrawerMoney
                             },
                             CashHandlingConfig = new CashHandlingConfig
                             {
-                                AllowInvoiceDiscount = __tuple3.Item1.CashHandlingConfig.AllowInvoiceDiscount,
-                                AllowItemDiscount = __tuple3.Item1.CashHandlingConfig.AllowItemDiscount,
-                                CashVoidLimit = __tuple3.Item1.CashHandlingConfig.CashVoidLimit,
-                                MaxDiscountFlat = __tuple3.Item1.CashHandlingConfig.MaxDiscountFlat,
-                                MaxDiscountPer = __tuple3.Item1.CashHandlingConfig.MaxDiscountPer,
-                                MaxLineItemPrice = __tuple3.Item1.CashHandlingConfig.MaxLineItemPrice,
-                                OverrideItemDiscountIfInvoiceDiscount = __tuple3.Item1.CashHandlingConfig.OverrideItemDiscountIfInvoiceDiscount
+                                AllowInvoiceDiscount = businessConfigResult.Item1.CashHandlingConfig.AllowInvoiceDiscount,
+                                AllowItemDiscount = businessConfigResult.Item1.CashHandlingConfig.AllowItemDiscount,
+                                CashVoidLimit = businessConfigResult.Item1.CashHandlingConfig.CashVoidLimit,
+                                MaxDiscountFlat = businessConfigResult.Item1.CashHandlingConfig.MaxDiscountFlat,
+                                MaxDiscountPer = businessConfigResult.Item1.CashHandlingConfig.MaxDiscountPer,
+                                MaxLineItemPrice = businessConfigResult.Item1.CashHandlingConfig.MaxLineItemPrice,
+                                OverrideItemDiscountIfInvoiceDiscount = businessConfigResult.Item1.CashHandlingConfig.OverrideItemDiscountIfInvoiceDiscount
                             },
                             PrintingConfig = new PrintingConfig
                             {
-                                EnableCashDropPrinting = __tuple3.Item1.PrintingConfig.EnableCashDropPrinting,
-                                EnableElectricPaymentPrinting = __tuple3.Item1.PrintingConfig.EnableElectricPaymentPrinting,
-                                EnablePayOutPrinting = __tuple3.Item1.PrintingConfig.EnablePayOutPrinting,
-                                EnableRecieptPrinting = __tuple3.Item1.PrintingConfig.EnableRecieptPrinting,
-                                FooterText = __tuple3.Item1.PrintingConfig.FooterText,
-                                IsShowVoidItemsOnReciept = __tuple3.Item1.PrintingConfig.IsShowVoidItemsOnReciept
+                                EnableCashDropPrinting = businessConfigResult.Item1.PrintingConfig.EnableCashDropPrinting,
+                                EnableElectricPaymentPrinting = businessConfigResult.Item1.PrintingConfig.EnableElectricPaymentPrinting,
+                                EnablePayOutPrinting = businessConfigResult.Item1.PrintingConfig.EnablePayOutPrinting,
+                                EnableRecieptPrinting = businessConfigResult.Item1.PrintingConfig.EnableRecieptPrinting,
+                                FooterText = businessConfigResult.Item1.PrintingConfig.FooterText,
+                                IsShowVoidItemsOnReciept = businessConfigResult.Item1.PrintingConfig.IsShowVoidItemsOnReciept
                             },
                             SecurityConfig = new SecurityConfig
                             {
-                                EnableLogInByCard = __tuple3.Item1.SecurityConfig.EnableLogInByCard,
-                                EnableLogInByFingerPrint = __tuple3.Item1.SecurityConfig.EnableLogInByFingerPrint,
-                                EnableLogInByUsernamePassword = __tuple3.Item1.SecurityConfig.EnableLogInByUsernamePassword,
-                                ExpirePasswordsTime = __tuple3.Item1.SecurityConfig.ExpirePasswordsTime,
-                                IdleScreenLockTime = __tuple3.Item1.SecurityConfig.IdleScreenLockTime
+                                EnableLogInByCard = businessConfigResult.Item1.SecurityConfig.EnableLogInByCard,
+                                EnableLogInByFingerPrint = businessConfigResult.Item1.SecurityConfig.EnableLogInByFingerPrint,
+                                EnableLogInByUsernamePassword = businessConfigResult.Item1.SecurityConfig.EnableLogInByUsernamePassword,
+                                ExpirePasswordsTime = businessConfigResult.Item1.SecurityConfig.ExpirePasswordsTime,
+                                IdleScreenLockTime = businessConfigResult.Item1.SecurityConfig.IdleScreenLockTime
                             },
                             TaxConfig = new TaxConfig
                             {
-                                AllowTaxFreeWeek = __tuple3.Item1.TaxConfig.AllowTaxFreeWeek,
-                                Tax1 = __tuple3.Item1.TaxConfig.Tax1,
-                                Tax2 = __tuple3.Item1.TaxConfig.Tax2,
-                                Tax3 = __tuple3.Item1.TaxConfig.Tax3,
-                                TaxFreeWeekEndDate = __tuple3.Item1.TaxConfig.TaxFreeWeekEndDate,
-                                TaxFreeWeekStartDate = __tuple3.Item1.TaxConfig.TaxFreeWeekStartDate
+                                AllowTaxFreeWeek = businessConfigResult.Item1.TaxConfig.AllowTaxFreeWeek,
+                                Tax1 = businessConfigResult.Item1.TaxConfig.Tax1,
+                                Tax2 = businessConfigResult.Item1.TaxConfig.Tax2,
+                                Tax3 = businessConfigResult.Item1.TaxConfig.Tax3,
+                                TaxFreeWeekEndDate = businessConfigResult.Item1.TaxConfig.TaxFreeWeekEndDate,
+                                TaxFreeWeekStartDate = businessConfigResult.Item1.TaxConfig.TaxFreeWeekStartDate
                             },
                             TenderScreenConfig = new TenderScreenConfig
                             {
-                                EnableCashPayment = __tuple3.Item1.TenderScreenConfig.EnableCashPayment,
-                                EnableCheckPayment = __tuple3.Item1.TenderScreenConfig.EnableCheckPayment,
-                                EnableCreditCardPayment = __tuple3.Item1.TenderScreenConfig.EnableCreditCardPayment,
-                                EnableDebitCartPayment = __tuple3.Item1.TenderScreenConfig.EnableDebitCartPayment,
-                                EnableGiftCardPayment = __tuple3.Item1.TenderScreenConfig.EnableGiftCardPayment,
-                                EnableManualCCPayment = __tuple3.Item1.TenderScreenConfig.EnableManualCCPayment,
-                                EnableOfgliceCCPayment = __tuple3.Item1.TenderScreenConfig.EnableOfgliceCCPayment
+                                EnableCashPayment = businessConfigResult.Item1.TenderScreenConfig.EnableCashPayment,
+                                EnableCheckPayment = businessConfigResult.Item1.TenderScreenConfig.EnableCheckPayment,
+                                EnableCreditCardPayment = businessConfigResult.Item1.TenderScreenConfig.EnableCreditCardPayment,
+                                EnableDebitCartPayment = businessConfigResult.Item1.TenderScreenConfig.EnableDebitCartPayment,
+                                EnableGiftCardPayment = businessConfigResult.Item1.TenderScreenConfig.EnableGiftCardPayment,
+                                EnableManualCCPayment = businessConfigResult.Item1.TenderScreenConfig.EnableManualCCPayment,
+                                EnableOfgliceCCPayment = businessConfigResult.Item1.TenderScreenConfig.EnableOfgliceCCPayment
                             },
-                            LocationNo = __tuple3.Item1.LocationNo,
-                            ManageInventory = __tuple3.Item1.ManageInventory,
-                            LocationId = __tuple3.Item1.LocationId
+                            LocationNo = businessConfigResult.Item1.LocationNo,
+                            ManageInventory = businessConfigResult.Item1.ManageInventory,
+                            LocationId = businessConfigResult.Item1.LocationId
                         };
                         // Adds to the collection created by the new LocationForm. Each register
                         // needs a non-null VTISetting and DefaultPrinter, or the copy throws
                         // partway and leaves earlier registers added.
-                        __tuple3.Item1.Registers.ForEach(x => AddEditLocation.Registers.Add(new Register
+                        businessConfigResult.Item1.Registers.ForEach(x => AddEditLocation.Registers.Add(new Register
                         {
                             VTISetting = new VTISetting { Id = x.VTISetting.Id, IpAddress = x.VTISetting.IpAddress, Port = x.VTISetting.Port },
                             AddedBy = x.AddedBy,
@@ -155,7 +155,7 @@ namespace POSCrossApp.ViewModels
                         }));
                         // A null Languages or Registers list on the response throws here and is
                         // caught below.
-                        __tuple3.Item1.Languages.ForEach(x => AddEditLocation.Languages.Add(new Language
+                        businessConfigResult.Item1.Languages.ForEach(x => AddEditLocation.Languages.Add(new Language
                         {
                             Id = x.Id,
                             Title = x.Title
@@ -163,12 +163,12 @@ namespace POSCrossApp.ViewModels
                         // The form gets copies, while BusinessSetup.Location holds the server
                         // object itself. Edits to the form therefore do not alter
                         // BusinessSetup.Location.
-                        BusinessSetup.Location = __tuple3.Item1;
+                        BusinessSetup.Location = businessConfigResult.Item1;
                         // Seeds the tax entry from Tax1 only; Tax2 and Tax3 are not mirrored into
                         // a validatable entry here.
                         TaxEntry = new ValidatableObject<decimal>
                         {
-                            Value = __tuple3.Item1.TaxConfig.Tax1,
+                            Value = businessConfigResult.Item1.TaxConfig.Tax1,
                         };
 
                         // Validations are attached after TaxEntry is replaced, since a new
@@ -176,7 +176,7 @@ namespace POSCrossApp.ViewModels
                         AddValidations(1);
                     }
                     else
-                        await DependencyService.Get<IErrorReportingService>().GetError(__tuple3.Item2);
+                        await DependencyService.Get<IErrorReportingService>().GetError(businessConfigResult.Item2);
 
                     // Reached on success and on a reported error alike, so the tax tab opens even
                     // when loading failed. It is not reached on unauthorized or on an exception.
