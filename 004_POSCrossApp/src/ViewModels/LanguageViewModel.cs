@@ -93,10 +93,10 @@ namespace POSCrossApp.ViewModels
                     {
                         // Clearing and adding are two separate transactions, so a failure between
                         // them leaves the table empty.
-                        using (var _ = _realmDb.BeginWrite())
+                        using (var transaction = _realmDb.BeginWrite())
                         {
                             _realmDb.RemoveAll<AppLangResource>();
-                            _.Commit();
+                            transaction.Commit();
                         }
                         _realmDb.Write(() =>
                         {
@@ -135,10 +135,10 @@ namespace POSCrossApp.ViewModels
 
                 if (res.Item2.ResponseCode == ResponseCode.Success)
                 {
-                    using (var _ = _realmDb.BeginWrite())
+                    using (var transaction = _realmDb.BeginWrite())
                     {
                         _realmDb.RemoveAll<AppLangResource>();
-                        _.Commit();
+                        transaction.Commit();
                     }
 
                     _realmDb.Write(() =>
