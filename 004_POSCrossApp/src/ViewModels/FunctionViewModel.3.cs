@@ -17,7 +17,7 @@ namespace POSCrossApp.ViewModels
 			var cat = _realmDb.All<FunctionCategory>();
 			var items = DependencyService.Get<ProductViewModel>().Products;
 			//Adding default Items
-			int iiid = 0;
+			int slot = 0;
 			// With a null or empty product list, this method makes no changes to the database.
 			if (items != null && items.Any())
 			{
@@ -36,7 +36,7 @@ namespace POSCrossApp.ViewModels
 				{
 					// The slot numbering starts at 6 here because of the reserved range noted
 					// beside this line.
-					iiid = 6; //Reserved from 1 to 5
+					slot = 6; //Reserved from 1 to 5
 					//adding system buttons
 
 
@@ -48,7 +48,7 @@ namespace POSCrossApp.ViewModels
 							// the list, so rerunning this leaves one button per slot. When the
 							// slot is empty, FirstOrDefault yields null and that null is what gets
 							// passed to Remove.
-							cat.Where(x => x.Order == 1).FirstOrDefault().Items.Remove(cat.Where(x => x.Order == 1).FirstOrDefault().Items.Where(x => x.Order == iiid).FirstOrDefault());
+							cat.Where(x => x.Order == 1).FirstOrDefault().Items.Remove(cat.Where(x => x.Order == 1).FirstOrDefault().Items.Where(x => x.Order == slot).FirstOrDefault());
 							transaction.Commit();
 						}
 
@@ -65,7 +65,7 @@ namespace POSCrossApp.ViewModels
 								Parameter = item.ItemSKUId,
 								BadgeText = item.Quantity,
 								Id = item.ItemId,
-								Order = iiid,
+								Order = slot,
 								Icon = "",
 								ActionType = FunctionButtonActionType.AddProduct,
 								PrimaryText = item.ItemName,
@@ -143,7 +143,7 @@ namespace POSCrossApp.ViewModels
 
 						// Slots count up from 6 in the order the source list yields items, one
 						// slot per product. This does not depend on any ItemId.
-						iiid++;
+						slot++;
 					}
 				}
 			}
@@ -200,21 +200,21 @@ namespace POSCrossApp.ViewModels
 			var cat = _realmDb.All<FunctionCategory>();
 			var items = DependencyService.Get<DepartmentViewModel>().Departments;
 			//Adding default Items
-			int iiid = 0;
+			int slot = 0;
 			if (items != null && items.Any())
 			{
 				if (cat.Where(x => x.Order == 1).FirstOrDefault() != null)
 				{
 					// Departments take slots 1 to 3 of category Order 1. Slots 4 and 5 are left
 					// free by the Take(3) limit.
-					iiid = 1; //Reserved from 1 to 5
+					slot = 1; //Reserved from 1 to 5
 					//adding system buttons
 
 					foreach (var item in items.Take(3))
 					{
 						using (var transaction = _realmDb.BeginWrite())
 						{
-							cat.Where(x => x.Order == 1).FirstOrDefault().Items.Remove(cat.Where(x => x.Order == 1).FirstOrDefault().Items.Where(x => x.Order == iiid).FirstOrDefault());
+							cat.Where(x => x.Order == 1).FirstOrDefault().Items.Remove(cat.Where(x => x.Order == 1).FirstOrDefault().Items.Where(x => x.Order == slot).FirstOrDefault());
 							transaction.Commit();
 						}
 						_realmDb.Write(() =>
@@ -227,7 +227,7 @@ namespace POSCrossApp.ViewModels
 								IconColor = "#000000",
 								BadgeText = null,
 								Id = item.DepartmentId,
-								Order = iiid,
+								Order = slot,
 								Icon = "\U000F126F",
 								ActionType = FunctionButtonActionType.AddDepartment,
 								PrimaryText = item.DepartmentName,
@@ -239,7 +239,7 @@ namespace POSCrossApp.ViewModels
 							});
 						});
 
-						iiid++;
+						slot++;
 					}
 				}
 			}
@@ -256,20 +256,20 @@ namespace POSCrossApp.ViewModels
 			var cat = _realmDb.All<FunctionCategory>(); 
 			//Adding default Items
 			var items = _realmDb.All<Discount>();
-			int iiid = 0;
+			int slot = 0;
 			// No discount buttons or reset buttons are placed unless the local database holds at
 			// least one discount.
 			if (items.Any())
 			{
 				if (cat.Where(x => x.Order == 3).FirstOrDefault() != null)
 				{
-					iiid = 1; //Reserved from 1 to 5
+					slot = 1; //Reserved from 1 to 5
 					//adding system buttons
 					foreach (var item in items.Where(x => x.DiscountTypeKey == (int)DiscountType.OrderItemSpecial))
 					{
 						using (var transaction = _realmDb.BeginWrite())
 						{
-							cat.Where(x => x.Order == 3).FirstOrDefault().Items.Remove(cat.Where(x => x.Order == 3).FirstOrDefault().Items.Where(x => x.Order == iiid).FirstOrDefault());
+							cat.Where(x => x.Order == 3).FirstOrDefault().Items.Remove(cat.Where(x => x.Order == 3).FirstOrDefault().Items.Where(x => x.Order == slot).FirstOrDefault());
 							transaction.Commit();
 						}
 						_realmDb.Write(() =>
@@ -282,7 +282,7 @@ namespace POSCrossApp.ViewModels
 								IconColor = "#000000",
 								BadgeText = null,
 								Id = item.Id,
-								Order = iiid,
+								Order = slot,
 								Icon = "\U000F0116",
 								Parameter = item.Id,
 								ActionType = FunctionButtonActionType.ApplyWholeDiscountPercent,
@@ -295,7 +295,7 @@ namespace POSCrossApp.ViewModels
 							});
 						});
 
-						iiid++;
+						slot++;
 					}
 					// The reset button always takes slot 8 and is written after the discount loop,
 					// so it wins that slot over any discount button there.
@@ -330,13 +330,13 @@ namespace POSCrossApp.ViewModels
 				// 1 and it lists only the OrderItemPrice discounts, as per-item percent buttons.
 				if (cat.Where(x => x.Order == 2).FirstOrDefault() != null)
 				{
-					iiid = 1; //Reserved from 1 to 5
+					slot = 1; //Reserved from 1 to 5
 					//adding system buttons
 					foreach (var item in items.Where(x => x.DiscountTypeKey == (int)DiscountType.OrderItemPrice))
 					{
 						using (var transaction = _realmDb.BeginWrite())
 						{
-							cat.Where(x => x.Order == 2).FirstOrDefault().Items.Remove(cat.Where(x => x.Order == 2).FirstOrDefault().Items.Where(x => x.Order == iiid).FirstOrDefault());
+							cat.Where(x => x.Order == 2).FirstOrDefault().Items.Remove(cat.Where(x => x.Order == 2).FirstOrDefault().Items.Where(x => x.Order == slot).FirstOrDefault());
 							transaction.Commit();
 						}
 						_realmDb.Write(() =>
@@ -349,7 +349,7 @@ namespace POSCrossApp.ViewModels
 								IconColor = "#000000",
 								BadgeText = null,
 								Id = item.Id,
-								Order = iiid,
+								Order = slot,
 								Icon = "\U000F0114",
 								Parameter = item.Id,
 								ActionType = FunctionButtonActionType.ApplyItemDiscountPercent,
@@ -361,7 +361,7 @@ namespace POSCrossApp.ViewModels
 							});
 						});
 
-						iiid++;
+						slot++;
 					}
 					// Per-item discounts also get a reset button in slot 8 of their own category.
 					using (var transaction = _realmDb.BeginWrite())
