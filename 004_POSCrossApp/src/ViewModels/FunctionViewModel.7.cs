@@ -379,14 +379,14 @@ namespace POSCrossApp.ViewModels
                             // as a number. For example, "$5" becomes "5" and "10%" becomes "10".
                             // Text that is still not a number makes Convert.ToDecimal throw, and
                             // the catch below ends the action silently.
-                            string hello = functionButton.SecondaryText.Trim('$', '%');
+                            string amountText = functionButton.SecondaryText.Trim('$', '%');
                             discount = new POSCrossApp.Models.RealmModels.Discount()
                             {
                                 DiscountTypeString = "Flat On Specific Item",
                                 DiscountTypeKey = 0,
                                 Id = functionButton.Parameter,
                                 ValueString = functionButton.SecondaryText,
-                                Value = Convert.ToDecimal(hello),
+                                Value = Convert.ToDecimal(amountText),
                                 Name = functionButton.PrimaryText,
                                 DiscountType = CommonModel.Enums.DiscountType.FlatOnSpecificItem
                             };
@@ -531,14 +531,14 @@ namespace POSCrossApp.ViewModels
                         // later taps.
                         if (discountPercent == null)
                         {
-                            string hello = functionButton.SecondaryText.Trim('$', '%');
+                            string amountText = functionButton.SecondaryText.Trim('$', '%');
                             discountPercent = new POSCrossApp.Models.RealmModels.Discount()
                             {
                                 Id = functionButton.Parameter,
                                 DiscountTypeString = "Percentage On Specific Item",
                                 DiscountTypeKey = 1,
                                 ValueString = functionButton.SecondaryText,
-                                Value = Convert.ToDecimal(hello),
+                                Value = Convert.ToDecimal(amountText),
                                 Name = functionButton.PrimaryText,
                                 DiscountType = CommonModel.Enums.DiscountType.PercentageOnSpecificItem
                             };
@@ -648,14 +648,14 @@ namespace POSCrossApp.ViewModels
 
                         if (discount == null)
                         {
-                            string hello = functionButton.SecondaryText.Trim('$', '%');
+                            string amountText = functionButton.SecondaryText.Trim('$', '%');
                             discount = new POSCrossApp.Models.RealmModels.Discount()
                             {
                                 Id = functionButton.Parameter,
                                 DiscountTypeString = "Flat On Whole Sale",
                                 DiscountTypeKey = 2,
                                 ValueString = functionButton.SecondaryText,
-                                Value = Convert.ToDecimal(hello),
+                                Value = Convert.ToDecimal(amountText),
                                 Name = functionButton.PrimaryText,
                                 DiscountType = CommonModel.Enums.DiscountType.FlatOnWholeSale
                             };
@@ -734,14 +734,14 @@ namespace POSCrossApp.ViewModels
 
                         if (discount == null)
                         {
-                            string hello = functionButton.SecondaryText.Trim('$', '%');
+                            string amountText = functionButton.SecondaryText.Trim('$', '%');
                             discount = new POSCrossApp.Models.RealmModels.Discount()
                             {
                                 Id = functionButton.Parameter,
                                 DiscountTypeString = "Percentage On Whole Sale",
                                 DiscountTypeKey = 3,
                                 ValueString = functionButton.SecondaryText,
-                                Value = Convert.ToDecimal(hello),
+                                Value = Convert.ToDecimal(amountText),
                                 Name = functionButton.PrimaryText,
                                 DiscountType = CommonModel.Enums.DiscountType.PercentageOnWholeSale
                             };
