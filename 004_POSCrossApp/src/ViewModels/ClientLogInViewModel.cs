@@ -99,30 +99,30 @@ namespace POSCrossApp.ViewModels
                     }
                     IsSpinner = true;
                     IsBusy = true;
-                    var res = await DependencyService.Get<Interfaces.IUserService>().SignIn(Email, Password, _cancellationTokenSource.Token);
-                    if (res.Item2.ResponseCode == Enums.ResponseCode.Success)
+                    var signInResult = await DependencyService.Get<Interfaces.IUserService>().SignIn(Email, Password, _cancellationTokenSource.Token);
+                    if (signInResult.Item2.ResponseCode == Enums.ResponseCode.Success)
                     {
-                        if (!string.IsNullOrWhiteSpace(res.Item1.Access_Token))
+                        if (!string.IsNullOrWhiteSpace(signInResult.Item1.Access_Token))
                         {
                             IsSpinner = false;
                             IsGettingUserInfo = true;
-                            Utilities.GlobalVariables.Instance.Token = res.Item1.Access_Token;
+                            Utilities.GlobalVariables.Instance.Token = signInResult.Item1.Access_Token;
                             await DependencyService.Get<Interfaces.ISettingService>().SaveSetting(Enums.SettingKey.Token, Utilities.GlobalVariables.Instance.Token);
-                            Utilities.GlobalVariables.Instance.RefreshToken = res.Item1.Refresh_Token;
+                            Utilities.GlobalVariables.Instance.RefreshToken = signInResult.Item1.Refresh_Token;
                             await DependencyService.Get<Interfaces.ISettingService>().SaveSetting(Enums.SettingKey.RefreshToken, Utilities.GlobalVariables.Instance.RefreshToken);
                             Utilities.GlobalVariables.Instance.UserEmail = Email;
                             await DependencyService.Get<Interfaces.ISettingService>().SaveSetting(Enums.SettingKey.Email, Email);
                             string passwordSave = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(Password));
                             await DependencyService.Get<Interfaces.ISettingService>().SaveSetting(Enums.SettingKey.Password, passwordSave);
-                            var res1 = await DependencyService.Get<Interfaces.IUserService>().GetUserInfo(Email, _cancellationTokenSource.Token);
-                            if (res1.Item2.ResponseCode == Enums.ResponseCode.UnAuthorized)
+                            var userInfoResult = await DependencyService.Get<Interfaces.IUserService>().GetUserInfo(Email, _cancellationTokenSource.Token);
+                            if (userInfoResult.Item2.ResponseCode == Enums.ResponseCode.UnAuthorized)
                             {
-                                await DependencyService.Get<Interfaces.IDialogService>().DisplayAlert("Alert", res1.Item2.Message, "Ok");
+                                await DependencyService.Get<Interfaces.IDialogService>().DisplayAlert("Alert", userInfoResult.Item2.Message, "Ok");
                                 DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(true);
                             }
-                            else if (res1.Item2.ResponseCode == Enums.ResponseCode.Success)
+                            else if (userInfoResult.Item2.ResponseCode == Enums.ResponseCode.Success)
                             {
-                                if ((!string.IsNullOrWhiteSpace(res1.Item1.UserID)))
+                                if ((!string.IsNullOrWhiteSpace(userInfoResult.Item1.UserID)))
                                 {
                                     using (var write = _realmDb.BeginWrite())
                                     {
@@ -132,9 +132,9 @@ namespace POSCrossApp.ViewModels
 
                                     _realmDb.Write(() =>
                                     {
-                                        _realmDb.Add(res1.Item1, true);
+                                        _realmDb.Add(userInfoResult.Item1, true);
                                     });
-                                    Utilities.GlobalVariables.Instance.User = res1.Item1;
+                                    Utilities.GlobalVariables.Instance.User = userInfoResult.Item1;
 
                                     switch (Utilities.GlobalVariables.Instance.User.BusinessSetup.FirstOrDefault().AccountStatus)
                                     {
@@ -184,7 +184,7 @@ namespace POSCrossApp.ViewModels
                             }
                             else
                             {
-                                await DependencyService.Get<Interfaces.IErrorReportingService>().GetError(res1.Item2);
+                                await DependencyService.Get<Interfaces.IErrorReportingService>().GetError(userInfoResult.Item2);
                                 IsGettingUserInfo = false;
                             }
                         }
@@ -195,7 +195,7 @@ namespace POSCrossApp.ViewModels
                     }
                     else
                     {
-                        await DependencyService.Get<Interfaces.IErrorReportingService>().GetError(res.Item2);
+                        await DependencyService.Get<Interfaces.IErrorReportingService>().GetError(signInResult.Item2);
                     }
                 }
                 else
