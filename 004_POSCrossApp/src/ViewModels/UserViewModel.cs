@@ -450,30 +450,30 @@ namespace POSCrossApp.ViewModels
                 }
 
                 List<User> list = _realmDb.All<User>().ToList();
-                var res1 = await DependencyService.Get<IUserService>().GetUserInfo(list.FirstOrDefault().Email, _cancellationTokenSource.Token);
+                var userInfoResult = await DependencyService.Get<IUserService>().GetUserInfo(list.FirstOrDefault().Email, _cancellationTokenSource.Token);
 
-                if (res1.Item2.ResponseCode == ResponseCode.UnAuthorized)
+                if (userInfoResult.Item2.ResponseCode == ResponseCode.UnAuthorized)
                 {
                     if (isError)
                     {
                         // This alert shows the server's message. The logout below happens whether
                         // or not the alert is shown.
-                        await DependencyService.Get<IDialogService>().DisplayAlert("Alert", res1.Item2.Message, "Ok");
+                        await DependencyService.Get<IDialogService>().DisplayAlert("Alert", userInfoResult.Item2.Message, "Ok");
                     }
                     DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(true);
                 }
-                else if(res1.Item2.ResponseCode == ResponseCode.Success)
+                else if(userInfoResult.Item2.ResponseCode == ResponseCode.Success)
                 {
                     // The server's user is accepted only under three conditions. Its CompanyName
                     // must equal the cached business name, it must have at least one location, and
                     // its locations must include the current location ID as a string. Otherwise
                     // the user is logged out.
-                    if (!(res1.Item1.CompanyName != GlobalVariables.Instance.Business.Business.BusinessName || res1.Item1.UserLocations.Count == 0
-                        || !res1.Item1.UserLocations.Contains(GlobalVariables.Instance.Business.Location.LocationId.ToString())))
+                    if (!(userInfoResult.Item1.CompanyName != GlobalVariables.Instance.Business.Business.BusinessName || userInfoResult.Item1.UserLocations.Count == 0
+                        || !userInfoResult.Item1.UserLocations.Contains(GlobalVariables.Instance.Business.Location.LocationId.ToString())))
                     {
                         // A user that passes the checks but has a blank UserID leaves the stored
                         // user untouched and does not log out.
-                        if (!string.IsNullOrWhiteSpace(res1.Item1.UserID))
+                        if (!string.IsNullOrWhiteSpace(userInfoResult.Item1.UserID))
                         {
                             using (var trans = _realmDb.BeginWrite())
                             {
@@ -485,11 +485,11 @@ namespace POSCrossApp.ViewModels
 
                             _realmDb.Write(() =>
                             {
-                                _realmDb.Add(res1.Item1, true);
+                                _realmDb.Add(userInfoResult.Item1, true);
                             });
-                            GlobalVariables.Instance.User = res1.Item1;
+                            GlobalVariables.Instance.User = userInfoResult.Item1;
 
-                            User = res1.Item1;
+                            User = userInfoResult.Item1;
                         }
                     }
                     else
@@ -503,7 +503,7 @@ namespace POSCrossApp.ViewModels
                 }
                 else if (isError)
                 {
-                    await DependencyService.Get<IErrorReportingService>().GetError(res1.Item2);
+                    await DependencyService.Get<IErrorReportingService>().GetError(userInfoResult.Item2);
                 }
 
             }
@@ -531,20 +531,20 @@ namespace POSCrossApp.ViewModels
                     IsSpinnerLoading = true;
                 }
 
-                var res1 = await DependencyService.Get<IUserService>().GetUserRights(_cancellationTokenSource.Token);
-                if (res1.Item2.ResponseCode == ResponseCode.UnAuthorized)
+                var rightsResult = await DependencyService.Get<IUserService>().GetUserRights(_cancellationTokenSource.Token);
+                if (rightsResult.Item2.ResponseCode == ResponseCode.UnAuthorized)
                 {
                     if (isError)
                     {
-                        await DependencyService.Get<IErrorReportingService>().GetError(res1.Item2);
+                        await DependencyService.Get<IErrorReportingService>().GetError(rightsResult.Item2);
                     }
                     DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(true);
                 }
-                else if (res1.Item2.ResponseCode == ResponseCode.Success)
+                else if (rightsResult.Item2.ResponseCode == ResponseCode.Success)
                 {
                     // An empty list from the server keeps the rights already stored, rather than
                     // clearing them.
-                    if (res1.Item1.Any())
+                    if (rightsResult.Item1.Any())
                     {
                         // Update Rights
                         using (var trans = _realmDb.BeginWrite())
@@ -554,14 +554,14 @@ namespace POSCrossApp.ViewModels
                         }
                         _realmDb.Write(() =>
                         {
-                            _realmDb.Add(res1.Item1, true);
+                            _realmDb.Add(rightsResult.Item1, true);
                         });
-                        Rights = res1.Item1;
+                        Rights = rightsResult.Item1;
                     }
                 }
                 else if (isError)
                 {
-                    await DependencyService.Get<IErrorReportingService>().GetError(res1.Item2);
+                    await DependencyService.Get<IErrorReportingService>().GetError(rightsResult.Item2);
                 }
             }
             catch (Exception ex)
@@ -589,19 +589,19 @@ namespace POSCrossApp.ViewModels
                     IsSpinnerLoading = true;
                 }
 
-                var res1 = await DependencyService.Get<IUserService>().GetUserRoles(_cancellationTokenSource.Token);
-                if (res1.Item2.ResponseCode == ResponseCode.UnAuthorized)
+                var rolesResult = await DependencyService.Get<IUserService>().GetUserRoles(_cancellationTokenSource.Token);
+                if (rolesResult.Item2.ResponseCode == ResponseCode.UnAuthorized)
                 {
                     if(isError)
                     {
-                        await DependencyService.Get<IErrorReportingService>().GetError(res1.Item2);
+                        await DependencyService.Get<IErrorReportingService>().GetError(rolesResult.Item2);
                     }
                     DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(true);
                 }
-                else if (res1.Item2.ResponseCode == ResponseCode.Success)
+                else if (rolesResult.Item2.ResponseCode == ResponseCode.Success)
                 {
                     // An empty list from the server keeps the roles already stored.
-                    if (res1.Item1.Any())
+                    if (rolesResult.Item1.Any())
                     {
                         // Update Roles
                         using (var trans = _realmDb.BeginWrite())
@@ -611,13 +611,13 @@ namespace POSCrossApp.ViewModels
                         }
                         _realmDb.Write(() =>
                         {
-                            _realmDb.Add(res1.Item1, true);
+                            _realmDb.Add(rolesResult.Item1, true);
                         });
                     }
                 }
                 else if (isError)
                 {
-                    await DependencyService.Get<IErrorReportingService>().GetError(res1.Item2);
+                    await DependencyService.Get<IErrorReportingService>().GetError(rolesResult.Item2);
                 }
             }
             catch (Exception ex)
