@@ -286,16 +286,16 @@ namespace POSCrossApp.ViewModels
                         await DependencyService.Get<ISettingService>().SaveSetting(SettingKey.Email, email);
                         string cypherText = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(password));
                         await DependencyService.Get<ISettingService>().SaveSetting(SettingKey.Password, cypherText);
-                        Tuple<User, CustomResponse> res1 = await DependencyService.Get<IUserService>().GetUserInfo(email, _cancellationTokenSource.Token);
-                        if (res1.Item2.ResponseCode == ResponseCode.UnAuthorized)
+                        Tuple<User, CustomResponse> userInfoResult = await DependencyService.Get<IUserService>().GetUserInfo(email, _cancellationTokenSource.Token);
+                        if (userInfoResult.Item2.ResponseCode == ResponseCode.UnAuthorized)
                         {
-                            await DependencyService.Get<IDialogService>().DisplayAlert("Alert", res1.Item2.Message, "Ok");
+                            await DependencyService.Get<IDialogService>().DisplayAlert("Alert", userInfoResult.Item2.Message, "Ok");
                             DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(force: true);
                         }
-                        else if (res1.Item2.ResponseCode == ResponseCode.Success)
+                        else if (userInfoResult.Item2.ResponseCode == ResponseCode.Success)
                         {
                             DependencyService.Get<UserViewModel>().PerformAction(UserPageActions.GetBusinessInfo);
-                            if (!string.IsNullOrWhiteSpace(res1.Item1.UserID))
+                            if (!string.IsNullOrWhiteSpace(userInfoResult.Item1.UserID))
                             {
                                 using (Transaction transaction = _realmDb.BeginWrite())
                                 {
@@ -305,9 +305,9 @@ namespace POSCrossApp.ViewModels
 
                                 _realmDb.Write(delegate
                                 {
-                                    _realmDb.Add(res1.Item1, update: true);
+                                    _realmDb.Add(userInfoResult.Item1, update: true);
                                 });
-                                GlobalVariables.Instance.User = res1.Item1;
+                                GlobalVariables.Instance.User = userInfoResult.Item1;
                                 switch (GlobalVariables.Instance.User.BusinessSetup.FirstOrDefault().AccountStatus)
                                 {
                                     case AccountStatus.DeactivatedAccount:
@@ -327,7 +327,7 @@ namespace POSCrossApp.ViewModels
                                         {
                                             await DependencyService.Get<IDialogService>().DisplayAlert(ResourceKey.ALERTALERT, ResourceKey.COMPLETEBUSINESSSETUPALERT, ResourceKey.OKALERT);
                                         }
-                                        else if (res1.Item1.CompanyName != GlobalVariables.Instance.Business.Business.BusinessName || res1.Item1.UserLocations.Count == 0 || !res1.Item1.UserLocations.Contains(GlobalVariables.Instance.Business.Location.LocationId.ToString()))
+                                        else if (userInfoResult.Item1.CompanyName != GlobalVariables.Instance.Business.Business.BusinessName || userInfoResult.Item1.UserLocations.Count == 0 || !userInfoResult.Item1.UserLocations.Contains(GlobalVariables.Instance.Business.Location.LocationId.ToString()))
                                         {
                                             await DependencyService.Get<IDialogService>().DisplayAlert(ResourceKey.ALERTALERT, ResourceKey.UNAUTHORIZEALERT, ResourceKey.OKALERT);
                                             DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(force: true);
@@ -346,7 +346,7 @@ namespace POSCrossApp.ViewModels
                         }
                         else
                         {
-                            await DependencyService.Get<IErrorReportingService>().GetError(res1.Item2);
+                            await DependencyService.Get<IErrorReportingService>().GetError(userInfoResult.Item2);
                         }
                     }
                     else
