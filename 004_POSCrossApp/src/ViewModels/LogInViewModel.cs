@@ -259,8 +259,8 @@ namespace POSCrossApp.ViewModels
                 if (isFinger)
                 {
                     email = await DependencyService.Get<ISettingService>().GetSetting<string>(SettingKey.Email);
-                    string result2 = await DependencyService.Get<ISettingService>().GetSetting<string>(SettingKey.Password);
-                    byte[] data = Convert.FromBase64String(result2);
+                    string storedPassword = await DependencyService.Get<ISettingService>().GetSetting<string>(SettingKey.Password);
+                    byte[] data = Convert.FromBase64String(storedPassword);
                     password = (System.Text.Encoding.UTF8.GetString(data));
                     result = await DependencyService.Get<IUserService>().SignIn(email, password, _cancellationTokenSource.Token);
                 }
