@@ -23,8 +23,8 @@ namespace POSCrossApp.ViewModels {
         private async void GetLanguage(AppLang lang) {
             try {
                 IsSpinner = true;
-                var res01 = await DependencyService.Get<ILanguageService>().GetLanguageFromServer(lang, new LangDevice() { Device = AppDevice.POSApp, Lang = lang }, _cancellationTokenSource.Token);
-                if (res01.Item2.ResponseCode == ResponseCode.Success) {
+                var languageResult = await DependencyService.Get<ILanguageService>().GetLanguageFromServer(lang, new LangDevice() { Device = AppDevice.POSApp, Lang = lang }, _cancellationTokenSource.Token);
+                if (languageResult.Item2.ResponseCode == ResponseCode.Success) {
                     // Old language rows are cleared in their own committed transaction before the
                     // new set is added, so a failed add leaves the store with no AppLangResource
                     // rows at all.
@@ -34,7 +34,7 @@ namespace POSCrossApp.ViewModels {
                     }
                     // The second argument requests an update of existing objects, so rows sharing
                     // a primary key with the server data overwrite rather than throw.
-                    _realmDb.Write(() => _realmDb.Add(res01.Item1, true));
+                    _realmDb.Write(() => _realmDb.Add(languageResult.Item1, true));
                     // The language page rereads from the local store only after both writes have
                     // finished, so it shows the newly saved texts.
                     DependencyService.Get<LanguageViewModel>().PerformAction(LanguagePageActions.GetDataFromLocal);
@@ -57,22 +57,22 @@ namespace POSCrossApp.ViewModels {
                 var loc = new LocationSetup();
                 loc.LocationId = GlobalVariables.Instance.Business.Location.LocationId;
                 loc.LocationName = GlobalVariables.Instance.Business.Location.LocationName;
-                var res01 = await DependencyService.Get<IUserService>().GetRegisters(loc, GlobalVariables.Instance.Business.Business.BusinessName, _cancellationTokenSource.Token);
+                var registersResult = await DependencyService.Get<IUserService>().GetRegisters(loc, GlobalVariables.Instance.Business.Business.BusinessName, _cancellationTokenSource.Token);
                 // An unauthorized reply forces logout; the finally block still runs afterwards and
                 // refreshes bindings.
-                if (res01.Item2.ResponseCode == ResponseCode.UnAuthorized) {
+                if (registersResult.Item2.ResponseCode == ResponseCode.UnAuthorized) {
                     DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(true);
                     return;
                 }
-                if (res01.Item2.ResponseCode == ResponseCode.Success) {
+                if (registersResult.Item2.ResponseCode == ResponseCode.Success) {
                     Registers = new List<Register>();
                     // The list created above is immediately replaced by the server list, which may
                     // itself be null.
-                    Registers = res01.Item1;
+                    Registers = registersResult.Item1;
                     return;
                 }
                 if (isError)
-                    await DependencyService.Get<IErrorReportingService>().GetError(res01.Item2);
+                    await DependencyService.Get<IErrorReportingService>().GetError(registersResult.Item2);
             }
             catch (Exception ex) {
             }
@@ -115,12 +115,12 @@ namespace POSCrossApp.ViewModels {
                         TenderScreenConfig = Register.TenderScreenConfig,
                     }
                 };
-                var res01 = await DependencyService.Get<IUserService>().SetTenderScreenConfig(loc, GlobalVariables.Instance.Business.Business.BusinessName, _cancellationTokenSource.Token);
-                if (res01.ResponseCode == ResponseCode.UnAuthorized) {
+                var saveResult = await DependencyService.Get<IUserService>().SetTenderScreenConfig(loc, GlobalVariables.Instance.Business.Business.BusinessName, _cancellationTokenSource.Token);
+                if (saveResult.ResponseCode == ResponseCode.UnAuthorized) {
                     DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(true);
                     return;
                 }
-                if (res01.ResponseCode == ResponseCode.Success) {
+                if (saveResult.ResponseCode == ResponseCode.Success) {
 
                     _realmDb.Write(() => {
                         // The local store is updated only after the server accepts the change;
@@ -144,7 +144,7 @@ namespace POSCrossApp.ViewModels {
                     ResetEdit();
                     return;
                 }
-                await DependencyService.Get<IErrorReportingService>().GetError(res01);
+                await DependencyService.Get<IErrorReportingService>().GetError(saveResult);
             }
             catch (Exception ex) {
                 if (!(ex is OperationCanceledException))
@@ -178,12 +178,12 @@ namespace POSCrossApp.ViewModels {
                 };
 
 
-                var res01 = await DependencyService.Get<IUserService>().SetTaxConfig(loc, GlobalVariables.Instance.Business.Business.BusinessName, _cancellationTokenSource.Token);
-                if (res01.ResponseCode == ResponseCode.UnAuthorized) {
+                var saveResult = await DependencyService.Get<IUserService>().SetTaxConfig(loc, GlobalVariables.Instance.Business.Business.BusinessName, _cancellationTokenSource.Token);
+                if (saveResult.ResponseCode == ResponseCode.UnAuthorized) {
                     DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(true);
                     return;
                 }
-                if (res01.ResponseCode == ResponseCode.Success) {
+                if (saveResult.ResponseCode == ResponseCode.Success) {
                     _realmDb.Write(() => {
                         // Values are copied from the request object just sent, keeping the local
                         // row identical to what the server accepted.
@@ -200,7 +200,7 @@ namespace POSCrossApp.ViewModels {
                     ResetEdit();
                     return;
                 }
-                await DependencyService.Get<IErrorReportingService>().GetError(res01);
+                await DependencyService.Get<IErrorReportingService>().GetError(saveResult);
             }
             catch (Exception ex) {
                 if (!(ex is OperationCanceledException))
@@ -237,12 +237,12 @@ namespace POSCrossApp.ViewModels {
                         SecurityConfig = Register.SecurityConfig,
                     }
                 };
-                var res01 = await DependencyService.Get<IUserService>().SetSecurityConfig(loc, GlobalVariables.Instance.Business.Business.BusinessName, _cancellationTokenSource.Token);
-                if (res01.ResponseCode == ResponseCode.UnAuthorized) {
+                var saveResult = await DependencyService.Get<IUserService>().SetSecurityConfig(loc, GlobalVariables.Instance.Business.Business.BusinessName, _cancellationTokenSource.Token);
+                if (saveResult.ResponseCode == ResponseCode.UnAuthorized) {
                     DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(true);
                     return;
                 }
-                if (res01.ResponseCode == ResponseCode.Success) {
+                if (saveResult.ResponseCode == ResponseCode.Success) {
                     _realmDb.Write(() => {
                         BusinessInfo.Register.SecurityConfig = new Models.RealmModels.SecurityConfig
                         {
@@ -262,7 +262,7 @@ namespace POSCrossApp.ViewModels {
                     ResetEdit();
                     return;
                 }
-                await DependencyService.Get<IErrorReportingService>().GetError(res01);
+                await DependencyService.Get<IErrorReportingService>().GetError(saveResult);
             }
             catch (Exception ex) {
                 if (!(ex is OperationCanceledException))
