@@ -284,18 +284,18 @@ namespace POSCrossApp.ViewModels
                                     // for the current business. Their merchant id is what a later
                                     // register pick reads through BusinessSetup.Location, so a
                                     // location must be chosen before a register.
-                                    var items2 = await DependencyService.Get<IUserService>().GetElectronicTender(Locations[locationNum].LocationId.ToString(), BusinessSetup.Business.BusinessName, _cancellationTokenSource.Token);
+                                    var tenderResult = await DependencyService.Get<IUserService>().GetElectronicTender(Locations[locationNum].LocationId.ToString(), BusinessSetup.Business.BusinessName, _cancellationTokenSource.Token);
 
                                     // An unauthorized reply logs the user out and returns early.
                                     // The finally block below still runs.
-                                    if (items2.Item2.ResponseCode == ResponseCode.UnAuthorized)
+                                    if (tenderResult.Item2.ResponseCode == ResponseCode.UnAuthorized)
                                     {
                                         DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(true);
 
                                         return;
                                     }
 
-                                    if (items2.Item2.ResponseCode == ResponseCode.Success)
+                                    if (tenderResult.Item2.ResponseCode == ResponseCode.Success)
                                     {
                                         // Only Tax1 feeds the tax entry.
                                         TaxEntry = new ValidatableObject<decimal> { Value = Locations[locationNum].TaxConfig.Tax1 };
@@ -306,17 +306,17 @@ namespace POSCrossApp.ViewModels
                                         // merchant id come from.
                                         BusinessSetup.Location = Locations[locationNum];
 
-                                        var items3 = await DependencyService.Get<IUserService>().GetRegisters(new CommonModel.Entities.Account.LocationSetup
+                                        var registersResult = await DependencyService.Get<IUserService>().GetRegisters(new CommonModel.Entities.Account.LocationSetup
                                         { LocationId = BusinessSetup.Location.LocationId, LocationName = BusinessSetup.Location.LocationName }, BusinessSetup.Business.BusinessName, _cancellationTokenSource.Token);
 
-                                        if (items3.Item2.ResponseCode == ResponseCode.UnAuthorized)
+                                        if (registersResult.Item2.ResponseCode == ResponseCode.UnAuthorized)
                                         {
                                             DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(true);
 
                                             return;
                                         }
 
-                                        if (items3.Item2.ResponseCode == ResponseCode.Success)
+                                        if (registersResult.Item2.ResponseCode == ResponseCode.Success)
                                         {
                                             LocationEntry = new ValidatableObject<string> { Value = Locations[locationNum].LocationName };
 
@@ -326,7 +326,7 @@ namespace POSCrossApp.ViewModels
 
                                             // A fresh list is built from the response so the popup
                                             // source is separate from the service result.
-                                            Regesters = new List<POSCrossApp.Models.RealmModels.Register>(items3.Item1);
+                                            Regesters = new List<POSCrossApp.Models.RealmModels.Register>(registersResult.Item1);
 
                                             RegisterEntry = new ValidatableObject<string>();
 
@@ -336,7 +336,7 @@ namespace POSCrossApp.ViewModels
                                         }
                                         else
                                         {
-                                            await DependencyService.Get<IErrorReportingService>().GetError(items3.Item2);
+                                            await DependencyService.Get<IErrorReportingService>().GetError(registersResult.Item2);
                                         }
 
                                         // Runs whenever the tender call succeeds, even if loading
@@ -344,12 +344,12 @@ namespace POSCrossApp.ViewModels
                                         // replaced so that it holds only the merchant id.
                                         Locations[locationNum].CCProcessConfig = new POSCrossApp.Models.RealmModels.CCProcessConfig
                                         {
-                                            MerchantId = items2.Item1.MerchantId
+                                            MerchantId = tenderResult.Item1.MerchantId
                                         };
                                     }
                                     else
                                     {
-                                        await DependencyService.Get<IErrorReportingService>().GetError(items2.Item2);
+                                        await DependencyService.Get<IErrorReportingService>().GetError(tenderResult.Item2);
                                     }
 
                                     IsSpinner = false;
@@ -425,16 +425,16 @@ namespace POSCrossApp.ViewModels
 
                                     // The tender settings are queried by RegisterId here, where
                                     // the location branch used LocationId.
-                                    var items2 = await DependencyService.Get<IUserService>().GetElectronicTender(Regesters[locationNum].RegisterId.ToString(), BusinessSetup.Business.BusinessName, _cancellationTokenSource.Token);
+                                    var tenderResult = await DependencyService.Get<IUserService>().GetElectronicTender(Regesters[locationNum].RegisterId.ToString(), BusinessSetup.Business.BusinessName, _cancellationTokenSource.Token);
 
-                                    if (items2.Item2.ResponseCode == ResponseCode.UnAuthorized)
+                                    if (tenderResult.Item2.ResponseCode == ResponseCode.UnAuthorized)
                                     {
                                         DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(true);
 
                                         return;
                                     }
 
-                                    if (items2.Item2.ResponseCode == ResponseCode.Success)
+                                    if (tenderResult.Item2.ResponseCode == ResponseCode.Success)
                                     {
                                         // The register name is shown only when the tender lookup
                                         // succeeds.
@@ -446,20 +446,20 @@ namespace POSCrossApp.ViewModels
                                         Regesters[locationNum].CCProcessConfig = new POSCrossApp.Models.RealmModels.CCProcessConfig
                                         {
                                             MerchantId = BusinessSetup.Location.CCProcessConfig.MerchantId,
-                                            DeviceSerialNumber = items2.Item1.DeviceSerialNumber,
-                                            ElectronicTenderType = items2.Item1.ElectronicTenderType,
-                                            ElectronicTenderTypeText = items2.Item1.ElectronicTenderTypeText,
-                                            IpAddress = items2.Item1.IpAddress,
-                                            Port = items2.Item1.Port,
-                                            SecureDevice = items2.Item1.SecureDevice,
-                                            TerminalId = items2.Item1.TerminalId
+                                            DeviceSerialNumber = tenderResult.Item1.DeviceSerialNumber,
+                                            ElectronicTenderType = tenderResult.Item1.ElectronicTenderType,
+                                            ElectronicTenderTypeText = tenderResult.Item1.ElectronicTenderTypeText,
+                                            IpAddress = tenderResult.Item1.IpAddress,
+                                            Port = tenderResult.Item1.Port,
+                                            SecureDevice = tenderResult.Item1.SecureDevice,
+                                            TerminalId = tenderResult.Item1.TerminalId
                                         };
 
                                         MerchantIdEntry = new ValidatableObject<string> { Value = BusinessSetup.Location.CCProcessConfig.MerchantId };
                                     }
                                     else
                                     {
-                                        await DependencyService.Get<IErrorReportingService>().GetError(items2.Item2);
+                                        await DependencyService.Get<IErrorReportingService>().GetError(tenderResult.Item2);
                                     }
 
                                     // The form is rebuilt after the tender call whatever its
@@ -550,12 +550,12 @@ namespace POSCrossApp.ViewModels
                                         CCProcessConfig = new CommonModel.Entities.Account.CCProcessConfig
                                         {
                                             MerchantId = BusinessSetup.Location.CCProcessConfig.MerchantId,
-                                            DeviceSerialNumber = items2.Item1.DeviceSerialNumber,
-                                            ElectronicTenderTypeText = items2.Item1.ElectronicTenderTypeText,
-                                            IpAddress = items2.Item1.IpAddress,
-                                            Port = items2.Item1.Port,
-                                            SecureDevice = items2.Item1.SecureDevice,
-                                            TerminalId = items2.Item1.TerminalId
+                                            DeviceSerialNumber = tenderResult.Item1.DeviceSerialNumber,
+                                            ElectronicTenderTypeText = tenderResult.Item1.ElectronicTenderTypeText,
+                                            IpAddress = tenderResult.Item1.IpAddress,
+                                            Port = tenderResult.Item1.Port,
+                                            SecureDevice = tenderResult.Item1.SecureDevice,
+                                            TerminalId = tenderResult.Item1.TerminalId
                                         }
                                     };
 
