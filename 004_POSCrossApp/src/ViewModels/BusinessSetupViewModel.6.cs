@@ -413,9 +413,9 @@ namespace POSCrossApp.ViewModels
 
                             if (items.Any())
                             {
-                                var locationNum = await DependencyService.Get<INavigationService>().NavigateToSelectPopUpModal<int>(items);
+                                var registerIndex = await DependencyService.Get<INavigationService>().NavigateToSelectPopUpModal<int>(items);
 
-                                if (locationNum != -1)
+                                if (registerIndex != -1)
                                 {
                                     RegisterEntry = new ValidatableObject<string>();
 
@@ -425,7 +425,7 @@ namespace POSCrossApp.ViewModels
 
                                     // The tender settings are queried by RegisterId here, where
                                     // the location branch used LocationId.
-                                    var tenderResult = await DependencyService.Get<IUserService>().GetElectronicTender(Regesters[locationNum].RegisterId.ToString(), BusinessSetup.Business.BusinessName, _cancellationTokenSource.Token);
+                                    var tenderResult = await DependencyService.Get<IUserService>().GetElectronicTender(Regesters[registerIndex].RegisterId.ToString(), BusinessSetup.Business.BusinessName, _cancellationTokenSource.Token);
 
                                     if (tenderResult.Item2.ResponseCode == ResponseCode.UnAuthorized)
                                     {
@@ -438,12 +438,12 @@ namespace POSCrossApp.ViewModels
                                     {
                                         // The register name is shown only when the tender lookup
                                         // succeeds.
-                                        RegisterEntry = new ValidatableObject<string> { Value = Regesters[locationNum].RegisterName };
+                                        RegisterEntry = new ValidatableObject<string> { Value = Regesters[registerIndex].RegisterName };
 
                                         // The merchant id comes from the location chosen earlier.
                                         // All other card settings come from this register's tender
                                         // reply.
-                                        Regesters[locationNum].CCProcessConfig = new POSCrossApp.Models.RealmModels.CCProcessConfig
+                                        Regesters[registerIndex].CCProcessConfig = new POSCrossApp.Models.RealmModels.CCProcessConfig
                                         {
                                             MerchantId = BusinessSetup.Location.CCProcessConfig.MerchantId,
                                             DeviceSerialNumber = tenderResult.Item1.DeviceSerialNumber,
@@ -469,83 +469,83 @@ namespace POSCrossApp.ViewModels
                                     {
                                         VTISetting = new CommonModel.Entities.Account.VTISetting
                                         {
-                                            Id = Regesters[locationNum].VTISetting.Id,
-                                            IpAddress = Regesters[locationNum].VTISetting.IpAddress,
-                                            Port = Regesters[locationNum].VTISetting.Port,
+                                            Id = Regesters[registerIndex].VTISetting.Id,
+                                            IpAddress = Regesters[registerIndex].VTISetting.IpAddress,
+                                            Port = Regesters[registerIndex].VTISetting.Port,
                                         },
-                                        AddedBy = Regesters[locationNum].AddedBy,
-                                        ApiKey = Regesters[locationNum].ApiKey,
-                                        ApiSignature = Regesters[locationNum].ApiSignature,
-                                        CashierMachine = Regesters[locationNum].CashierMachine,
-                                        DefaultBarcode = Regesters[locationNum].DefaultBarcode,
-                                        DefaultBiometric = Regesters[locationNum].DefaultBiometric,
-                                        DefaultCreditCard = Regesters[locationNum].DefaultCreditCard,
+                                        AddedBy = Regesters[registerIndex].AddedBy,
+                                        ApiKey = Regesters[registerIndex].ApiKey,
+                                        ApiSignature = Regesters[registerIndex].ApiSignature,
+                                        CashierMachine = Regesters[registerIndex].CashierMachine,
+                                        DefaultBarcode = Regesters[registerIndex].DefaultBarcode,
+                                        DefaultBiometric = Regesters[registerIndex].DefaultBiometric,
+                                        DefaultCreditCard = Regesters[registerIndex].DefaultCreditCard,
                                         DefaultPrinter = new CommonModel.Entities.Account.PrinterInfo
                                         {
-                                            Id = Regesters[locationNum].DefaultPrinter.Id,
-                                            IpAddress = Regesters[locationNum].DefaultPrinter.IpAddress,
-                                            Port = Regesters[locationNum].DefaultPrinter.Port,
-                                            PrinterName = Regesters[locationNum].DefaultPrinter.PrinterName,
-                                            PrinterTypeKey = Regesters[locationNum].DefaultPrinter.PrinterTypeKey,
+                                            Id = Regesters[registerIndex].DefaultPrinter.Id,
+                                            IpAddress = Regesters[registerIndex].DefaultPrinter.IpAddress,
+                                            Port = Regesters[registerIndex].DefaultPrinter.Port,
+                                            PrinterName = Regesters[registerIndex].DefaultPrinter.PrinterName,
+                                            PrinterTypeKey = Regesters[registerIndex].DefaultPrinter.PrinterTypeKey,
                                         },
-                                        InstallLocation = Regesters[locationNum].InstallLocation,
-                                        IsCurrentRegister = Regesters[locationNum].IsCurrentRegister,
-                                        RegisterId = Regesters[locationNum].RegisterId,
-                                        RegisterName = new ValidatableObject<string> { Value = Regesters[locationNum].RegisterName },
-                                        RegisterNo = Regesters[locationNum].RegisterNo,
-                                        UniqueIdentificationCode = Regesters[locationNum].UniqueIdentificationCode,
-                                        UseCashDrawer = Regesters[locationNum].UseCashDrawer,
+                                        InstallLocation = Regesters[registerIndex].InstallLocation,
+                                        IsCurrentRegister = Regesters[registerIndex].IsCurrentRegister,
+                                        RegisterId = Regesters[registerIndex].RegisterId,
+                                        RegisterName = new ValidatableObject<string> { Value = Regesters[registerIndex].RegisterName },
+                                        RegisterNo = Regesters[registerIndex].RegisterNo,
+                                        UniqueIdentificationCode = Regesters[registerIndex].UniqueIdentificationCode,
+                                        UseCashDrawer = Regesters[registerIndex].UseCashDrawer,
                                         CashDrawerConfig = new CashDrawerConfig
                                         {
-                                            OpenCashDrawerCashDrop = Regesters[locationNum].CashDrawerConfig.OpenCashDrawerCashDrop,
-                                            OpenCashDrawerOnCashTransaction = Regesters[locationNum].CashDrawerConfig.OpenCashDrawerOnCashTransaction,
-                                            OpenCashDrawerOnPayOut = Regesters[locationNum].CashDrawerConfig.OpenCashDrawerOnPayOut,
-                                            UseCashDrawer = Regesters[locationNum].CashDrawerConfig.UseCashDrawer,
+                                            OpenCashDrawerCashDrop = Regesters[registerIndex].CashDrawerConfig.OpenCashDrawerCashDrop,
+                                            OpenCashDrawerOnCashTransaction = Regesters[registerIndex].CashDrawerConfig.OpenCashDrawerOnCashTransaction,
+                                            OpenCashDrawerOnPayOut = Regesters[registerIndex].CashDrawerConfig.OpenCashDrawerOnPayOut,
+                                            UseCashDrawer = Regesters[registerIndex].CashDrawerConfig.UseCashDrawer,
                                         },
                                         CashDropConfig = new CashDropConfig
                                         {
-                                            UseCashDropWarningLimit = Regesters[locationNum].CashDropConfig.UseCashDropWarningLimit,
-                                            CashDropThreshhold = Regesters[locationNum].CashDropConfig.CashDropThreshhold,
-                                            CashDropWarningLimit = Regesters[locationNum].CashDropConfig.CashDropWarningLimit,
-                                            LockInvoiceCreationAt = Regesters[locationNum].CashDropConfig.LockInvoiceCreationAt,
-                                            TodayCashDrawerMoney = Regesters[locationNum].CashDropConfig.TodayCashDrawerMoney,
+                                            UseCashDropWarningLimit = Regesters[registerIndex].CashDropConfig.UseCashDropWarningLimit,
+                                            CashDropThreshhold = Regesters[registerIndex].CashDropConfig.CashDropThreshhold,
+                                            CashDropWarningLimit = Regesters[registerIndex].CashDropConfig.CashDropWarningLimit,
+                                            LockInvoiceCreationAt = Regesters[registerIndex].CashDropConfig.LockInvoiceCreationAt,
+                                            TodayCashDrawerMoney = Regesters[registerIndex].CashDropConfig.TodayCashDrawerMoney,
                                         },
                                         CashHandlingConfig = new CashHandlingConfig
                                         {
-                                            AllowInvoiceDiscount = Regesters[locationNum].CashHandlingConfig.AllowInvoiceDiscount,
-                                            AllowItemDiscount = Regesters[locationNum].CashHandlingConfig.AllowItemDiscount,
-                                            CashVoidLimit = Regesters[locationNum].CashHandlingConfig.CashVoidLimit,
-                                            MaxDiscountFlat = Regesters[locationNum].CashHandlingConfig.MaxDiscountFlat,
-                                            MaxDiscountPer = Regesters[locationNum].CashHandlingConfig.MaxDiscountPer,
-                                            MaxLineItemPrice = Regesters[locationNum].CashHandlingConfig.MaxLineItemPrice,
-                                            OverrideItemDiscountIfInvoiceDiscount = Regesters[locationNum].CashHandlingConfig.OverrideItemDiscountIfInvoiceDiscount,
+                                            AllowInvoiceDiscount = Regesters[registerIndex].CashHandlingConfig.AllowInvoiceDiscount,
+                                            AllowItemDiscount = Regesters[registerIndex].CashHandlingConfig.AllowItemDiscount,
+                                            CashVoidLimit = Regesters[registerIndex].CashHandlingConfig.CashVoidLimit,
+                                            MaxDiscountFlat = Regesters[registerIndex].CashHandlingConfig.MaxDiscountFlat,
+                                            MaxDiscountPer = Regesters[registerIndex].CashHandlingConfig.MaxDiscountPer,
+                                            MaxLineItemPrice = Regesters[registerIndex].CashHandlingConfig.MaxLineItemPrice,
+                                            OverrideItemDiscountIfInvoiceDiscount = Regesters[registerIndex].CashHandlingConfig.OverrideItemDiscountIfInvoiceDiscount,
                                         },
                                         PrintingConfig = new PrintingConfig
                                         {
-                                            EnableCashDropPrinting = Regesters[locationNum].PrintingConfig.EnableCashDropPrinting,
-                                            EnableElectricPaymentPrinting = Regesters[locationNum].PrintingConfig.EnableElectricPaymentPrinting,
-                                            EnablePayOutPrinting = Regesters[locationNum].PrintingConfig.EnablePayOutPrinting,
-                                            EnableRecieptPrinting = Regesters[locationNum].PrintingConfig.EnableRecieptPrinting,
-                                            FooterText = Regesters[locationNum].PrintingConfig.FooterText,
-                                            IsShowVoidItemsOnReciept = Regesters[locationNum].PrintingConfig.IsShowVoidItemsOnReciept,
+                                            EnableCashDropPrinting = Regesters[registerIndex].PrintingConfig.EnableCashDropPrinting,
+                                            EnableElectricPaymentPrinting = Regesters[registerIndex].PrintingConfig.EnableElectricPaymentPrinting,
+                                            EnablePayOutPrinting = Regesters[registerIndex].PrintingConfig.EnablePayOutPrinting,
+                                            EnableRecieptPrinting = Regesters[registerIndex].PrintingConfig.EnableRecieptPrinting,
+                                            FooterText = Regesters[registerIndex].PrintingConfig.FooterText,
+                                            IsShowVoidItemsOnReciept = Regesters[registerIndex].PrintingConfig.IsShowVoidItemsOnReciept,
                                         },
                                         SecurityConfig = new SecurityConfig
                                         {
-                                            EnableLogInByCard = Regesters[locationNum].SecurityConfig.EnableLogInByCard,
-                                            EnableLogInByFingerPrint = Regesters[locationNum].SecurityConfig.EnableLogInByFingerPrint,
-                                            EnableLogInByUsernamePassword = Regesters[locationNum].SecurityConfig.EnableLogInByUsernamePassword,
-                                            ExpirePasswordsTime = Regesters[locationNum].SecurityConfig.ExpirePasswordsTime,
-                                            IdleScreenLockTime = Regesters[locationNum].SecurityConfig.IdleScreenLockTime
+                                            EnableLogInByCard = Regesters[registerIndex].SecurityConfig.EnableLogInByCard,
+                                            EnableLogInByFingerPrint = Regesters[registerIndex].SecurityConfig.EnableLogInByFingerPrint,
+                                            EnableLogInByUsernamePassword = Regesters[registerIndex].SecurityConfig.EnableLogInByUsernamePassword,
+                                            ExpirePasswordsTime = Regesters[registerIndex].SecurityConfig.ExpirePasswordsTime,
+                                            IdleScreenLockTime = Regesters[registerIndex].SecurityConfig.IdleScreenLockTime
                                         },
                                         TenderScreenConfig = new TenderScreenConfig
                                         {
-                                            EnableCashPayment = Regesters[locationNum].TenderScreenConfig.EnableCashPayment,
-                                            EnableCheckPayment = Regesters[locationNum].TenderScreenConfig.EnableCheckPayment,
-                                            EnableCreditCardPayment = Regesters[locationNum].TenderScreenConfig.EnableCreditCardPayment,
-                                            EnableDebitCartPayment = Regesters[locationNum].TenderScreenConfig.EnableDebitCartPayment,
-                                            EnableGiftCardPayment = Regesters[locationNum].TenderScreenConfig.EnableGiftCardPayment,
-                                            EnableManualCCPayment = Regesters[locationNum].TenderScreenConfig.EnableManualCCPayment,
-                                            EnableOfgliceCCPayment = Regesters[locationNum].TenderScreenConfig.EnableOfgliceCCPayment
+                                            EnableCashPayment = Regesters[registerIndex].TenderScreenConfig.EnableCashPayment,
+                                            EnableCheckPayment = Regesters[registerIndex].TenderScreenConfig.EnableCheckPayment,
+                                            EnableCreditCardPayment = Regesters[registerIndex].TenderScreenConfig.EnableCreditCardPayment,
+                                            EnableDebitCartPayment = Regesters[registerIndex].TenderScreenConfig.EnableDebitCartPayment,
+                                            EnableGiftCardPayment = Regesters[registerIndex].TenderScreenConfig.EnableGiftCardPayment,
+                                            EnableManualCCPayment = Regesters[registerIndex].TenderScreenConfig.EnableManualCCPayment,
+                                            EnableOfgliceCCPayment = Regesters[registerIndex].TenderScreenConfig.EnableOfgliceCCPayment
                                         },
                                         CCProcessConfig = new CommonModel.Entities.Account.CCProcessConfig
                                         {
@@ -561,7 +561,7 @@ namespace POSCrossApp.ViewModels
 
                                     // The list entry itself becomes the selected register, not a
                                     // copy.
-                                    BusinessSetup.Register = Regesters[locationNum];
+                                    BusinessSetup.Register = Regesters[registerIndex];
                                 }
 
                                 IsSpinner = false;
