@@ -167,17 +167,17 @@ namespace POSCrossApp.ViewModels
                 IsEndedPagination = false;
                 CurrentList = ProductList.All;
                 List<ProductItem> products = new List<ProductItem>();
-                var _res = await DependencyService.Get<IProductService>().GetProducts(GlobalVariables.Instance.Business.Location.LocationId.ToString(), currentIndex.ToString(), batchSize.ToString(), _cancellationTokenSource.Token);
+                var productsResult = await DependencyService.Get<IProductService>().GetProducts(GlobalVariables.Instance.Business.Location.LocationId.ToString(), currentIndex.ToString(), batchSize.ToString(), _cancellationTokenSource.Token);
                 // An unauthorized response logs the user out and skips the error report. The
                 // spinner is still cleared in finally.
-                if (_res.Item2.ResponseCode == ResponseCode.UnAuthorized)
+                if (productsResult.Item2.ResponseCode == ResponseCode.UnAuthorized)
                 {
                     DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(true);
                     return;
                 }
-                if (_res.Item2.ResponseCode == ResponseCode.Success)
+                if (productsResult.Item2.ResponseCode == ResponseCode.Success)
                 {
-                    products = new List<ProductItem>(_res.Item1);
+                    products = new List<ProductItem>(productsResult.Item1);
                     // Products without an image get the default product image so the list always
                     // has something to bind.
                     products.Where(x => x.Image == null || x.Image == "").ForEach(x => x.Image = "https://www.store.example/images/default_product.png");
@@ -285,7 +285,7 @@ namespace POSCrossApp.ViewModels
 
                 if (isError)
                 {
-                    await DependencyService.Get<IErrorReportingService>().GetError(_res.Item2);
+                    await DependencyService.Get<IErrorReportingService>().GetError(productsResult.Item2);
                 }
 
             }
@@ -517,11 +517,11 @@ namespace POSCrossApp.ViewModels
                     {
                         var cartItems = DependencyService.Get<CartViewModel>().CartItems;
 
-                        int quan = 0;
+                        int lineCount = 0;
                         // The new line id is the current line count plus one. For example, an
                         // invoice with 3 items gives the new line id 4.
                         if (currentInvoice.InvoiceItems.Any())
-                            quan = currentInvoice.InvoiceItems.Count();
+                            lineCount = currentInvoice.InvoiceItems.Count();
 
                         if (SelectedItem.AgeRestriction == AgeRestriction.MustBe18)
                         {
@@ -577,7 +577,7 @@ namespace POSCrossApp.ViewModels
                             LinePrice = price * quantity,
                             SKUCode = SelectedItem.SkuCode,
                             InvoiceNumber = currentInvoice.InvoiceNumber,
-                            InvoiceItemId = quan + 1,
+                            InvoiceItemId = lineCount + 1,
                             Cost = SelectedItem.CostPrice,
                             Price = price,
                             Qty = quantity,
@@ -608,7 +608,7 @@ namespace POSCrossApp.ViewModels
 
                         DependencyService.Get<DashboardViewModel>().IsSpinner = true;
 
-                        // The invoice line is added before the cart item. Both use the same quan +
+                        // The invoice line is added before the cart item. Both use the same lineCount +
                         // 1 id.
                         currentInvoice.InvoiceItems.Add(invoiceItem);
                         item = new CartItem()
@@ -625,7 +625,7 @@ namespace POSCrossApp.ViewModels
                             SKUCode = SelectedItem.SkuCode,
                             CaseQty = SelectedItem.CaseQty,
                             SellQuantity = SelectedItem.SellQuantity,
-                            Id = quan + 1,
+                            Id = lineCount + 1,
                             IsTaxable = SelectedItem.IsTaxable,
                             ItemImage = SelectedItem.Image,
                             ItemName = SelectedItem.ItemName,
@@ -662,18 +662,18 @@ namespace POSCrossApp.ViewModels
                             // method finishes before stock or invoice saving is confirmed.
                             var obj = Task.Factory.StartNew(async () =>
                             {
-                                var _res = await DependencyService.Get<IInvoiceService>().MinusQuantity(item.ItemId, item.ItemName, item.Id.ToString(), SelectedItem.SkuCode, loc, item.SellQuantity == SellQuantity.Case ? item.CaseQty * quantity : quantity, currentInvoice.InvoiceNumber, currentInvoice.InvoiceType, _cancellationTokenSource.Token);
-                                if (_res.Item2.ResponseCode == ResponseCode.UnAuthorized)
+                                var stockResult = await DependencyService.Get<IInvoiceService>().MinusQuantity(item.ItemId, item.ItemName, item.Id.ToString(), SelectedItem.SkuCode, loc, item.SellQuantity == SellQuantity.Case ? item.CaseQty * quantity : quantity, currentInvoice.InvoiceNumber, currentInvoice.InvoiceType, _cancellationTokenSource.Token);
+                                if (stockResult.Item2.ResponseCode == ResponseCode.UnAuthorized)
                                 {
                                     DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(true);
                                     return;
                                 }
-                                if (_res.Item2.ResponseCode == ResponseCode.Success)
+                                if (stockResult.Item2.ResponseCode == ResponseCode.Success)
                                 {
                                     // The invoice is saved only after the server stock change
                                     // succeeds.
-                                    var res_ = await DependencyService.Get<IInvoiceService>().SaveInvoice(currentInvoice, _cancellationTokenSource.Token);
-                                    if (res_.Item2.ResponseCode == ResponseCode.UnAuthorized)
+                                    var saveResult = await DependencyService.Get<IInvoiceService>().SaveInvoice(currentInvoice, _cancellationTokenSource.Token);
+                                    if (saveResult.Item2.ResponseCode == ResponseCode.UnAuthorized)
                                     {
                                         DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(true);
                                         return;
@@ -728,35 +728,35 @@ namespace POSCrossApp.ViewModels
         public void RefreshProductCollection(string id, decimal quantity, string type)
         {
             // Either copy may be missing, and each is updated only if found.
-            var li = Products.Where(x => x.ItemSKUId == id).FirstOrDefault();
-            var li1 = _realmDb.All<Product>().Where(x => x.ItemSKUId == id).FirstOrDefault();
+            var listedProduct = Products.Where(x => x.ItemSKUId == id).FirstOrDefault();
+            var storedProduct = _realmDb.All<Product>().Where(x => x.ItemSKUId == id).FirstOrDefault();
             switch (type)
             {
                 case "minus":
-                    if (li1 != null)
+                    if (storedProduct != null)
                     {
                         _realmDb.Write(() =>
                         {
-                            li1.Quantity = li1.Quantity - quantity;
+                            storedProduct.Quantity = storedProduct.Quantity - quantity;
                         });
                     }
-                    if (li != null)
+                    if (listedProduct != null)
                     {
-                        li.Quantity -= quantity;
+                        listedProduct.Quantity -= quantity;
                     }
                     DependencyService.Get<FunctionViewModel>().RefreshFunctionButton(id, quantity, type);
                     break;
                 case "plus":
-                    if (li1 != null)
+                    if (storedProduct != null)
                     {
                         _realmDb.Write(() =>
                         {
-                            li1.Quantity = li1.Quantity + quantity;
+                            storedProduct.Quantity = storedProduct.Quantity + quantity;
                         });
                     }
-                    if (li != null)
+                    if (listedProduct != null)
                     {
-                        li.Quantity += quantity;
+                        listedProduct.Quantity += quantity;
                     }
                     DependencyService.Get<FunctionViewModel>().RefreshFunctionButton(id, quantity, type);
                     break;
