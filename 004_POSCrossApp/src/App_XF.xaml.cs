@@ -16,7 +16,7 @@ namespace POSCrossApp
 {
     public partial class App : Xamarin.Forms.Application
     {
-        bool _isIsInitialized;
+        bool _isInitialized;
 
         public App()
         {
@@ -49,7 +49,7 @@ namespace POSCrossApp
         {
             // Stops a repeated OnStart on this App instance from re-running setup and replacing
             // MainPage.
-            if (_isIsInitialized)
+            if (_isInitialized)
             {
                 return;
             }
@@ -61,7 +61,7 @@ namespace POSCrossApp
             // the saved settings reach GlobalVariables.
             Initialize();
             MainPage = new MainShellPage();
-            _isIsInitialized = true;
+            _isInitialized = true;
 
             try
             {
