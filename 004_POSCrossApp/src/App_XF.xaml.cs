@@ -94,26 +94,26 @@ namespace POSCrossApp
 
                 DependencyService.Get<UserViewModel>().GetDataFromLocal(false, false);
 
-                var _settingService = DependencyService.Get<ISettingService>();
-                _settingService.DefaultSettings();
+                var settingService = DependencyService.Get<ISettingService>();
+                settingService.DefaultSettings();
                 DependencyService.Get<LanguageViewModel>().PerformAction(LanguagePageActions.GetDataFromLocal);
 
                 // Reads run one after another; if one throws, the remaining GlobalVariables fields
                 // keep their earlier values.
-                GlobalVariables.Instance.IsClientLoggedIn = await _settingService.GetSetting<bool>(SettingKey.IsClientLogggedIn);
-                GlobalVariables.Instance.IsLoggedIn = await _settingService.GetSetting<bool>(SettingKey.IsLoggedIn);
-                GlobalVariables.Instance.IsSetupComplete = await _settingService.GetSetting<bool>(SettingKey.IsCompleteSetup);
-                GlobalVariables.Instance.IsSignedUp = await _settingService.GetSetting<bool>(SettingKey.IsSignedUp);
-                GlobalVariables.Instance.BusinessName = await _settingService.GetSetting<string>(SettingKey.BusinessName);
-                GlobalVariables.Instance.LocationName = await _settingService.GetSetting<string>(SettingKey.LocationName);
-                GlobalVariables.Instance.RegisterName = await _settingService.GetSetting<string>(SettingKey.RegisterName);
-                GlobalVariables.Instance.LocationId = await _settingService.GetSetting<string>(SettingKey.LocationId);
-                GlobalVariables.Instance.RegisterId = await _settingService.GetSetting<string>(SettingKey.RegisterId);
-                GlobalVariables.Instance.Token = await _settingService.GetSetting<string>(SettingKey.Token);
-                GlobalVariables.Instance.RefreshToken = await _settingService.GetSetting<string>(SettingKey.RefreshToken);
-                GlobalVariables.Instance.UserEmail = await _settingService.GetSetting<string>(SettingKey.Email);
-                GlobalVariables.Instance.ConfigurationKey = await _settingService.GetSetting<string>(SettingKey.ConfigurationKey);
-                GlobalVariables.Instance.Lang = await _settingService.GetSetting<string>(SettingKey.AppLanguage);
+                GlobalVariables.Instance.IsClientLoggedIn = await settingService.GetSetting<bool>(SettingKey.IsClientLogggedIn);
+                GlobalVariables.Instance.IsLoggedIn = await settingService.GetSetting<bool>(SettingKey.IsLoggedIn);
+                GlobalVariables.Instance.IsSetupComplete = await settingService.GetSetting<bool>(SettingKey.IsCompleteSetup);
+                GlobalVariables.Instance.IsSignedUp = await settingService.GetSetting<bool>(SettingKey.IsSignedUp);
+                GlobalVariables.Instance.BusinessName = await settingService.GetSetting<string>(SettingKey.BusinessName);
+                GlobalVariables.Instance.LocationName = await settingService.GetSetting<string>(SettingKey.LocationName);
+                GlobalVariables.Instance.RegisterName = await settingService.GetSetting<string>(SettingKey.RegisterName);
+                GlobalVariables.Instance.LocationId = await settingService.GetSetting<string>(SettingKey.LocationId);
+                GlobalVariables.Instance.RegisterId = await settingService.GetSetting<string>(SettingKey.RegisterId);
+                GlobalVariables.Instance.Token = await settingService.GetSetting<string>(SettingKey.Token);
+                GlobalVariables.Instance.RefreshToken = await settingService.GetSetting<string>(SettingKey.RefreshToken);
+                GlobalVariables.Instance.UserEmail = await settingService.GetSetting<string>(SettingKey.Email);
+                GlobalVariables.Instance.ConfigurationKey = await settingService.GetSetting<string>(SettingKey.ConfigurationKey);
+                GlobalVariables.Instance.Lang = await settingService.GetSetting<string>(SettingKey.AppLanguage);
 
 
                 // Runs last, after every setting is read, so any exception above skips it.

@@ -22,13 +22,13 @@ namespace QUANENO
         {
             try
             {
-                CustomHTTPClient _httpRequester = new CustomHTTPClient(configData.CompleteHTTPEndPoint);
+                CustomHTTPClient httpClient = new CustomHTTPClient(configData.CompleteHTTPEndPoint);
 
                 this.Request = EMVRequest.GetEMVPadResetRequest(configData, transData);  // Create xml request
                 XMLHelper.Log(this.Request, "Process");
                 // Network failures come back as an error TStream rather than an exception, so the
                 // parse below still finds CmdStatus.
-                this.Response = _httpRequester.PostRequest(this.Request).Result;         // Send request and get response
+                this.Response = httpClient.PostRequest(this.Request).Result;         // Send request and get response
                 this.ResponseDictionary = XMLHelper.ParseXMLResponse(this.Response);     // Parse response to dictionary
 
                 // The check ignores case, so "Success" and "SUCCESS" both pass. A missing

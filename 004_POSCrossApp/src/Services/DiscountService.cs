@@ -28,7 +28,7 @@ namespace POSCrossApp.Services
         {
             CustomRequest response = new CustomRequest { Code = "" };
             string url = $"{GlobalVariables.Instance.GetHost(Hosts.AccountHost)}/GetBusinessDiscounts";
-            List<Discount> _discounts = new List<Discount>();
+            List<Discount> discounts = new List<Discount>();
             try
             {
                 if (GlobalVariables.Instance.IsConnected)
@@ -46,7 +46,7 @@ namespace POSCrossApp.Services
                         // deserialization and always yields PA0001.
                         if (apiResponse.StatusCode == HttpStatusCode.Unauthorized)
                         {
-                            return Tuple.Create(_discounts, new CustomResponse { ErrorCode = "PA0001", ResponseCode = ResponseCode.UnAuthorized, Message = response.Code });
+                            return Tuple.Create(discounts, new CustomResponse { ErrorCode = "PA0001", ResponseCode = ResponseCode.UnAuthorized, Message = response.Code });
                         }
 
                         string responseContent = await apiResponse.Content.ReadAsStringAsync();
@@ -60,17 +60,17 @@ namespace POSCrossApp.Services
                             {
                                 // Data is re-serialized text that is parsed a second time into
                                 // discounts; a null Data gives an empty list.
-                                _discounts = response.Data != null && !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<List<Discount>>(response.Data.ToString()) : new List<Discount>();
-                                return Tuple.Create(_discounts, new CustomResponse { ErrorCode = "PA0004", ResponseCode = ResponseCode.Success, Message = response.Code });
+                                discounts = response.Data != null && !string.IsNullOrEmpty(response.Data.ToString()) ? JsonConvert.DeserializeObject<List<Discount>>(response.Data.ToString()) : new List<Discount>();
+                                return Tuple.Create(discounts, new CustomResponse { ErrorCode = "PA0004", ResponseCode = ResponseCode.Success, Message = response.Code });
                             }
                             else
                             {
-                                return Tuple.Create(_discounts, new CustomResponse { ErrorCode = "PA0007", ResponseCode = ResponseCode.ServerError, Message = response.Code });
+                                return Tuple.Create(discounts, new CustomResponse { ErrorCode = "PA0007", ResponseCode = ResponseCode.ServerError, Message = response.Code });
                             }
                         }
                         else
                         {
-                            return Tuple.Create(_discounts, new CustomResponse { ErrorCode = "PA0002", ResponseCode = ResponseCode.ServerError, Message = response.Code });
+                            return Tuple.Create(discounts, new CustomResponse { ErrorCode = "PA0002", ResponseCode = ResponseCode.ServerError, Message = response.Code });
                         }
                     }
                     finally
@@ -84,20 +84,20 @@ namespace POSCrossApp.Services
                 else
                 {
                     // When offline no request is made and PA0005 is returned right away.
-                    return Tuple.Create(_discounts, new CustomResponse { ErrorCode = "PA0005", ResponseCode = ResponseCode.NoInternet, Message = response.Code });
+                    return Tuple.Create(discounts, new CustomResponse { ErrorCode = "PA0005", ResponseCode = ResponseCode.NoInternet, Message = response.Code });
                 }
 
             }
             catch (Exception ex) when (ex is TimeoutException || (ex is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
-                return Tuple.Create(_discounts, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = response.Code });
+                return Tuple.Create(discounts, new CustomResponse { ErrorCode = "PA0003", ResponseCode = ResponseCode.TimeOut, Message = response.Code });
             }
             catch (Exception dis)
             {
             }
             // Reached for any exception except TimeoutException, including cancellation through
             // the token and bad JSON.
-            return Tuple.Create(_discounts, new CustomResponse { ErrorCode = "PA0006", ResponseCode = ResponseCode.InternalError, Message = response.Code });
+            return Tuple.Create(discounts, new CustomResponse { ErrorCode = "PA0006", ResponseCode = ResponseCode.InternalError, Message = response.Code });
         }
     }
 
