@@ -268,36 +268,36 @@ namespace POSCrossApp.ViewModels
         /// </summary>
         private async void GetBusinessLocations(bool isSelectDefault = false)
         {
-            List<POSCrossApp.Models.RealmModels.BusinessSetup> _business = new List<POSCrossApp.Models.RealmModels.BusinessSetup>();
-            string[] b = null;
-            var u = _realmDb.All<Models.RealmModels.User>().ToList();
-            if (u.Any())
+            List<POSCrossApp.Models.RealmModels.BusinessSetup> businesses = new List<POSCrossApp.Models.RealmModels.BusinessSetup>();
+            string[] businessNames = null;
+            var users = _realmDb.All<Models.RealmModels.User>().ToList();
+            if (users.Any())
             {
-                if (u.FirstOrDefault().BusinessSetup != null)
+                if (users.FirstOrDefault().BusinessSetup != null)
                 {
-                    if (u.FirstOrDefault().BusinessSetup.Any())
+                    if (users.FirstOrDefault().BusinessSetup.Any())
                     {
-                        foreach (var item in u.FirstOrDefault().BusinessSetup)
+                        foreach (var item in users.FirstOrDefault().BusinessSetup)
                         {
-                            _business.Add(item);
+                            businesses.Add(item);
                         }
                     }
                 }
             }
 
             // Sorted by BusinessName while the labels show the display name. The index from the
-            // picker still lines up because b is built from this same sorted list. With "Beta" and
+            // picker still lines up because businessNames is built from this same sorted list. With "Beta" and
             // "Alpha", index 0 is "Alpha".
-            _business = _business.OrderBy(x => x.BusinessName).ToList();
-            b = _business.Select(x => string.IsNullOrWhiteSpace(x.BusinessDisplayName) ? x.BusinessName : x.BusinessDisplayName).ToArray();
+            businesses = businesses.OrderBy(x => x.BusinessName).ToList();
+            businessNames = businesses.Select(x => string.IsNullOrWhiteSpace(x.BusinessDisplayName) ? x.BusinessName : x.BusinessDisplayName).ToArray();
 
-            if (b.Any())
+            if (businessNames.Any())
             {
                 // -1 is the picker's cancel value. Cancelling changes nothing.
                 var res = -1;
                 if (!isSelectDefault)
                 {
-                    res = await DependencyService.Get<INavigationService>().NavigateToSelectPopUpModal<int>(b);
+                    res = await DependencyService.Get<INavigationService>().NavigateToSelectPopUpModal<int>(businessNames);
                 }
                 else
                 {
@@ -310,11 +310,11 @@ namespace POSCrossApp.ViewModels
                     AddValidations(2);
                     // A blank display name is filled with the real name so the entry below never
                     // shows empty. This changes the stored business object.
-                    if (string.IsNullOrWhiteSpace(_business[res].BusinessDisplayName))
+                    if (string.IsNullOrWhiteSpace(businesses[res].BusinessDisplayName))
                     {
-                        _business[res].BusinessDisplayName = _business[res].BusinessName;
+                        businesses[res].BusinessDisplayName = businesses[res].BusinessName;
                     }
-                    BusinessSetup.Business = _business[res];
+                    BusinessSetup.Business = businesses[res];
                     IsSpinner = true;
                     Tuple<List<LocationSetup>, CustomResponse> locationResponse = await DependencyService.Get<IUserService>().GetLocations(new CommonModel.Entities.Account.LocationSetup
                     {
@@ -329,7 +329,7 @@ namespace POSCrossApp.ViewModels
                     {
                         BusinessEntry = new ValidatableObject<string>
                         {
-                            Value = _business[res].BusinessDisplayName
+                            Value = businesses[res].BusinessDisplayName
                         };
                         // A successful load replaces the location and register state with empty
                         // objects, so nothing from a previously chosen business carries over.
