@@ -426,27 +426,27 @@ namespace POSCrossApp.ViewModels
         /// </summary>
         public string GetDiscountType(CommonModel.Enums.DiscountType type)
         {
-            string _selectedDiscountType = "Flat On Specific Item";
+            string label = "Flat On Specific Item";
             switch (type)
             {
                 case CommonModel.Enums.DiscountType.FlatOnSpecificItem:
-                    _selectedDiscountType = "Flat On Specific Item";
+                    label = "Flat On Specific Item";
                     break;
                 case CommonModel.Enums.DiscountType.PercentageOnSpecificItem:
-                    _selectedDiscountType = "Percentage On Specific Item";
+                    label = "Percentage On Specific Item";
                     break;
                 case CommonModel.Enums.DiscountType.FlatOnWholeSale:
-                    _selectedDiscountType = "Flat On Whole Sale";
+                    label = "Flat On Whole Sale";
                     break;
                 case CommonModel.Enums.DiscountType.PercentageOnWholeSale:
-                    _selectedDiscountType = "Percentage On Whole Sale";
+                    label = "Percentage On Whole Sale";
                     break;
                 default:
-                    _selectedDiscountType = "Flat On Specific Item";
+                    label = "Flat On Specific Item";
                     break;
             }
 
-            return _selectedDiscountType;
+            return label;
         }
 
         /// <summary>
@@ -455,27 +455,27 @@ namespace POSCrossApp.ViewModels
         /// </summary>
         private int GetDiscountTypeKey(CommonModel.Enums.DiscountType type)
         {
-            int _selectedDiscountType = 0;
+            int key = 0;
             switch (type)
             {
                 case CommonModel.Enums.DiscountType.FlatOnSpecificItem:
-                    _selectedDiscountType = 0;
+                    key = 0;
                     break;
                 case CommonModel.Enums.DiscountType.PercentageOnSpecificItem:
-                    _selectedDiscountType = 1;
+                    key = 1;
                     break;
                 case CommonModel.Enums.DiscountType.FlatOnWholeSale:
-                    _selectedDiscountType = 2;
+                    key = 2;
                     break;
                 case CommonModel.Enums.DiscountType.PercentageOnWholeSale:
-                    _selectedDiscountType = 3;
+                    key = 3;
                     break;
                 default:
-                    _selectedDiscountType = 0;
+                    key = 0;
                     break;
             }
 
-            return _selectedDiscountType;
+            return key;
         }
 
         #region PerformAction
