@@ -47,9 +47,9 @@ namespace POSCrossApp.Views.CustomViews
                 {
                     // Keeps two decimals, e.g. "3.14159" has its dot at index 1, so Substring(0,
                     // 4) gives "3.14".
-                    var lstStr = e.NewTextValue.Substring(0, e.NewTextValue.IndexOf(".") + 2 + 1);
-                    ((Entry)sender).Text = lstStr;
-                    ((Entry)sender).SelectionLength = lstStr.Length;
+                    var truncated = e.NewTextValue.Substring(0, e.NewTextValue.IndexOf(".") + 2 + 1);
+                    ((Entry)sender).Text = truncated;
+                    ((Entry)sender).SelectionLength = truncated.Length;
                 }
             }
         }

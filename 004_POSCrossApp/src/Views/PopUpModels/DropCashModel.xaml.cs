@@ -89,9 +89,9 @@ namespace POSCrossApp.Views.PopUpModels
                 // selected after the cut.
                 if (e.NewTextValue.Contains(".") && ((e.NewTextValue.Length - 1 - e.NewTextValue.IndexOf(".")) > 2))
                 {
-                    string TName = e.NewTextValue.Substring(0, e.NewTextValue.IndexOf(".") + 2 + 1);
-                    ((Entry)sender).Text = TName;
-                    ((Entry)sender).SelectionLength = TName.Length;
+                    string truncated = e.NewTextValue.Substring(0, e.NewTextValue.IndexOf(".") + 2 + 1);
+                    ((Entry)sender).Text = truncated;
+                    ((Entry)sender).SelectionLength = truncated.Length;
                 }
 
             }
