@@ -108,19 +108,19 @@ namespace POSCrossApp.ViewModels
         /// Wraps the three values in tag pairs, each on its own line. The catch leaves whatever was
         /// appended before an exception.
         /// </summary>
-        private string SignatureStringBuilder(string item1, string item2, string item3)
+        private string SignatureStringBuilder(string signature, string maximumX, string maximumY)
         {
             StringBuilder stringBuilder = new StringBuilder();
             try
             {
                 stringBuilder.AppendLine("<Signature>");
-                stringBuilder.AppendLine(item1);
+                stringBuilder.AppendLine(signature);
                 stringBuilder.AppendLine("</Signature>");
                 stringBuilder.AppendLine("<SigMaximumX>");
-                stringBuilder.AppendLine(item2);
+                stringBuilder.AppendLine(maximumX);
                 stringBuilder.AppendLine("</SigMaximumX>");
                 stringBuilder.AppendLine("<SigMaximumY>");
-                stringBuilder.AppendLine(item3);
+                stringBuilder.AppendLine(maximumY);
                 stringBuilder.AppendLine("</SigMaximumY>");
             }
             catch (Exception) { }
