@@ -313,22 +313,22 @@ namespace POSCrossApp.ViewModels
         }
 
         /// <summary>
-        /// Resets every entry, then highlights v1 and optionally gives v2 a white background. For
-        /// example, v1 = 4 and v2 = 6 highlights Stocks and marks Negative Stock. Both must be
+        /// Resets every entry, then highlights selected and optionally gives secondary a white background. For
+        /// example, selected = 4 and secondary = 6 highlights Stocks and marks Negative Stock. Both must be
         /// valid indexes into NavList, or it throws.
         /// </summary>
-        void ChangeTabColor(int v1, int v2 = -1)
+        void ChangeTabColor(int selected, int secondary = -1)
         {
             NavList.ForEach(x =>
             {
                 x.Color = Color.Black;
                 x.BackgroundColor = Color.Transparent;
             });
-            NavList[v1].BackgroundColor = PrimaryColor;
-            NavList[v1].Color = Color.White;
-            if (v2 != -1)
+            NavList[selected].BackgroundColor = PrimaryColor;
+            NavList[selected].Color = Color.White;
+            if (secondary != -1)
             {
-                NavList[v2].BackgroundColor = Color.White;
+                NavList[secondary].BackgroundColor = Color.White;
             }
 
             // Entries raise their own colour changes; this also tells bindings on the whole list.

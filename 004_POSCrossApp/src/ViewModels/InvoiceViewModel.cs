@@ -263,21 +263,21 @@ namespace POSCrossApp.ViewModels
             }
         }
         /// <summary>
-        /// Resets every button to its unselected colours, then highlights v1. An optional v2 only
+        /// Resets every button to its unselected colours, then highlights selected. An optional secondary only
         /// gets a white background; it stays black on white.
         /// </summary>
-        private void ChangeTabColor(int v1, int v2 = -1)
+        private void ChangeTabColor(int selected, int secondary = -1)
         {
             NavList.ForEach(x =>
             {
                 x.Color = Color.Black;
                 x.BackgroundColor = Color.Transparent;
             });
-            NavList[v1].BackgroundColor = PrimaryColor;
-            NavList[v1].Color = Color.White;
-            if (v2 != -1)
+            NavList[selected].BackgroundColor = PrimaryColor;
+            NavList[selected].Color = Color.White;
+            if (secondary != -1)
             {
-                NavList[v2].BackgroundColor = Color.White;
+                NavList[secondary].BackgroundColor = Color.White;
             }
             OnPropertyChanged("NavList");
         }

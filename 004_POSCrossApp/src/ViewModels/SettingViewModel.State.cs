@@ -128,17 +128,17 @@ namespace POSCrossApp.ViewModels
                 ChangeTabColor(subCat == -1 ? tab : subCat);
         }
 
-        private void ChangeTabColor(int v1, int v2 = -1)
+        private void ChangeTabColor(int selected, int secondary = -1)
         {
             NavList.ForEach(x =>
             {
                 x.Color = Color.Black;
                 x.BackgroundColor = Color.Transparent;
             });
-            NavList[v1].BackgroundColor = PrimaryColor;
-            NavList[v1].Color = Color.White;
-            if (v2 != -1)
-                NavList[v2].BackgroundColor = Color.White;
+            NavList[selected].BackgroundColor = PrimaryColor;
+            NavList[selected].Color = Color.White;
+            if (secondary != -1)
+                NavList[secondary].BackgroundColor = Color.White;
             OnPropertyChanged(nameof(NavList));
         }
 
