@@ -14,7 +14,7 @@ public class CartItem: BaseModel
 {
     private decimal _qty;
     private decimal _linePrice;
-    private ObservableCollection<DiscountTax> _dis;
+    private ObservableCollection<DiscountTax> _discountTax;
 
     /// <summary>
     /// Both collections start empty so callers can add without a null check.
@@ -71,10 +71,10 @@ public class CartItem: BaseModel
     public List<CRSDiscount> Discounts { get; set; }
     public ObservableCollection<DiscountTax> DiscountTax
     {
-        get => _dis;
+        get => _discountTax;
         set
         {
-            _dis = value;
+            _discountTax = value;
             OnPropertyChanged("DiscountTax");
         }
     }
