@@ -37,14 +37,14 @@ namespace POSCrossApp.Services
                 Code = ""
             };
             var uri = $"{GlobalVariables.Instance.GetHost(Hosts.AccountHost)}/GetCreditcardProcessing";
-            var ardd = new CCProcessConfig();
+            var ccConfig = new CCProcessConfig();
             try
             {
                 // The connectivity flag is checked before any header or request work, so offline
                 // calls return at once and never touch ApiClient.
                 if (!GlobalVariables.Instance.IsConnected)
                 {
-                    return Tuple.Create(ardd, new CustomResponse
+                    return Tuple.Create(ccConfig, new CustomResponse
                     {
                         ErrorCode = "PA0005",
                         ResponseCode = ResponseCode.NoInternet,
@@ -64,7 +64,7 @@ namespace POSCrossApp.Services
                 // carries an empty Message whatever the server sent.
                 if (response.StatusCode == System.Net.HttpStatusCode.Unauthorized)
                 {
-                    return Tuple.Create(ardd, new CustomResponse
+                    return Tuple.Create(ccConfig, new CustomResponse
                     {
                         ErrorCode = "PA0001",
                         ResponseCode = ResponseCode.UnAuthorized,
@@ -87,9 +87,9 @@ namespace POSCrossApp.Services
                         // Data holds a nested payload, so it is turned back into text and parsed a
                         // second time into the typed model.
                         var cc = customRequest.Data != null && !string.IsNullOrEmpty(customRequest.Data.ToString()) ? JsonConvert.DeserializeObject<CCProcessConfig>(customRequest.Data.ToString()) : new CCProcessConfig();
-                        ardd = cc;
+                        ccConfig = cc;
 
-                        return Tuple.Create(ardd, new CustomResponse
+                        return Tuple.Create(ccConfig, new CustomResponse
                         {
                             ErrorCode = "PA0004",
                             ResponseCode = ResponseCode.Success,
@@ -97,7 +97,7 @@ namespace POSCrossApp.Services
                         });
                     }
 
-                    return Tuple.Create(ardd, new CustomResponse
+                    return Tuple.Create(ccConfig, new CustomResponse
                     {
                         ErrorCode = "PA0007",
                         ResponseCode = ResponseCode.ServerError,
@@ -105,7 +105,7 @@ namespace POSCrossApp.Services
                     });
                 }
 
-                return Tuple.Create(ardd, new CustomResponse
+                return Tuple.Create(ccConfig, new CustomResponse
                 {
                     ErrorCode = "PA0002",
                     ResponseCode = ResponseCode.ServerError,
@@ -114,7 +114,7 @@ namespace POSCrossApp.Services
             }
             catch (Exception te) when (te is TimeoutException || (te is TaskCanceledException && !cancellationToken.IsCancellationRequested))
             {
-                return Tuple.Create(ardd, new CustomResponse
+                return Tuple.Create(ccConfig, new CustomResponse
                 {
                     ErrorCode = "PA0003",
                     ResponseCode = ResponseCode.TimeOut,
@@ -127,7 +127,7 @@ namespace POSCrossApp.Services
                 // below.
                 Logger.WriteToLogFile(e, LogLevel.Error, e.Message);
             }
-            return Tuple.Create(ardd, new CustomResponse
+            return Tuple.Create(ccConfig, new CustomResponse
             {
                 ErrorCode = "PA0006",
                 ResponseCode = ResponseCode.InternalError,
@@ -185,8 +185,8 @@ namespace POSCrossApp.Services
                     {
                         // Only the Role member of the parsed wrapper is returned. Whatever it
                         // holds replaces the empty default list.
-                        var brr = customRequest.Data != null && !string.IsNullOrEmpty(customRequest.Data.ToString()) ? JsonConvert.DeserializeObject<RoleReq>(customRequest.Data.ToString()) : new RoleReq();
-                        roles = brr.Role;
+                        var roleReq = customRequest.Data != null && !string.IsNullOrEmpty(customRequest.Data.ToString()) ? JsonConvert.DeserializeObject<RoleReq>(customRequest.Data.ToString()) : new RoleReq();
+                        roles = roleReq.Role;
 
                         return Tuple.Create(roles, new CustomResponse
                         {
@@ -282,8 +282,8 @@ namespace POSCrossApp.Services
                     {
                         // Only the Right member of the parsed wrapper is returned. Whatever it
                         // holds replaces the empty default list.
-                        var brr = customRequest.Data != null && !string.IsNullOrEmpty(customRequest.Data.ToString()) ? JsonConvert.DeserializeObject<RightReq>(customRequest.Data.ToString()) : new RightReq();
-                        rights = brr.Right;
+                        var rightReq = customRequest.Data != null && !string.IsNullOrEmpty(customRequest.Data.ToString()) ? JsonConvert.DeserializeObject<RightReq>(customRequest.Data.ToString()) : new RightReq();
+                        rights = rightReq.Right;
 
                         return Tuple.Create(rights, new CustomResponse
                         {
