@@ -402,7 +402,7 @@ namespace POSCrossApp.ViewModels
                 currentIndex1 = 0;
                 IsEndedPagination1 = false;
                 var draftList = new List<PurchaseHistory>();
-                var result1 = await DependencyService.Get<IInvoiceService>().GetInvoices(currentIndex1.ToString(), batchSize1.ToString(), PostedStatus.Draft, 0, _cancellationTokenSource.Token);
+                var result1 = await DependencyService.Get<IInvoiceService>().GetInvoices(currentIndex1.ToString(), batchSize1.ToString(), PostedStatus.Draft, TransactionType.All, _cancellationTokenSource.Token);
                 if (result1.Item2.ResponseCode == ResponseCode.UnAuthorized)
                 {
                     DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(true);
@@ -424,7 +424,7 @@ namespace POSCrossApp.ViewModels
                 currentIndex = 0;
                 IsEndedPagination = false;
                 var postedList = new List<PurchaseHistory>();
-                var result = await DependencyService.Get<IInvoiceService>().GetInvoices(currentIndex.ToString(), batchSize.ToString(), PostedStatus.Posted, 0, _cancellationTokenSource.Token);
+                var result = await DependencyService.Get<IInvoiceService>().GetInvoices(currentIndex.ToString(), batchSize.ToString(), PostedStatus.Posted, TransactionType.All, _cancellationTokenSource.Token);
                 if (result.Item2.ResponseCode == ResponseCode.UnAuthorized)
                 {
                     DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(true);
@@ -699,7 +699,7 @@ namespace POSCrossApp.ViewModels
                 currentIndex1 = 0;
                 IsEndedPagination1 = false;
                 DraftInvoices = new ObservableCollection<PurchaseHistory>();
-                var result = await DependencyService.Get<IInvoiceService>().GetInvoices(currentIndex1.ToString(), batchSize1.ToString(), PostedStatus.Draft, 0, _cancellationTokenSource.Token);
+                var result = await DependencyService.Get<IInvoiceService>().GetInvoices(currentIndex1.ToString(), batchSize1.ToString(), PostedStatus.Draft, TransactionType.All, _cancellationTokenSource.Token);
                 if (result.Item2.ResponseCode == ResponseCode.UnAuthorized)
                 {
                     DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(true);
@@ -813,19 +813,19 @@ namespace POSCrossApp.ViewModels
                 switch (CurrentList)
                 {
                     case InvoiceList.ByInvoiceId:
-                        result = await DependencyService.Get<IInvoiceService>().SearchInvoice(SearchInvoiceType.InvoiceId, SearchString, currentIndex.ToString(), batchSize.ToString(), PostedStatus.Posted, 0, _cancellationTokenSource.Token);
+                        result = await DependencyService.Get<IInvoiceService>().SearchInvoice(SearchInvoiceType.InvoiceId, SearchString, currentIndex.ToString(), batchSize.ToString(), PostedStatus.Posted, TransactionType.All, _cancellationTokenSource.Token);
                         break;
                     case InvoiceList.ByCustomerId:
-                        result = await DependencyService.Get<IInvoiceService>().SearchInvoice(SearchInvoiceType.CustomerPhone, SearchString, currentIndex.ToString(), batchSize.ToString(), PostedStatus.Posted, 0, _cancellationTokenSource.Token);
+                        result = await DependencyService.Get<IInvoiceService>().SearchInvoice(SearchInvoiceType.CustomerPhone, SearchString, currentIndex.ToString(), batchSize.ToString(), PostedStatus.Posted, TransactionType.All, _cancellationTokenSource.Token);
                         break;
                     case InvoiceList.ByCustomerName:
-                        result = await DependencyService.Get<IInvoiceService>().SearchInvoice(SearchInvoiceType.CustomerName, SearchString, currentIndex.ToString(), batchSize.ToString(), PostedStatus.Posted, 0, _cancellationTokenSource.Token);
+                        result = await DependencyService.Get<IInvoiceService>().SearchInvoice(SearchInvoiceType.CustomerName, SearchString, currentIndex.ToString(), batchSize.ToString(), PostedStatus.Posted, TransactionType.All, _cancellationTokenSource.Token);
                         break;
                     case InvoiceList.All:
-                        result = await DependencyService.Get<IInvoiceService>().GetInvoices(currentIndex.ToString(), batchSize.ToString(), PostedStatus.Posted, 0, _cancellationTokenSource.Token);
+                        result = await DependencyService.Get<IInvoiceService>().GetInvoices(currentIndex.ToString(), batchSize.ToString(), PostedStatus.Posted, TransactionType.All, _cancellationTokenSource.Token);
                         break;
                     default:
-                        result = await DependencyService.Get<IInvoiceService>().GetInvoices(currentIndex.ToString(), batchSize.ToString(), PostedStatus.Posted, 0, _cancellationTokenSource.Token);
+                        result = await DependencyService.Get<IInvoiceService>().GetInvoices(currentIndex.ToString(), batchSize.ToString(), PostedStatus.Posted, TransactionType.All, _cancellationTokenSource.Token);
                         break;
                 }
 
@@ -880,19 +880,19 @@ namespace POSCrossApp.ViewModels
                 switch (CurrentList1)
                 {
                     case InvoiceList.ByInvoiceId:
-                        result = await DependencyService.Get<IInvoiceService>().SearchInvoice(SearchInvoiceType.InvoiceId, SearchString1, currentIndex1.ToString(), batchSize1.ToString(), PostedStatus.Draft, 0, _cancellationTokenSource.Token);
+                        result = await DependencyService.Get<IInvoiceService>().SearchInvoice(SearchInvoiceType.InvoiceId, SearchString1, currentIndex1.ToString(), batchSize1.ToString(), PostedStatus.Draft, TransactionType.All, _cancellationTokenSource.Token);
                         break;
                     case InvoiceList.ByCustomerId:
-                        result = await DependencyService.Get<IInvoiceService>().SearchInvoice(SearchInvoiceType.CustomerPhone, SearchString1, currentIndex1.ToString(), batchSize1.ToString(), PostedStatus.Draft, 0, _cancellationTokenSource.Token);
+                        result = await DependencyService.Get<IInvoiceService>().SearchInvoice(SearchInvoiceType.CustomerPhone, SearchString1, currentIndex1.ToString(), batchSize1.ToString(), PostedStatus.Draft, TransactionType.All, _cancellationTokenSource.Token);
                         break;
                     case InvoiceList.ByCustomerName:
-                        result = await DependencyService.Get<IInvoiceService>().SearchInvoice(SearchInvoiceType.CustomerName, SearchString1, currentIndex1.ToString(), batchSize1.ToString(), PostedStatus.Draft, 0, _cancellationTokenSource.Token);
+                        result = await DependencyService.Get<IInvoiceService>().SearchInvoice(SearchInvoiceType.CustomerName, SearchString1, currentIndex1.ToString(), batchSize1.ToString(), PostedStatus.Draft, TransactionType.All, _cancellationTokenSource.Token);
                         break;
                     case InvoiceList.All:
-                        result = await DependencyService.Get<IInvoiceService>().GetInvoices(currentIndex1.ToString(), batchSize1.ToString(), PostedStatus.Draft, 0, _cancellationTokenSource.Token);
+                        result = await DependencyService.Get<IInvoiceService>().GetInvoices(currentIndex1.ToString(), batchSize1.ToString(), PostedStatus.Draft, TransactionType.All, _cancellationTokenSource.Token);
                         break;
                     default:
-                        result = await DependencyService.Get<IInvoiceService>().GetInvoices(currentIndex1.ToString(), batchSize1.ToString(), PostedStatus.Draft, 0, _cancellationTokenSource.Token);
+                        result = await DependencyService.Get<IInvoiceService>().GetInvoices(currentIndex1.ToString(), batchSize1.ToString(), PostedStatus.Draft, TransactionType.All, _cancellationTokenSource.Token);
                         break;
                 }
 
@@ -965,7 +965,7 @@ namespace POSCrossApp.ViewModels
                     }
                     else
                     {
-                        var result = await DependencyService.Get<IInvoiceService>().SearchInvoice(SelectedSearchBy, SearchString, currentIndex.ToString(), batchSize.ToString(), PostedStatus.Posted, 0, _cancellationTokenSource.Token);
+                        var result = await DependencyService.Get<IInvoiceService>().SearchInvoice(SelectedSearchBy, SearchString, currentIndex.ToString(), batchSize.ToString(), PostedStatus.Posted, TransactionType.All, _cancellationTokenSource.Token);
                         if (result.Item2.ResponseCode == ResponseCode.UnAuthorized)
                         {
                             DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(true);
@@ -1044,7 +1044,7 @@ namespace POSCrossApp.ViewModels
                     }
                     else
                     {
-                        var result = await DependencyService.Get<IInvoiceService>().SearchInvoice(SelectedSearchBy, SearchString1, currentIndex1.ToString(), batchSize.ToString(), PostedStatus.Draft, 0, _cancellationTokenSource.Token);
+                        var result = await DependencyService.Get<IInvoiceService>().SearchInvoice(SelectedSearchBy, SearchString1, currentIndex1.ToString(), batchSize.ToString(), PostedStatus.Draft, TransactionType.All, _cancellationTokenSource.Token);
                         if (result.Item2.ResponseCode == ResponseCode.UnAuthorized)
                         {
                             DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(true);
@@ -1109,7 +1109,7 @@ namespace POSCrossApp.ViewModels
                 currentIndex = 0;
                 IsEndedPagination = false;
                 Invoices = new ObservableCollection<PurchaseHistory>();
-                var result = await DependencyService.Get<IInvoiceService>().GetInvoices(currentIndex.ToString(), batchSize.ToString(), PostedStatus.Posted, 0, _cancellationTokenSource.Token);
+                var result = await DependencyService.Get<IInvoiceService>().GetInvoices(currentIndex.ToString(), batchSize.ToString(), PostedStatus.Posted, TransactionType.All, _cancellationTokenSource.Token);
                 if (result.Item2.ResponseCode == ResponseCode.UnAuthorized)
                 {
                     DependencyService.Get<MainShellViewModel>().OpenLogOutCommand(true);
