@@ -449,7 +449,7 @@ namespace POSCrossApp.ViewModels
         /// </summary>
         private void AddElectronicTenderStep()
         {
-            if (Steps.Where(x => x.Order == 9).FirstOrDefault() == null)
+            if (Steps.Where(x => x.Order == (int)BusinessSetUpSteps.ElectronicTenderScreenSetup).FirstOrDefault() == null)
             {
                 NextSaveText = "Next";
                 Steps.Add(new()
@@ -458,7 +458,7 @@ namespace POSCrossApp.ViewModels
                     Index = 8,
                     BackgroundColor = Color.LightGray,
                     BackgroundColor1 = Color.LightGray,
-                    Order = 9
+                    Order = (int)BusinessSetUpSteps.ElectronicTenderScreenSetup
                 });
             }
         }
