@@ -441,7 +441,7 @@ namespace POSCrossApp.ViewModels
             };
             // Only the validations of the first step are registered. The later ones are added when
             // their steps load.
-            AddValidations(0);
+            AddValidations((int)ValidationsType.Other);
         }
         /// <summary>
         /// Adds the ninth step at most once, checked by Order 9, and switches the button back to
