@@ -1356,7 +1356,7 @@ namespace POSCrossApp.ViewModels
                                 // The register is identified by the form's RegisterId, while the
                                 // location comes from BusinessSetup.
                                 loc.RegisterId = this.AddEditRegister.RegisterId;
-                                loc.StageLevel = 2;
+                                loc.StageLevel = (int)StageLevel.Register;
                                 // The partition key is the register id as text; for example,
                                 // register id 42 gives "42".
                                 loc.PartitionKey = this.AddEditRegister.RegisterId.ToString();

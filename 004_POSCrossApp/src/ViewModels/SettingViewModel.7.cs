@@ -247,7 +247,7 @@ namespace POSCrossApp.ViewModels
 						MerchantId = MerchantIdEntry.Value,
 						IpAddress = Register.CCProcessConfig.IpAddress,
 						DeviceSerialNumber = Register.CCProcessConfig.DeviceSerialNumber,
-						StageLevel = 2,
+						StageLevel = (int)POSCrossApp.Services.StageLevel.Register,
 						TerminalId = Register.CCProcessConfig.TerminalId,
 						LocationId = Location.LocationId,
 						ElectronicTenderType = 0, // ElectronicTenderType.DCDirect
