@@ -1344,9 +1344,9 @@ namespace POSCrossApp.ViewModels
                                 var loc = new CCProcessConfig();
 
                                 loc.DeviceSerialNumber = AddEditRegister.CCProcessConfig.DeviceSerialNumber;
-                                // The type is sent as 0, while the text below comes from the Realm
-                                // ElectronicTenderType enum as DCDirect.
-                                loc.ElectronicTenderType = 0;
+                                // The type is sent as 0 and the text below as "DCDirect", both from the
+                                // Realm ElectronicTenderType enum's DCDirect.
+                                loc.ElectronicTenderType = (int)POSCrossApp.Models.RealmModels.ElectronicTenderType.DCDirect;
                                 loc.IpAddress = AddEditRegister.CCProcessConfig.IpAddress;
                                 loc.Port = AddEditRegister.CCProcessConfig.Port;
                                 loc.MerchantId = MerchantIdEntry.Value;

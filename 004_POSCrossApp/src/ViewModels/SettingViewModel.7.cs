@@ -250,7 +250,7 @@ namespace POSCrossApp.ViewModels
 						StageLevel = (int)POSCrossApp.Services.StageLevel.Register,
 						TerminalId = Register.CCProcessConfig.TerminalId,
 						LocationId = Location.LocationId,
-						ElectronicTenderType = 0, // ElectronicTenderType.DCDirect
+						ElectronicTenderType = (int)POSCrossApp.Models.RealmModels.ElectronicTenderType.DCDirect,
 						RegisterId = Register.RegisterId,
 						PartitionKey = Register.RegisterId.ToString(),
 						Port = Register.CCProcessConfig.Port,
