@@ -520,7 +520,7 @@ namespace POSCrossApp.ViewModels
                                         // types take the other, the same pairing OpenDiscountEdit
                                         // uses.
                                         this.AddEditDiscount.DiscountType = CommonModel.Enums.DiscountType.FlatOnSpecificItem;
-                                        this.AddEditDiscount.DiscountTypeKey = 0;
+                                        this.AddEditDiscount.DiscountTypeKey = (int)CommonModel.Enums.DiscountType.FlatOnSpecificItem;
                                         this.AddEditDiscount.DiscountTypeString = new ValidatableObject<string>()
                                         {
                                             Value = GetDiscountType(CommonModel.Enums.DiscountType.FlatOnSpecificItem)
@@ -529,7 +529,7 @@ namespace POSCrossApp.ViewModels
                                         break;
                                     case 1:
                                         this.AddEditDiscount.DiscountType = CommonModel.Enums.DiscountType.PercentageOnSpecificItem;
-                                        this.AddEditDiscount.DiscountTypeKey = 1;
+                                        this.AddEditDiscount.DiscountTypeKey = (int)CommonModel.Enums.DiscountType.PercentageOnSpecificItem;
                                         this.AddEditDiscount.DiscountTypeString = new ValidatableObject<string>()
                                         {
                                             Value = GetDiscountType(CommonModel.Enums.DiscountType.PercentageOnSpecificItem)
@@ -538,7 +538,7 @@ namespace POSCrossApp.ViewModels
                                         break;
                                     case 2:
                                         this.AddEditDiscount.DiscountType = CommonModel.Enums.DiscountType.FlatOnWholeSale;
-                                        this.AddEditDiscount.DiscountTypeKey = 2;
+                                        this.AddEditDiscount.DiscountTypeKey = (int)CommonModel.Enums.DiscountType.FlatOnWholeSale;
                                         this.AddEditDiscount.DiscountTypeString = new ValidatableObject<string>()
                                         {
                                             Value = GetDiscountType(CommonModel.Enums.DiscountType.FlatOnWholeSale)
@@ -547,7 +547,7 @@ namespace POSCrossApp.ViewModels
                                         break;
                                     case 3:
                                         this.AddEditDiscount.DiscountType = CommonModel.Enums.DiscountType.PercentageOnWholeSale;
-                                        this.AddEditDiscount.DiscountTypeKey = 3;
+                                        this.AddEditDiscount.DiscountTypeKey = (int)CommonModel.Enums.DiscountType.PercentageOnWholeSale;
                                         this.AddEditDiscount.DiscountTypeString = new ValidatableObject<string>()
                                         {
                                             Value = GetDiscountType(CommonModel.Enums.DiscountType.PercentageOnWholeSale)
@@ -587,7 +587,7 @@ namespace POSCrossApp.ViewModels
                         this.IsDiscountEdit = false;
                         this.AddEditDiscount = new DiscountForm()
                         {
-                            DiscountTypeKey = 0,
+                            DiscountTypeKey = (int)CommonModel.Enums.DiscountType.FlatOnSpecificItem,
                             DiscountTypeString = new ValidatableObject<string>() { Value = GetDiscountType(CommonModel.Enums.DiscountType.FlatOnSpecificItem) },
                             DiscountType = CommonModel.Enums.DiscountType.FlatOnSpecificItem
                         };

@@ -383,7 +383,7 @@ namespace POSCrossApp.ViewModels
                             discount = new POSCrossApp.Models.RealmModels.Discount()
                             {
                                 DiscountTypeString = "Flat On Specific Item",
-                                DiscountTypeKey = 0,
+                                DiscountTypeKey = (int)CommonModel.Enums.DiscountType.FlatOnSpecificItem,
                                 Id = functionButton.Parameter,
                                 ValueString = functionButton.SecondaryText,
                                 Value = Convert.ToDecimal(hello),
@@ -536,7 +536,7 @@ namespace POSCrossApp.ViewModels
                             {
                                 Id = functionButton.Parameter,
                                 DiscountTypeString = "Percentage On Specific Item",
-                                DiscountTypeKey = 1,
+                                DiscountTypeKey = (int)CommonModel.Enums.DiscountType.PercentageOnSpecificItem,
                                 ValueString = functionButton.SecondaryText,
                                 Value = Convert.ToDecimal(hello),
                                 Name = functionButton.PrimaryText,
@@ -653,7 +653,7 @@ namespace POSCrossApp.ViewModels
                             {
                                 Id = functionButton.Parameter,
                                 DiscountTypeString = "Flat On Whole Sale",
-                                DiscountTypeKey = 2,
+                                DiscountTypeKey = (int)CommonModel.Enums.DiscountType.FlatOnWholeSale,
                                 ValueString = functionButton.SecondaryText,
                                 Value = Convert.ToDecimal(hello),
                                 Name = functionButton.PrimaryText,
@@ -739,7 +739,7 @@ namespace POSCrossApp.ViewModels
                             {
                                 Id = functionButton.Parameter,
                                 DiscountTypeString = "Percentage On Whole Sale",
-                                DiscountTypeKey = 3,
+                                DiscountTypeKey = (int)CommonModel.Enums.DiscountType.PercentageOnWholeSale,
                                 ValueString = functionButton.SecondaryText,
                                 Value = Convert.ToDecimal(hello),
                                 Name = functionButton.PrimaryText,
