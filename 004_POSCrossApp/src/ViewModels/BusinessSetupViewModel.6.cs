@@ -85,16 +85,16 @@ namespace POSCrossApp.ViewModels
 
                             case 1:
                                 AddEditRegister.DefaultPrinter.PrinterType = PrinterType.Bluetooth;
-                                SelectPrinterType(1);
+                                SelectPrinterType((int)PrinterTypeNew.Bluetooth);
                                 break;
                             case 2:
                                 AddEditRegister.DefaultPrinter.PrinterType = PrinterType.Network;
-                                SelectPrinterType(2);
+                                SelectPrinterType((int)PrinterTypeNew.Network);
                                 break;
 
                             case 3:
                                 AddEditRegister.DefaultPrinter.PrinterType = PrinterType.Usb;
-                                SelectPrinterType(3);
+                                SelectPrinterType((int)PrinterTypeNew.USB);
 
                                 // The USB device is opened as soon as USB is chosen, so the user
                                 // gets an immediate warning. The USB choice is kept even when

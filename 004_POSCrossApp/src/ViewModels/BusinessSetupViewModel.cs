@@ -349,13 +349,13 @@ namespace POSCrossApp.ViewModels
             IsUSB = false;
             switch (v)
             {
-                case 1:
+                case (int)PrinterTypeNew.Bluetooth:
                     IsBluetooth = true;
                     break;
-                case 2:
+                case (int)PrinterTypeNew.Network:
                     IsNetwork = true;
                     break;
-                case 3:
+                case (int)PrinterTypeNew.USB:
                     IsUSB = true;
                     break;
                 default:

@@ -165,8 +165,8 @@ namespace POSCrossApp.ViewModels
         /// </summary>
         private void SelectPrinterType(int v)
         {
-            IsBluetooth = v == 1;
-            IsNetwork = v == 2;
+            IsBluetooth = v == (int)PrinterTypeNew.Bluetooth;
+            IsNetwork = v == (int)PrinterTypeNew.Network;
         }
 
         private void SelectPrinterType(PrinterTypeNew v) => SelectPrinterType((int)v);
