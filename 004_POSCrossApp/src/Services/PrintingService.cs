@@ -271,7 +271,7 @@ namespace POSCrossApp.Services
                                             // Each card copy gets its own cut, so the cardholder
                                             // copy and the merchant copy come out as separate
                                             // slips.
-                                            bw.Write((char)0x1D);
+                                            bw.Write(AsciiControlChars.GroupSeparator);
                                             bw.Write((char)'V');
                                             bw.Write((byte)66);
                                             bw.Write((byte)3);
@@ -467,7 +467,7 @@ namespace POSCrossApp.Services
 
                             // GS 'V' 66 3 is the ESC/POS feed-and-cut command. Every slip ends
                             // with it, so the cashier can tear off each copy on its own.
-                            bw.Write((char)0x1D);
+                            bw.Write(AsciiControlChars.GroupSeparator);
                             bw.Write((char)'V');
                             bw.Write((byte)66);
                             bw.Write((byte)3);
@@ -509,7 +509,7 @@ namespace POSCrossApp.Services
                                                 bw.Write(e.PrintLine("-----Merchant Copy-----"));
                                             }
                                             bw.Write(e.FeedLines(1));
-                                            bw.Write((char)0x1D);
+                                            bw.Write(AsciiControlChars.GroupSeparator);
                                             bw.Write((char)'V');
                                             bw.Write((byte)66);
                                             bw.Write((byte)3);
@@ -689,7 +689,7 @@ namespace POSCrossApp.Services
                                 bw.Write(e.FeedLines(1));
                             }
 
-                            bw.Write((char)0x1D);
+                            bw.Write(AsciiControlChars.GroupSeparator);
                             bw.Write((char)'V');
                             bw.Write((byte)66);
                             bw.Write((byte)3);
@@ -786,7 +786,7 @@ namespace POSCrossApp.Services
                         bw.Write(e.PrintLine(""));
                         bw.Write(e.PrintLine(""));
 
-                        bw.Write((char)0x1D);
+                        bw.Write(AsciiControlChars.GroupSeparator);
                         bw.Write((char)'V');
                         bw.Write((byte)66);
                         bw.Write((byte)3);
@@ -862,7 +862,7 @@ namespace POSCrossApp.Services
                         bw.Write(e.PrintLine(""));
                         bw.Write(e.PrintLine(""));
 
-                        bw.Write((char)0x1D);
+                        bw.Write(AsciiControlChars.GroupSeparator);
                         bw.Write((char)'V');
                         bw.Write((byte)66);
                         bw.Write((byte)3);
@@ -914,10 +914,10 @@ namespace POSCrossApp.Services
                         using var bw = new BinaryWriter(ms);
                         // ESC '@' resets the printer first, so styles left over from an earlier
                         // receipt cannot affect what follows.
-                        bw.Write((char)0x1B);
+                        bw.Write(AsciiControlChars.Escape);
                         bw.Write((char)'@');
 
-                        bw.Write((char)0x1B);
+                        bw.Write(AsciiControlChars.Escape);
                         bw.Write((byte)0x0D);
 
                         // ESC 'p' is the ESC/POS drawer-kick command. The byte after it picks the
@@ -928,8 +928,8 @@ namespace POSCrossApp.Services
                         bw.Write((byte)0x00);
                         bw.Write((byte)0x32);
                         bw.Write((byte)0xc8);
-                        bw.Write((char)0x1B);
-                        bw.Write((char)0x04);
+                        bw.Write(AsciiControlChars.Escape);
+                        bw.Write(AsciiControlChars.EndOfTransmission);
                         bw.Flush();
                         ms.Position = 0;
                         string str = new StreamReader(ms).ReadToEnd();
