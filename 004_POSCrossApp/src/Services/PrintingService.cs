@@ -272,7 +272,7 @@ namespace POSCrossApp.Services
                                             // copy and the merchant copy come out as separate
                                             // slips.
                                             bw.Write(AsciiControlChars.GroupSeparator);
-                                            bw.Write((char)'V');
+                                            bw.Write('V');
                                             bw.Write((byte)66);
                                             bw.Write((byte)3);
                                         }
@@ -468,7 +468,7 @@ namespace POSCrossApp.Services
                             // GS 'V' 66 3 is the ESC/POS feed-and-cut command. Every slip ends
                             // with it, so the cashier can tear off each copy on its own.
                             bw.Write(AsciiControlChars.GroupSeparator);
-                            bw.Write((char)'V');
+                            bw.Write('V');
                             bw.Write((byte)66);
                             bw.Write((byte)3);
 
@@ -510,7 +510,7 @@ namespace POSCrossApp.Services
                                             }
                                             bw.Write(e.FeedLines(1));
                                             bw.Write(AsciiControlChars.GroupSeparator);
-                                            bw.Write((char)'V');
+                                            bw.Write('V');
                                             bw.Write((byte)66);
                                             bw.Write((byte)3);
                                         }
@@ -690,7 +690,7 @@ namespace POSCrossApp.Services
                             }
 
                             bw.Write(AsciiControlChars.GroupSeparator);
-                            bw.Write((char)'V');
+                            bw.Write('V');
                             bw.Write((byte)66);
                             bw.Write((byte)3);
                         }
@@ -787,7 +787,7 @@ namespace POSCrossApp.Services
                         bw.Write(e.PrintLine(""));
 
                         bw.Write(AsciiControlChars.GroupSeparator);
-                        bw.Write((char)'V');
+                        bw.Write('V');
                         bw.Write((byte)66);
                         bw.Write((byte)3);
 
@@ -863,7 +863,7 @@ namespace POSCrossApp.Services
                         bw.Write(e.PrintLine(""));
 
                         bw.Write(AsciiControlChars.GroupSeparator);
-                        bw.Write((char)'V');
+                        bw.Write('V');
                         bw.Write((byte)66);
                         bw.Write((byte)3);
 
@@ -915,7 +915,7 @@ namespace POSCrossApp.Services
                         // ESC '@' resets the printer first, so styles left over from an earlier
                         // receipt cannot affect what follows.
                         bw.Write(AsciiControlChars.Escape);
-                        bw.Write((char)'@');
+                        bw.Write('@');
 
                         bw.Write(AsciiControlChars.Escape);
                         bw.Write((byte)0x0D);
