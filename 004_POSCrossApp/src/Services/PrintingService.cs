@@ -701,7 +701,7 @@ namespace POSCrossApp.Services
                         // every character outside ASCII reaches the printer as '?'. Names, notes
                         // and footer text print only in plain ASCII.
                         string str = new StreamReader(ms).ReadToEnd();
-                        byte[] bytes = Encoding.ASCII.GetBytes(str).ToArray();
+                        byte[] bytes = Encoding.ASCII.GetBytes(str);
                         // Bluetooth printing falls back to system HTML printing when the send
                         // reports failure. Network and USB sends return no status, so they have no
                         // fallback.
@@ -794,7 +794,7 @@ namespace POSCrossApp.Services
                         bw.Flush();
                         ms.Position = 0;
                         string str = new StreamReader(ms).ReadToEnd();
-                        byte[] bytes = Encoding.ASCII.GetBytes(str).ToArray();
+                        byte[] bytes = Encoding.ASCII.GetBytes(str);
                         if (printerType == PrinterType.Default || printerType == PrinterType.Bluetooth)
                         {
                             await DependencyService.Get<IBlueToothService>().ConnectAndPrintAsync(bytes, true);
@@ -870,7 +870,7 @@ namespace POSCrossApp.Services
                         bw.Flush();
                         ms.Position = 0;
                         string str = new StreamReader(ms).ReadToEnd();
-                        byte[] bytes = Encoding.ASCII.GetBytes(str).ToArray();
+                        byte[] bytes = Encoding.ASCII.GetBytes(str);
                         if (printerType == PrinterType.Default || printerType == PrinterType.Bluetooth)
                         {
                             await DependencyService.Get<IBlueToothService>().ConnectAndPrintAsync(bytes, true);
@@ -933,7 +933,7 @@ namespace POSCrossApp.Services
                         bw.Flush();
                         ms.Position = 0;
                         string str = new StreamReader(ms).ReadToEnd();
-                        byte[] bytes = Encoding.ASCII.GetBytes(str).ToArray();
+                        byte[] bytes = Encoding.ASCII.GetBytes(str);
                         if (printerType == PrinterType.Default || printerType == PrinterType.Bluetooth)
                         {
                             isOpen = await DependencyService.Get<IBlueToothService>().ConnectAndPrintAsync(bytes, true);
