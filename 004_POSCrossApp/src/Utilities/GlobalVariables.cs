@@ -380,8 +380,7 @@ namespace POSCrossApp.Utilities
             // Ticks followed by a random 0..999998 with no padding. For example, ticks
             // 638000000000000000 and 42 give 63800000000000000042, so the length varies with the
             // random part.
-            string nkRefNmbr = DateTime.Now.Ticks.ToString() + ran.ToString();
-            return nkRefNmbr;
+            return DateTime.Now.Ticks.ToString() + ran.ToString();
         }
 
         /// <summary>

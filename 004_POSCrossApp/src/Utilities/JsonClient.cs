@@ -62,8 +62,7 @@ namespace POSCrossApp.Utilities
                 using (Stream stream = assembly.GetManifestResourceStream(resourcePath))
                 using (StreamReader reader = new StreamReader(stream))
                 {
-                    var temp = reader.ReadToEnd();
-                    return temp;
+                    return reader.ReadToEnd();
                 }
             }
             catch (Exception ex)
