@@ -53,9 +53,8 @@ namespace POSCrossApp.Utilities
 
             try
             {
-                string resourcePath = name;
                 // Format: "{Assembly}.{Folder}.{Filename}.{Extension}"
-                resourcePath = assembly
+                string resourcePath = assembly
                     .GetManifestResourceNames()
                     .Single(str => str.EndsWith(name));
 
