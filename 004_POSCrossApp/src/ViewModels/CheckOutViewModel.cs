@@ -615,8 +615,7 @@ namespace POSCrossApp.ViewModels
                     {
                         // Throws on an empty value, because Remove(0, 1) needs at least one
                         // character.
-                        var remove1stchar = dictionary[tag].Remove(0, 1);
-                        data += remove1stchar + "</br>";
+                        data += dictionary[tag].Remove(0, 1) + "</br>";
                     }
                     else
                     {
