@@ -695,10 +695,6 @@ namespace POSCrossApp.ViewModels
                                 AddEditRegister.CCProcessConfig.Port = PortEntry.Value;
                                 AddEditRegister.CCProcessConfig.DeviceSerialNumber = DeviceIdEntry.Value;
 
-                                var port1 = 0;
-
-                                int.TryParse(AddEditRegister.CCProcessConfig.Port, out port1);
-
                                 IsBusy = true;
                                 IsSpinner = true;
 

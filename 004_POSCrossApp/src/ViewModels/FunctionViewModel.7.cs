@@ -523,7 +523,6 @@ namespace POSCrossApp.ViewModels
                             await DependencyService.Get<IDialogService>().DisplayAlert(ResourceKey.ALERTALERT, ResourceKey.NOPERMISSIONITEMDISALERT, ResourceKey.OKALERT);
                             return;
                         }
-                        var per = _realmDb.All<POSCrossApp.Models.RealmModels.Discount>().ToList();
                         var discountPercent = _realmDb.All<POSCrossApp.Models.RealmModels.Discount>().Where(x => x.Id == (functionButton.Parameter)).FirstOrDefault();
 
                         // When no stored discount has the button's id, one is built from the
