@@ -45,7 +45,7 @@ namespace POSCrossApp.Views.CustomViews
                 }
 
                 //For input number and decimal
-                if (!double.TryParse(e.NewTextValue.Trim('$', '%'), out double result2))
+                if (!double.TryParse(e.NewTextValue.Trim('$', '%'), out _))
                 {
                     ((Entry) sender).Text = e.OldTextValue;
                 }

@@ -34,10 +34,9 @@ namespace POSCrossApp.Views.CustomViews
                             ((Entry)sender).Text = e.OldTextValue;
                     }
                 }
-                double doCheckTotalAmt;
                 // Dollar and percent signs are trimmed before parsing, and a non-numeric edit
                 // reverts to the old text.
-                if (!double.TryParse(e.NewTextValue.Trim('$', '%'), out doCheckTotalAmt))
+                if (!double.TryParse(e.NewTextValue.Trim('$', '%'), out _))
                 {
                     ((Entry)sender).Text = e.OldTextValue;
                     return;

@@ -65,8 +65,7 @@ namespace POSCrossApp.Views.PopUpModels
                 // "05" becomes "5". Text that doesn't parse restores "0".
                 if (e.OldTextValue.Length == 1 && (e.OldTextValue == "0"))
                 {
-                    double myNumberr;
-                    if (!double.TryParse(e.NewTextValue.Trim('$', '%'), out myNumberr))
+                    if (!double.TryParse(e.NewTextValue.Trim('$', '%'), out _))
                     {
                         ((Entry)sender).Text = e.OldTextValue;
                     }
@@ -80,10 +79,9 @@ namespace POSCrossApp.Views.PopUpModels
                     }
                 }
 
-                double myNumber;
                 // Rejects any text that isn't a number once '$' and '%' are trimmed, restoring the
                 // previous text.
-                if (!double.TryParse(e.NewTextValue.Trim('$', '%'), out myNumber)) { ((Entry)sender).Text = e.OldTextValue; return; }
+                if (!double.TryParse(e.NewTextValue.Trim('$', '%'), out _)) { ((Entry)sender).Text = e.OldTextValue; return; }
 
                 // Cuts input to two digits after the point: "12.345" becomes "12.34". The text is
                 // selected after the cut.
