@@ -28,7 +28,7 @@ namespace POSCrossApp.Views.PopUpModels
                 height += 50;
             }
 
-            this.list.HeightRequest = (double)height;
+            this.list.HeightRequest = height;
             this.list.ItemsSource = items;
         }
 
