@@ -75,7 +75,7 @@ namespace POSCrossApp.Services
                     // An empty body becomes a default CustomRequest. Success is then false, so a
                     // 2xx reply with no body reports PA0007.
                     request = !string.IsNullOrEmpty(responseString)
-                        ? JsonConvert.DeserializeObject<CustomRequest>(responseString.ToString())
+                        ? JsonConvert.DeserializeObject<CustomRequest>(responseString)
                         : new CustomRequest();
 
                     if (httpResponseMessage.IsSuccessStatusCode)
@@ -170,7 +170,7 @@ namespace POSCrossApp.Services
                     var responseString = await httpResponseMessage.Content.ReadAsStringAsync();
 
                     request = !string.IsNullOrEmpty(responseString)
-                        ? JsonConvert.DeserializeObject<CustomRequest>(responseString.ToString())
+                        ? JsonConvert.DeserializeObject<CustomRequest>(responseString)
                         : new CustomRequest();
 
                     if (httpResponseMessage.IsSuccessStatusCode)
@@ -254,7 +254,7 @@ namespace POSCrossApp.Services
                     var responseString = await httpResponseMessage.Content.ReadAsStringAsync();
 
                     request = !string.IsNullOrEmpty(responseString)
-                        ? JsonConvert.DeserializeObject<CustomRequest>(responseString.ToString())
+                        ? JsonConvert.DeserializeObject<CustomRequest>(responseString)
                         : new CustomRequest();
 
                     if (httpResponseMessage.IsSuccessStatusCode)
@@ -342,7 +342,7 @@ namespace POSCrossApp.Services
                     var responseString = await httpResponseMessage.Content.ReadAsStringAsync();
 
                     request = !string.IsNullOrEmpty(responseString)
-                        ? JsonConvert.DeserializeObject<CustomRequest>(responseString.ToString())
+                        ? JsonConvert.DeserializeObject<CustomRequest>(responseString)
                         : new CustomRequest();
 
                     if (httpResponseMessage.IsSuccessStatusCode)
@@ -413,7 +413,7 @@ namespace POSCrossApp.Services
                     var responseString = await httpResponseMessage.Content.ReadAsStringAsync();
 
                     request = !string.IsNullOrEmpty(responseString)
-                        ? JsonConvert.DeserializeObject<CustomRequest>(responseString.ToString())
+                        ? JsonConvert.DeserializeObject<CustomRequest>(responseString)
                         : new CustomRequest();
 
                     if (httpResponseMessage.IsSuccessStatusCode)
@@ -487,7 +487,7 @@ namespace POSCrossApp.Services
                     var responseString = await httpResponseMessage.Content.ReadAsStringAsync();
 
                     request = !string.IsNullOrEmpty(responseString)
-                        ? JsonConvert.DeserializeObject<CustomRequest>(responseString.ToString())
+                        ? JsonConvert.DeserializeObject<CustomRequest>(responseString)
                         : new CustomRequest();
 
                     if (httpResponseMessage.IsSuccessStatusCode)
@@ -570,7 +570,7 @@ namespace POSCrossApp.Services
                     var responseString = await httpResponseMessage.Content.ReadAsStringAsync();
 
                     request = !string.IsNullOrEmpty(responseString)
-                        ? JsonConvert.DeserializeObject<CustomRequest>(responseString.ToString())
+                        ? JsonConvert.DeserializeObject<CustomRequest>(responseString)
                         : new CustomRequest();
 
                     if (httpResponseMessage.IsSuccessStatusCode)
@@ -678,7 +678,7 @@ namespace POSCrossApp.Services
                     var responseString = await httpResponseMessage.Content.ReadAsStringAsync();
 
                     request = !string.IsNullOrEmpty(responseString)
-                        ? JsonConvert.DeserializeObject<CustomRequest>(responseString.ToString())
+                        ? JsonConvert.DeserializeObject<CustomRequest>(responseString)
                         : new CustomRequest();
 
                     if (httpResponseMessage.IsSuccessStatusCode)

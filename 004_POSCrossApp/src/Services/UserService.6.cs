@@ -53,7 +53,7 @@ namespace POSCrossApp.Services
                     // The body is read after the 401 check, so an unauthorized reply never touches
                     // request and returns the empty Code set above. An empty body yields a default
                     // CustomRequest, whose Success is false, giving PA0007 on a 2xx reply.
-                    request = !string.IsNullOrEmpty(json1.ToString()) ? JsonConvert.DeserializeObject<CustomRequest>(json1.ToString()) : new CustomRequest();
+                    request = !string.IsNullOrEmpty(json1) ? JsonConvert.DeserializeObject<CustomRequest>(json1) : new CustomRequest();
                     if (response.IsSuccessStatusCode)
                     {
                         if (request.Success)
@@ -107,7 +107,7 @@ namespace POSCrossApp.Services
                         return Tuple.Create(response, new CustomResponse { ErrorCode = "PA0001", ResponseCode = ResponseCode.UnAuthorized, Message = request.Code });
                     }
                     string json1 = await responses.Content.ReadAsStringAsync();
-                    request = !string.IsNullOrEmpty(json1.ToString()) ? JsonConvert.DeserializeObject<CustomRequest>(json1.ToString()) : new CustomRequest();
+                    request = !string.IsNullOrEmpty(json1) ? JsonConvert.DeserializeObject<CustomRequest>(json1) : new CustomRequest();
                     if (responses.IsSuccessStatusCode)
                     {
                         if (request.Success)
@@ -159,7 +159,7 @@ namespace POSCrossApp.Services
                         return new CustomResponse { ErrorCode = "PA0001", ResponseCode = ResponseCode.UnAuthorized, Message = request.Code };
                     }
                     string json1 = await response.Content.ReadAsStringAsync();
-                    request = !string.IsNullOrEmpty(json1.ToString()) ? JsonConvert.DeserializeObject<CustomRequest>(json1.ToString()) : new CustomRequest();
+                    request = !string.IsNullOrEmpty(json1) ? JsonConvert.DeserializeObject<CustomRequest>(json1) : new CustomRequest();
                     if (response.IsSuccessStatusCode)
                     {
                         if ((bool)request.Data)
@@ -211,7 +211,7 @@ namespace POSCrossApp.Services
                         return Tuple.Create(response, new CustomResponse { ErrorCode = "PA0001", ResponseCode = ResponseCode.UnAuthorized, Message = request.Code });
                     }
                     string json1 = await updatePermissionResponse.Content.ReadAsStringAsync();
-                    request = !string.IsNullOrEmpty(json1.ToString()) ? JsonConvert.DeserializeObject<CustomRequest>(json1.ToString()) : new CustomRequest();
+                    request = !string.IsNullOrEmpty(json1) ? JsonConvert.DeserializeObject<CustomRequest>(json1) : new CustomRequest();
                     if (updatePermissionResponse.IsSuccessStatusCode)
                     {
                         if (request.Success)

@@ -75,7 +75,7 @@ namespace POSCrossApp.Services
                 // An empty body gives a default CustomRequest instead of a parse call. If parsing
                 // throws, the assignment below never runs and the fallback return keeps the empty
                 // Code.
-                var r = !string.IsNullOrEmpty(responseBody) ? JsonConvert.DeserializeObject<CustomRequest>(responseBody.ToString()) : new CustomRequest();
+                var r = !string.IsNullOrEmpty(responseBody) ? JsonConvert.DeserializeObject<CustomRequest>(responseBody) : new CustomRequest();
                 customRequest = r;
                 // The HTTP status and the envelope's own Success flag are separate checks. A 2xx
                 // reply with Success false is PA0007, and a non-2xx reply is PA0002. Both report
@@ -177,7 +177,7 @@ namespace POSCrossApp.Services
                     });
                 }
                 var responseBody = await response.Content.ReadAsStringAsync();
-                var r = !string.IsNullOrEmpty(responseBody) ? JsonConvert.DeserializeObject<CustomRequest>(responseBody.ToString()) : new CustomRequest();
+                var r = !string.IsNullOrEmpty(responseBody) ? JsonConvert.DeserializeObject<CustomRequest>(responseBody) : new CustomRequest();
                 customRequest = r;
                 if (response.IsSuccessStatusCode)
                 {
@@ -274,7 +274,7 @@ namespace POSCrossApp.Services
                     });
                 }
                 var responseBody = await response.Content.ReadAsStringAsync();
-                var r = !string.IsNullOrEmpty(responseBody) ? JsonConvert.DeserializeObject<CustomRequest>(responseBody.ToString()) : new CustomRequest();
+                var r = !string.IsNullOrEmpty(responseBody) ? JsonConvert.DeserializeObject<CustomRequest>(responseBody) : new CustomRequest();
                 customRequest = r;
                 if (response.IsSuccessStatusCode)
                 {

@@ -624,7 +624,7 @@ namespace POSCrossApp.ViewModels
                 }
             }
 
-            return data.ToString();
+            return data;
         }
 
         /// <summary>
