@@ -271,8 +271,8 @@ namespace POSCrossApp.Services
                                             // Each card copy gets its own cut, so the cardholder
                                             // copy and the merchant copy come out as separate
                                             // slips.
-                                            bw.Write((char)0x1D);
-                                            bw.Write((char)'V');
+                                            bw.Write(AsciiControlChars.GroupSeparator);
+                                            bw.Write('V');
                                             bw.Write((byte)66);
                                             bw.Write((byte)3);
                                         }
@@ -467,8 +467,8 @@ namespace POSCrossApp.Services
 
                             // GS 'V' 66 3 is the ESC/POS feed-and-cut command. Every slip ends
                             // with it, so the cashier can tear off each copy on its own.
-                            bw.Write((char)0x1D);
-                            bw.Write((char)'V');
+                            bw.Write(AsciiControlChars.GroupSeparator);
+                            bw.Write('V');
                             bw.Write((byte)66);
                             bw.Write((byte)3);
 
@@ -509,8 +509,8 @@ namespace POSCrossApp.Services
                                                 bw.Write(e.PrintLine("-----Merchant Copy-----"));
                                             }
                                             bw.Write(e.FeedLines(1));
-                                            bw.Write((char)0x1D);
-                                            bw.Write((char)'V');
+                                            bw.Write(AsciiControlChars.GroupSeparator);
+                                            bw.Write('V');
                                             bw.Write((byte)66);
                                             bw.Write((byte)3);
                                         }
@@ -689,8 +689,8 @@ namespace POSCrossApp.Services
                                 bw.Write(e.FeedLines(1));
                             }
 
-                            bw.Write((char)0x1D);
-                            bw.Write((char)'V');
+                            bw.Write(AsciiControlChars.GroupSeparator);
+                            bw.Write('V');
                             bw.Write((byte)66);
                             bw.Write((byte)3);
                         }
@@ -701,7 +701,7 @@ namespace POSCrossApp.Services
                         // every character outside ASCII reaches the printer as '?'. Names, notes
                         // and footer text print only in plain ASCII.
                         string str = new StreamReader(ms).ReadToEnd();
-                        byte[] bytes = Encoding.ASCII.GetBytes(str).ToArray();
+                        byte[] bytes = Encoding.ASCII.GetBytes(str);
                         // Bluetooth printing falls back to system HTML printing when the send
                         // reports failure. Network and USB sends return no status, so they have no
                         // fallback.
@@ -786,15 +786,15 @@ namespace POSCrossApp.Services
                         bw.Write(e.PrintLine(""));
                         bw.Write(e.PrintLine(""));
 
-                        bw.Write((char)0x1D);
-                        bw.Write((char)'V');
+                        bw.Write(AsciiControlChars.GroupSeparator);
+                        bw.Write('V');
                         bw.Write((byte)66);
                         bw.Write((byte)3);
 
                         bw.Flush();
                         ms.Position = 0;
                         string str = new StreamReader(ms).ReadToEnd();
-                        byte[] bytes = Encoding.ASCII.GetBytes(str).ToArray();
+                        byte[] bytes = Encoding.ASCII.GetBytes(str);
                         if (printerType == PrinterType.Default || printerType == PrinterType.Bluetooth)
                         {
                             await DependencyService.Get<IBlueToothService>().ConnectAndPrintAsync(bytes, true);
@@ -862,15 +862,15 @@ namespace POSCrossApp.Services
                         bw.Write(e.PrintLine(""));
                         bw.Write(e.PrintLine(""));
 
-                        bw.Write((char)0x1D);
-                        bw.Write((char)'V');
+                        bw.Write(AsciiControlChars.GroupSeparator);
+                        bw.Write('V');
                         bw.Write((byte)66);
                         bw.Write((byte)3);
 
                         bw.Flush();
                         ms.Position = 0;
                         string str = new StreamReader(ms).ReadToEnd();
-                        byte[] bytes = Encoding.ASCII.GetBytes(str).ToArray();
+                        byte[] bytes = Encoding.ASCII.GetBytes(str);
                         if (printerType == PrinterType.Default || printerType == PrinterType.Bluetooth)
                         {
                             await DependencyService.Get<IBlueToothService>().ConnectAndPrintAsync(bytes, true);
@@ -914,10 +914,10 @@ namespace POSCrossApp.Services
                         using var bw = new BinaryWriter(ms);
                         // ESC '@' resets the printer first, so styles left over from an earlier
                         // receipt cannot affect what follows.
-                        bw.Write((char)0x1B);
-                        bw.Write((char)'@');
+                        bw.Write(AsciiControlChars.Escape);
+                        bw.Write('@');
 
-                        bw.Write((char)0x1B);
+                        bw.Write(AsciiControlChars.Escape);
                         bw.Write((byte)0x0D);
 
                         // ESC 'p' is the ESC/POS drawer-kick command. The byte after it picks the
@@ -928,12 +928,12 @@ namespace POSCrossApp.Services
                         bw.Write((byte)0x00);
                         bw.Write((byte)0x32);
                         bw.Write((byte)0xc8);
-                        bw.Write((char)0x1B);
-                        bw.Write((char)0x04);
+                        bw.Write(AsciiControlChars.Escape);
+                        bw.Write(AsciiControlChars.EndOfTransmission);
                         bw.Flush();
                         ms.Position = 0;
                         string str = new StreamReader(ms).ReadToEnd();
-                        byte[] bytes = Encoding.ASCII.GetBytes(str).ToArray();
+                        byte[] bytes = Encoding.ASCII.GetBytes(str);
                         if (printerType == PrinterType.Default || printerType == PrinterType.Bluetooth)
                         {
                             isOpen = await DependencyService.Get<IBlueToothService>().ConnectAndPrintAsync(bytes, true);

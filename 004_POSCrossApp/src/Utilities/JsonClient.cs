@@ -53,17 +53,15 @@ namespace POSCrossApp.Utilities
 
             try
             {
-                string resourcePath = name;
                 // Format: "{Assembly}.{Folder}.{Filename}.{Extension}"
-                resourcePath = assembly
+                string resourcePath = assembly
                     .GetManifestResourceNames()
                     .Single(str => str.EndsWith(name));
 
                 using (Stream stream = assembly.GetManifestResourceStream(resourcePath))
                 using (StreamReader reader = new StreamReader(stream))
                 {
-                    var temp = reader.ReadToEnd();
-                    return temp;
+                    return reader.ReadToEnd();
                 }
             }
             catch (Exception ex)

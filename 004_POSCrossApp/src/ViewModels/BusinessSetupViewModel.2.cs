@@ -441,7 +441,7 @@ namespace POSCrossApp.ViewModels
             };
             // Only the validations of the first step are registered. The later ones are added when
             // their steps load.
-            AddValidations(0);
+            AddValidations((int)ValidationsType.Other);
         }
         /// <summary>
         /// Adds the ninth step at most once, checked by Order 9, and switches the button back to
@@ -449,7 +449,7 @@ namespace POSCrossApp.ViewModels
         /// </summary>
         private void AddElectronicTenderStep()
         {
-            if (Steps.Where(x => x.Order == 9).FirstOrDefault() == null)
+            if (Steps.Where(x => x.Order == (int)BusinessSetUpSteps.ElectronicTenderScreenSetup).FirstOrDefault() == null)
             {
                 NextSaveText = "Next";
                 Steps.Add(new()
@@ -458,7 +458,7 @@ namespace POSCrossApp.ViewModels
                     Index = 8,
                     BackgroundColor = Color.LightGray,
                     BackgroundColor1 = Color.LightGray,
-                    Order = 9
+                    Order = (int)BusinessSetUpSteps.ElectronicTenderScreenSetup
                 });
             }
         }

@@ -1344,9 +1344,9 @@ namespace POSCrossApp.ViewModels
                                 var loc = new CCProcessConfig();
 
                                 loc.DeviceSerialNumber = AddEditRegister.CCProcessConfig.DeviceSerialNumber;
-                                // The type is sent as 0, while the text below comes from the Realm
-                                // ElectronicTenderType enum as DCDirect.
-                                loc.ElectronicTenderType = 0;
+                                // The type is sent as 0 and the text below as "DCDirect", both from the
+                                // Realm ElectronicTenderType enum's DCDirect.
+                                loc.ElectronicTenderType = (int)POSCrossApp.Models.RealmModels.ElectronicTenderType.DCDirect;
                                 loc.IpAddress = AddEditRegister.CCProcessConfig.IpAddress;
                                 loc.Port = AddEditRegister.CCProcessConfig.Port;
                                 loc.MerchantId = MerchantIdEntry.Value;
@@ -1356,7 +1356,7 @@ namespace POSCrossApp.ViewModels
                                 // The register is identified by the form's RegisterId, while the
                                 // location comes from BusinessSetup.
                                 loc.RegisterId = this.AddEditRegister.RegisterId;
-                                loc.StageLevel = 2;
+                                loc.StageLevel = (int)StageLevel.Register;
                                 // The partition key is the register id as text; for example,
                                 // register id 42 gives "42".
                                 loc.PartitionKey = this.AddEditRegister.RegisterId.ToString();

@@ -85,16 +85,16 @@ namespace POSCrossApp.ViewModels
 
                             case 1:
                                 AddEditRegister.DefaultPrinter.PrinterType = PrinterType.Bluetooth;
-                                SelectPrinterType(1);
+                                SelectPrinterType((int)PrinterTypeNew.Bluetooth);
                                 break;
                             case 2:
                                 AddEditRegister.DefaultPrinter.PrinterType = PrinterType.Network;
-                                SelectPrinterType(2);
+                                SelectPrinterType((int)PrinterTypeNew.Network);
                                 break;
 
                             case 3:
                                 AddEditRegister.DefaultPrinter.PrinterType = PrinterType.Usb;
-                                SelectPrinterType(3);
+                                SelectPrinterType((int)PrinterTypeNew.USB);
 
                                 // The USB device is opened as soon as USB is chosen, so the user
                                 // gets an immediate warning. The USB choice is kept even when
@@ -694,10 +694,6 @@ namespace POSCrossApp.ViewModels
                             {
                                 AddEditRegister.CCProcessConfig.Port = PortEntry.Value;
                                 AddEditRegister.CCProcessConfig.DeviceSerialNumber = DeviceIdEntry.Value;
-
-                                var port1 = 0;
-
-                                int.TryParse(AddEditRegister.CCProcessConfig.Port, out port1);
 
                                 IsBusy = true;
                                 IsSpinner = true;

@@ -383,7 +383,7 @@ namespace POSCrossApp.ViewModels
                             discount = new POSCrossApp.Models.RealmModels.Discount()
                             {
                                 DiscountTypeString = "Flat On Specific Item",
-                                DiscountTypeKey = 0,
+                                DiscountTypeKey = (int)CommonModel.Enums.DiscountType.FlatOnSpecificItem,
                                 Id = functionButton.Parameter,
                                 ValueString = functionButton.SecondaryText,
                                 Value = Convert.ToDecimal(amountText),
@@ -523,7 +523,6 @@ namespace POSCrossApp.ViewModels
                             await DependencyService.Get<IDialogService>().DisplayAlert(ResourceKey.ALERTALERT, ResourceKey.NOPERMISSIONITEMDISALERT, ResourceKey.OKALERT);
                             return;
                         }
-                        var per = _realmDb.All<POSCrossApp.Models.RealmModels.Discount>().ToList();
                         var discountPercent = _realmDb.All<POSCrossApp.Models.RealmModels.Discount>().Where(x => x.Id == (functionButton.Parameter)).FirstOrDefault();
 
                         // When no stored discount has the button's id, one is built from the
@@ -536,7 +535,7 @@ namespace POSCrossApp.ViewModels
                             {
                                 Id = functionButton.Parameter,
                                 DiscountTypeString = "Percentage On Specific Item",
-                                DiscountTypeKey = 1,
+                                DiscountTypeKey = (int)CommonModel.Enums.DiscountType.PercentageOnSpecificItem,
                                 ValueString = functionButton.SecondaryText,
                                 Value = Convert.ToDecimal(amountText),
                                 Name = functionButton.PrimaryText,
@@ -653,7 +652,7 @@ namespace POSCrossApp.ViewModels
                             {
                                 Id = functionButton.Parameter,
                                 DiscountTypeString = "Flat On Whole Sale",
-                                DiscountTypeKey = 2,
+                                DiscountTypeKey = (int)CommonModel.Enums.DiscountType.FlatOnWholeSale,
                                 ValueString = functionButton.SecondaryText,
                                 Value = Convert.ToDecimal(amountText),
                                 Name = functionButton.PrimaryText,
@@ -739,7 +738,7 @@ namespace POSCrossApp.ViewModels
                             {
                                 Id = functionButton.Parameter,
                                 DiscountTypeString = "Percentage On Whole Sale",
-                                DiscountTypeKey = 3,
+                                DiscountTypeKey = (int)CommonModel.Enums.DiscountType.PercentageOnWholeSale,
                                 ValueString = functionButton.SecondaryText,
                                 Value = Convert.ToDecimal(amountText),
                                 Name = functionButton.PrimaryText,
