@@ -439,8 +439,7 @@ namespace POSCrossApp.ViewModels
                 Register = new Models.RealmModels.Register()
 
             };
-            // Only the validations of the first step are registered. The later ones are added when
-            // their steps load.
+            // Every step's rules are registered here; AddValidations with Other adds them all.
             AddValidations((int)ValidationsType.Other);
         }
         /// <summary>

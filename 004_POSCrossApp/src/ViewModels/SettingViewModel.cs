@@ -352,13 +352,13 @@ namespace POSCrossApp.ViewModels
                         SelectPrinterType(0);
                         break;
                     case PrinterType.Bluetooth:
-                        SelectPrinterType(1);
+                        SelectPrinterType((int)PrinterTypeNew.Bluetooth);
                         break;
                     case PrinterType.Network:
-                        SelectPrinterType(2);
+                        SelectPrinterType((int)PrinterTypeNew.Network);
                         break;
                     case PrinterType.Usb:
-                        SelectPrinterType(3);
+                        SelectPrinterType((int)PrinterTypeNew.USB);
                         break;
                 }
 
