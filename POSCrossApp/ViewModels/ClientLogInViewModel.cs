@@ -112,8 +112,8 @@ namespace POSCrossApp.ViewModels
                             await DependencyService.Get<Interfaces.ISettingService>().SaveSetting(Enums.SettingKey.RefreshToken, Utilities.GlobalVariables.Instance.RefreshToken);
                             Utilities.GlobalVariables.Instance.UserEmail = Email;
                             await DependencyService.Get<Interfaces.ISettingService>().SaveSetting(Enums.SettingKey.Email, Email);
-                            string passwordSave = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(Password));
-                            await DependencyService.Get<Interfaces.ISettingService>().SaveSetting(Enums.SettingKey.Password, passwordSave);
+                            // Kept in the device's secure storage for the fingerprint sign-in.
+                            await SecureStorage.SetAsync(Enums.SettingKey.Password.ToString(), Password);
                             var userInfoResult = await DependencyService.Get<Interfaces.IUserService>().GetUserInfo(Email, _cancellationTokenSource.Token);
                             if (userInfoResult.Item2.ResponseCode == Enums.ResponseCode.UnAuthorized)
                             {

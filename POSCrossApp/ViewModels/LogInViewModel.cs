@@ -137,7 +137,7 @@ namespace POSCrossApp.ViewModels
                             await DependencyService.Get<ISettingService>().SaveSetting(SettingKey.DraftInvoice, "");
                             await DependencyService.Get<ISettingService>().SaveSetting(SettingKey.IsSignedUp, false);
                             GlobalVariables.Instance.IsSignedUp = false;
-                            await DependencyService.Get<ISettingService>().SaveSetting(SettingKey.Password, "");
+                            SecureStorage.Remove(SettingKey.Password.ToString());
                             await DependencyService.Get<ISettingService>().SaveSetting(SettingKey.Email, "");
                             using (Transaction transaction = _realmDb.BeginWrite())
                             {
@@ -259,9 +259,7 @@ namespace POSCrossApp.ViewModels
                 if (isFinger)
                 {
                     email = await DependencyService.Get<ISettingService>().GetSetting<string>(SettingKey.Email);
-                    string storedPassword = await DependencyService.Get<ISettingService>().GetSetting<string>(SettingKey.Password);
-                    byte[] data = Convert.FromBase64String(storedPassword);
-                    password = (System.Text.Encoding.UTF8.GetString(data));
+                    password = await SecureStorage.GetAsync(SettingKey.Password.ToString());
                     result = await DependencyService.Get<IUserService>().SignIn(email, password, _cancellationTokenSource.Token);
                 }
                 else
@@ -284,8 +282,7 @@ namespace POSCrossApp.ViewModels
                         await DependencyService.Get<ISettingService>().SaveSetting(SettingKey.RefreshToken, GlobalVariables.Instance.RefreshToken);
                         GlobalVariables.Instance.UserEmail = (email);
                         await DependencyService.Get<ISettingService>().SaveSetting(SettingKey.Email, email);
-                        string cypherText = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(password));
-                        await DependencyService.Get<ISettingService>().SaveSetting(SettingKey.Password, cypherText);
+                        await SecureStorage.SetAsync(SettingKey.Password.ToString(), password);
                         Tuple<User, CustomResponse> userInfoResult = await DependencyService.Get<IUserService>().GetUserInfo(email, _cancellationTokenSource.Token);
                         if (userInfoResult.Item2.ResponseCode == ResponseCode.UnAuthorized)
                         {

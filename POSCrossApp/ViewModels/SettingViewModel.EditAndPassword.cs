@@ -132,7 +132,7 @@ namespace POSCrossApp.ViewModels
                 }
                 else if (response.ResponseCode == ResponseCode.Success)
                 {  
-                    await DependencyService.Get<ISettingService>().SaveSetting(SettingKey.Password, Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(Password.Item1.Value)));
+                    await Xamarin.Essentials.SecureStorage.SetAsync(SettingKey.Password.ToString(), Password.Item1.Value);
 
                     VTIClient.SendDataOnComPort(string.Format("Password Changed"), "");
                     OldPassword = new ValidatableObject<string>();

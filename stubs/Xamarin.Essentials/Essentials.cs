@@ -12,8 +12,11 @@ namespace Xamarin.Essentials
 
     public static class SecureStorage
     {
-        // The app never stores a value here, so every key reads as absent.
-        public static Task<string> GetAsync(string key) => Task.FromResult<string>(null);
+        // The device's keystore, here a dictionary in memory: a key never set reads as absent.
+        static readonly System.Collections.Concurrent.ConcurrentDictionary<string, string> values = new();
+        public static Task<string> GetAsync(string key) => Task.FromResult(values.TryGetValue(key, out var value) ? value : null);
+        public static Task SetAsync(string key, string value) { values[key] = value; return Task.CompletedTask; }
+        public static bool Remove(string key) => values.TryRemove(key, out _);
     }
 
     public enum NetworkAccess { Unknown, None, Local, ConstrainedInternet, Internet }

@@ -257,9 +257,10 @@ namespace POS.Tests
             Assert.Equal(Steps.OwnerPassword, Stored());
             Change(Steps.OwnerPassword, "New#2027", "New#2027");
             Assert.True(app.WaitFor(() => Stored() == "New#2027"));
-            // kept for the fingerprint sign-in, which reads it as base64
-            string Kept() => app.Run(() => DependencyService.Get<ISettingService>().GetSetting<string>(SettingKey.Password).Result);
-            Assert.True(app.WaitFor(() => Kept() == Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("New#2027"))), Kept());
+            // kept for the fingerprint sign-in in the device's secure storage, not among the plain settings
+            string Kept() => app.Run(() => Xamarin.Essentials.SecureStorage.GetAsync(SettingKey.Password.ToString()).Result);
+            Assert.True(app.WaitFor(() => Kept() == "New#2027"), Kept());
+            Assert.Empty(app.Run(() => DependencyService.Get<ISettingService>().GetSetting<string>(SettingKey.Password).Result));
 
             var users = app.Run(() => DependencyService.Get<IUserService>());
             Assert.NotEqual(ResponseCode.Success, users.SignIn(Steps.OwnerEmail, Steps.OwnerPassword, default).Result.Item2.ResponseCode);
