@@ -211,9 +211,8 @@ namespace POSCrossApp.ViewModels
                     IsVisible = btn.IsVisible,
                     Order = btn.Order
                 };
-                // If no tab has this category id, FirstOrDefault returns null and this line
-                // throws. The exception is caught below and Content is not updated.
-                TabVms.Where(x => x.Title.Id == functionCategoryId).FirstOrDefault().Content.ReplaceItem(x => x.Id == id, btnNew);
+                // A category with no tab shown has no tab to update; Content and the server still are.
+                TabVms.Where(x => x.Title.Id == functionCategoryId).FirstOrDefault()?.Content.ReplaceItem(x => x.Id == id, btnNew);
                 Content.ReplaceItem(x => x.Id == id, btnNew);
                 Task.Factory.StartNew(async () =>
                 {
@@ -263,14 +262,23 @@ namespace POSCrossApp.ViewModels
                 btn1.Order = ind2Order;
 
                 var allItems = _realmDb.All<Models.RealmModels.FunctionCategory>().ToList();
+                var stored1 = allItems.SelectMany(a => a.Items).FirstOrDefault(a => a.Id == btn1.Id);
+                var stored2 = allItems.SelectMany(a => a.Items).FirstOrDefault(a => a.Id == btn2.Id);
                 using (Transaction transaction = _realmDb.BeginWrite())
                 {
-                    allItems.Where(x => x.Id == ind1PartKey).FirstOrDefault().Items.Remove(allItems.SelectMany(a => a.Items).FirstOrDefault());
-                    allItems.Where(x => x.Id == ind2PartKey).FirstOrDefault().Items.Remove(allItems.SelectMany(a => a.Items).FirstOrDefault());
+                    allItems.Where(x => x.Id == ind1PartKey).FirstOrDefault().Items.Remove(stored1);
+                    allItems.Where(x => x.Id == ind2PartKey).FirstOrDefault().Items.Remove(stored2);
                     transaction.Commit();
                 }
+                // The stored buttons take the same category id and order as btn1 and btn2 above.
                 _realmDb.Write(() =>
                 {
+                    stored1.FunctionCategoryId = ind2PartKey;
+                    stored2.FunctionCategoryId = ind1PartKey;
+                    stored2.Order = ind1Order;
+                    stored1.Order = ind2Order;
+                    allItems.Where(x => x.Id == ind2PartKey).FirstOrDefault().Items.Add(stored1);
+                    allItems.Where(x => x.Id == ind1PartKey).FirstOrDefault().Items.Add(stored2);
                 });
                 // The tab contents are swapped after the Realm writes, so the UI changes only when
                 // those writes did not throw.
@@ -331,7 +339,7 @@ namespace POSCrossApp.ViewModels
                                 BackgroundColor = "#ffffff",
                                 IconColor = "#000000",
                                 BadgeText = null,
-                                Id = SelectedFunctionButton.Id,
+                                Id = Guid.NewGuid().ToString(),
                                 Order = 20,
                                 ActionType = Enums.FunctionButtonActionType.ResetDiscounts,
                                 Image = "",
@@ -374,7 +382,7 @@ namespace POSCrossApp.ViewModels
                                 BackgroundColor = "#ffffff",
                                 IconColor = "#000000",
                                 BadgeText = null,
-                                Id = SelectedFunctionButton.Id,
+                                Id = Guid.NewGuid().ToString(),
                                 Order = 19,
                                 ActionType = Enums.FunctionButtonActionType.ShowCustomersPage,
                                 Image = "",

@@ -36,9 +36,9 @@ namespace POSCrossApp.ViewModels
                 // The parameter arrives from the command binding as object; each branch reads
                 // ActionType, Parameter, Id and Order from it.
                 var functionButton = p as FunctionBut;
-                // Only the AddToCart branch assigns this; every other branch sees the value it has
-                // at this point.
-                CartItem item = null;
+                // The cart's selected line, which the remove and minus branches change; the
+                // AddToCart branch replaces it with the line it adds.
+                CartItem item = DependencyService.Get<CartViewModel>().SelectedItem;
 
                 // Each case handles one action type. A break in any nested if leaves the whole
                 // switch, and control then goes to the finally block.
@@ -1186,12 +1186,12 @@ namespace POSCrossApp.ViewModels
                                             _realmDb.Remove(i);
                                         trans.Commit();
                                     }
-                                    // The selected button is re-added with its Image replaced.
+                                    // The selected button is re-added to its category with its Image replaced.
                                     _realmDb.Write(() =>
                                     {
                                         var v = SelectedFunction;
                                         v.Image = res;
-                                        _realmDb.Add(v);
+                                        _realmDb.All<POSCrossApp.Models.RealmModels.FunctionCategory>().First(itm => itm.Id == functionButton.FunctionCategoryId).Items.Add(v);
 
                                     });
                                     break;

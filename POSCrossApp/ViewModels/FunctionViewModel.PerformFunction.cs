@@ -146,12 +146,8 @@ namespace POSCrossApp.ViewModels
                                 AddReturnInvoice();
                                 break;
                             case 8: // Add Link
-                                // Browser.OpenAsync is dispatched to the main thread, with the
-                                // tapped button's Parameter as the address.
-                                Device.BeginInvokeOnMainThread(async () =>
-                                {
-                                    await Browser.OpenAsync(functionButton.Parameter);
-                                });
+                                // The link pop-up asks for the title and address of the new button.
+                                OpenAddLinkCommand();
                                 break;
                             case 9: // Add Repeat Item Button
                                 AddRepeatItem();
@@ -1051,16 +1047,16 @@ namespace POSCrossApp.ViewModels
                                 return;
                             }
                             // The first failed line stops the loop with an alert. Earlier lines
-                            // have already been processed.
+                            // have already been processed; a returned line goes back to local stock.
                             if (res.Item2.ResponseCode != ResponseCode.Success)
                             {
-                                DependencyService.Get<ProductViewModel>().RefreshProductCollection(invoiceItem.ItemSKUCode, invoiceItem.Qty, "plus");
+                                DependencyService.Get<IToastService>().Show($"{invoiceItem.ItemId} not removed. Please try again!");
                                 await DependencyService.Get<IDialogService>().DisplayAlert("Alert", "Cannot return current invoice, Please try again...", "Ok");
                                 return;
                             }
                             else
                             {
-                                DependencyService.Get<IToastService>().Show($"{invoiceItem.ItemId} not removed. Please try again!");
+                                DependencyService.Get<ProductViewModel>().RefreshProductCollection(invoiceItem.ItemSKUCode, invoiceItem.Qty, "plus");
                             }
                         }
                         // The tenders are reset before the invoice is marked as a return and the
@@ -1084,8 +1080,9 @@ namespace POSCrossApp.ViewModels
                             }
                         });
                     }
-                    catch (Exception)
+                    catch (Exception exc)
                     {
+                        await DependencyService.Get<IDialogService>().DisplayAlert("Alert", exc.Message + ", Please try again", "Ok");
                     }
                     finally
                     {

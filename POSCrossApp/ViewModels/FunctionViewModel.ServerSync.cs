@@ -326,23 +326,19 @@ namespace POSCrossApp.ViewModels
                         });
 
                     // All stored categories and buttons are removed first, so buttons dropped on
-                    // the server do not stay on the device. The delete commits before the add, so
-                    // if the add fails the local tables are left empty.
+                    // the server do not stay on the device. The delete and the add share one
+                    // transaction, so if the add fails nothing is committed.
                     using (var transaction = _realmDb.BeginWrite())
                     {
                         _realmDb.RemoveAll<FunctionCategory>();
                         // Buttons are removed on their own as well, because removing the
                         // categories alone may leave their buttons stored.
                         _realmDb.RemoveAll<FunctionButton>();
+                        // Adds the whole received list, together with the buttons the categories
+                        // contain.
+                        _realmDb.Add(res.Item1);
                         transaction.Commit();
                     }
-
-                    _realmDb.Write(() =>
-                    {
-                        // Adds the whole received list in one transaction, together with the
-                        // buttons the categories contain.
-                        _realmDb.Add(res.Item1);
-                    });
                 }
                 else if (isError)
                 {

@@ -195,13 +195,12 @@ namespace POSCrossApp.ViewModels
                 case "1":
                     IsManageFunctionButtons = true;
                     break;
-                // Here "remove" passes a FunctionButton, while RemoveFunctionButtonsItem expects a
-                // FunctionBut; the cast yields null and the method returns without removing
-                // anything.
+                // DraggedButton is a FunctionButton copy, while RemoveFunctionButtonsItem takes the
+                // FunctionBut that the tabs show, so the shown button with its Id is passed.
                 case "remove":
                     if(DraggedButton != null)
                     {
-                        RemoveFunctionButtonsItem(DraggedButton);
+                        RemoveFunctionButtonsItem(TabVms.SelectMany(x => x.Content).FirstOrDefault(x => x.Id == DraggedButton.Id));
                     }
                     break;
                 default:

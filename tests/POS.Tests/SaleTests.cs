@@ -305,6 +305,23 @@ namespace POS.Tests
             Assert.True(app.WaitFor(() => functions.TabVms[0].Content.Any(b => b.Id == slot.Id && b.ActionType == FunctionButtonActionType.NoSale)));
             Assert.True(app.WaitFor(() => (int)ServerButton(app, slot.Id)["ActionTypeKey"] == (int)FunctionButtonActionType.NoSale));
 
+            // "Add Link" asks for the link, and the dragged button is what "remove" clears
+            var linkSlot = app.Run(() => functions.TabVms[0].Content.First(b => b.ActionType == FunctionButtonActionType.None));
+            app.Run(() => functions.FunctionButtonsCommand.Execute(linkSlot));
+            Steps.Pick(app, 8);
+            Assert.True(app.WaitFor(() => NavigationExtensions.OpenPopups.LastOrDefault() is AddLinkPopUp));
+            app.Run(() =>
+            {
+                var link = (View)((AddLinkPopUp)NavigationExtensions.OpenPopups.Last()).Content;
+                link.Entry("Title...").Type("Help");
+                link.Entry("Link...").Type("https://help.example");
+                link.Button("Add").Press();
+            });
+            Assert.True(app.WaitFor(() => (string)ServerButton(app, linkSlot.Id)["Parameter"] == "https://help.example"));
+            app.Run(() => functions.ItemDragged.Execute(SaleSteps.Button(app, "Help")));
+            app.Run(() => functions.ManageFunctionButtonsCommand.Execute("remove"));
+            Assert.True(app.WaitFor(() => (int)ServerButton(app, linkSlot.Id)["ActionTypeKey"] == (int)FunctionButtonActionType.None));
+
             app.Run(() => functions.RemoveFunctionButtonsCommand.Execute(SaleSteps.Button(app, "Repeat Item")));
             Assert.True(app.WaitFor(() => (int)ServerButton(app, "C1-2")["ActionTypeKey"] == (int)FunctionButtonActionType.None));
             app.Run(() =>
@@ -314,6 +331,11 @@ namespace POS.Tests
             });
             Assert.True(app.WaitFor(() => (int)ServerButton(app, "C1-3")["Order"] == 4 && (int)ServerButton(app, "C1-4")["Order"] == 3));
             app.Run(() => functions.ManageFunctionButtonsCommand.Execute("0"));
+            // the swap is stored locally too, and no other button is lost
+            app.Run(() => functions.PerformAction(FunctionActions.ResetValues));
+            app.Run(() => functions.GetDataFromLocal());
+            Assert.True(app.WaitFor(() => functions.TabVms.SelectMany(t => t.Content).Any(b => b.PrimaryText == "Coffee 12oz")));
+            Assert.Equal(new[] { "Return Invoice", "Customers Page" }, app.Run(() => functions.TabVms[0].Content.Where(b => b.Order == 3 || b.Order == 4).Select(b => b.PrimaryText).ToArray()));
 
             app.Run(() => functions.PerformAction(FunctionActions.GetDataFromServer));
             Thread.Sleep(500);
