@@ -309,10 +309,11 @@ namespace POSCrossApp.ViewModels
                     BusinessEntry = new();
                     AddValidations(2);
                     // A blank display name is filled with the real name so the entry below never
-                    // shows empty. This changes the stored business object.
+                    // shows empty. This changes the stored business object, so it is written in a
+                    // transaction.
                     if (string.IsNullOrWhiteSpace(businesses[res].BusinessDisplayName))
                     {
-                        businesses[res].BusinessDisplayName = businesses[res].BusinessName;
+                        _realmDb.Write(() => businesses[res].BusinessDisplayName = businesses[res].BusinessName);
                     }
                     BusinessSetup.Business = businesses[res];
                     IsSpinner = true;
@@ -530,7 +531,8 @@ namespace POSCrossApp.ViewModels
                 }
                 else
                 {
-                    // Runs after IsBusy was set above, so its own IsBusy guard returns at once.
+                    // IsBusy is cleared first, or GetBusinessSetup's own IsBusy guard would return at once.
+                    IsBusy = false;
                     GetBusinessSetup();
                 }
             }
