@@ -341,8 +341,9 @@ namespace POSCrossApp.ViewModels
                                     break;
                             }
                         }
-                        catch (Exception)
+                        catch (Exception exc)
                         {
+                            await DependencyService.Get<IDialogService>().DisplayAlert("Alert", exc.Message + ", Please try again", "Ok");
                         }
                         finally
                         {
@@ -424,8 +425,9 @@ namespace POSCrossApp.ViewModels
                                     break;
                             }
                         }
-                        catch (Exception)
+                        catch (Exception exc)
                         {
+                            await DependencyService.Get<IDialogService>().DisplayAlert("Alert", exc.Message + ", Please try again", "Ok");
                         }
                         finally
                         {
