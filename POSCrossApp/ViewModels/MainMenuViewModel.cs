@@ -211,8 +211,7 @@ namespace POSCrossApp.ViewModels
                         break;
                     case ActionEnum.InvoiceCreationPage:
                         Shell.Current.FlyoutIsPresented = false;
-                        // This entry opens DashboardPage even though its action is
-                        // InvoiceCreationPage.
+                        // DashboardPage is the sales screen, where invoices are created.
                         await _navigationService.NavigateShell(AppPages.DashboardPage);
                         break;
                     case ActionEnum.LogOutPage:

@@ -26,10 +26,9 @@ namespace POSCrossApp.Views.PopUpModels
         {
             try
             {
-                // BindingContext must be a TenderModel; with any other or no context the cast
-                // yields null, the assignment below throws, and the catch logs the exception so
-                // the toggle does nothing.
-                var values = BindingContext as POSCrossApp.ViewModels.TenderModel;
+                // The switch sits in a tender row, so its BindingContext is that row's TenderModel
+                // (the page's own is the checkout view model).
+                var values = ((BindableObject)sender).BindingContext as POSCrossApp.ViewModels.TenderModel;
 
                 // The switch state is copied straight to IsVisible, so on shows the matching part
                 // of the tender and off hides it.
