@@ -400,10 +400,15 @@ namespace POS.Tests
             using var app = Dashboard();
             SaleSteps.AddProduct(app, Juice);
             Assert.Equal(39, Stock(app, "Orange Juice 1L"));
+            var console = Console.Out;
+            var toasts = new StringWriter();
+            Console.SetOut(toasts);
             SaleSteps.Tap(app, "Return Invoice");
             var cart = SaleSteps.Cart(app);
             Assert.True(app.WaitFor(() => cart.ChargeReturnText == "Refund"));
+            Console.SetOut(console);
             Assert.Equal(40, Stock(app, "Orange Juice 1L"));
+            Assert.DoesNotContain("not removed", toasts.ToString());
             app.Run(() => app.CurrentPage.Find<CartView>().Find<Button>(b => Equals(b.CommandParameter, CartActions.Charge)).Press());
             Assert.True(app.WaitFor(() => app.CurrentPage is CheckOutModel));
             Assert.Equal(CommonModel.Enums.TransactionType.Return, app.Run(() => cart.CurrentInvoice.InvoiceType));
